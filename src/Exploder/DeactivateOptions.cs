@@ -1,0 +1,7 @@
+namespace Exploder
+{
+    public enum DeactivateOptions
+    {
+        Never, OutsideOfCamera, Timeout
+    }
+}

@@ -1,0 +1,7 @@
+namespace Exploder.Demo
+{
+    public enum TargetType
+    {
+        DestroyableObject, UseObject, Default, None
+    }
+}

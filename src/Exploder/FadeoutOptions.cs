@@ -1,0 +1,7 @@
+namespace Exploder
+{
+    public enum FadeoutOptions
+    {
+        None, FadeoutAlpha, ScaleDown
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Gaia.FullSerializer {
+    public enum fsDataType {
+        Array, Object, Double, Int64, UInt64, Boolean, String, Null
+    }
+}

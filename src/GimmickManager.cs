@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class GimmickManager : MonoBehaviour {
+
+    public string gimmickName;//ギミック名
+
+    public GimmickTrigger gimmickTrigger;//トリガーに関するクラス
+    public GimmickBehavior gimmickBehavior;//動作に関するクラス
+
+    public GameObject model;//3Dモデル
+
+
+    /// <summary>
+    /// The collider's object must carry IChara; this gimmick is registered with it until
+    /// onTriggerExit removes it.
+    /// </summary>
+    public void onTriggerEnter(Collider col)
+    {
+        col.gameObject.GetComponent<IChara>().iGimmickListManager.addGimmickList(this.GetComponent<IGimmickManager>());
+    }
+
+    public void onTriggerExit(Collider col)
+    {
+        col.gameObject.GetComponent<IChara>().iGimmickListManager.removeGimmickList(this.GetComponent<IGimmickManager>());
+
+    }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; it serves only as a referable component.
+/// </summary>
+public class ItemObjectsManager : MonoBehaviour
+{
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members beyond GimmickBehavior.
+/// </summary>
+public class KabeJump : GimmickBehavior
+{
+   
+}

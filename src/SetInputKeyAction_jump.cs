@@ -1,0 +1,24 @@
+public class SetInputKeyAction_jump : inputKeyAction
+{
+	public bool jumpOneShote;
+
+	/// <summary>
+	/// Does not check playing or update the key state, unlike its base.
+	/// </summary>
+	public override bool updateInputKey()
+	{
+		pushOnOff = ((UnityEngine.Component)this).GetComponent<SetInput>().getonOff();
+		// A pending one-shot jump counts as one press and is cleared so it fires once.
+		if (jumpOneShote)
+		{
+			setJumpOneShote(onOff: false);
+			pushOnOff = true;
+		}
+		return pushOnOff;
+	}
+
+	public void setJumpOneShote(bool onOff)
+	{
+		jumpOneShote = onOff;
+	}
+}

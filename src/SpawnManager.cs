@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SpawnManager : MonoBehaviour
+{
+    #region インスタンス変数
+    public IProjectDataSpawn iprojectDataSpwn;
+    public ExeSpawn exeSpawn;
+    public ExeSpawn2 exeSpawn2;
+    public GameObject charaObj;
+    public GameObject trapObj;
+    #endregion インスタンス変数
+    #region メソッド
+    private void Start()
+    {
+    }
+    #endregion メソッド
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members beyond GimmickBehavior.
+/// </summary>
+public class TurnDai : GimmickBehavior
+{
+
+    
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets up AI children for a model, creating the selector and distance objects when the enemy has
+/// none.
+/// </summary>
+public class aiModelInfo : modelInfo
+{
+    public iSelectAiState iSelectAiState;
+    public selectAiTargetDistance selectAiTargetDistance;
+    public attackCollision attackCollision;
+    public mesenManager mesenManager;
+
+    private iSelectAiState iSelectAiState1;
+    private selectAiTargetDistance selectAiTargetDistance1;
+    private IAiChara iAiChara;
+    public float rotateSpeed = 10;
+
+    public override void setInfo(modelManager modelManager)
+    {
+        base.setInfo(modelManager);
+
+        iAiChara = modelManager.iChara as IAiChara;
+
+        if (iAiChara.IAi.enemyAiBase.iSelectAiState == null)
+        {
+            iSelectAiState1 = Instantiate(iSelectAiState, Vector3.zero, Quaternion.identity) as iSelectAiState;
+        }
+
+        // Both instantiations check iSelectAiState, so the distance object is created only
+        // together with the selector.
+        if (iAiChara.IAi.enemyAiBase.iSelectAiState == null)
+        {
+            selectAiTargetDistance1 = Instantiate(selectAiTargetDistance, Vector3.zero, Quaternion.identity) as selectAiTargetDistance;
+        }
+
+        // When a selector already existed, these fields are null and the existing references are
+        // overwritten with null.
+        iAiChara.IAi.enemyAiBase.iSelectAiState = iSelectAiState1;
+        iAiChara.IAi.enemyAiBase.selectAiTargetDistance = selectAiTargetDistance1;
+        iSelectAiState1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
+        iSelectAiState1.transform.localPosition = Vector3.zero;
+        selectAiTargetDistance1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
+
+        // setInfo depends on the new selector and distance objects already being assigned above.
+        iAiChara.IAi.enemyAiBase.iSelectAiState.selectAiStateBase.setInfo(modelManager.iChara.gameObject);
+
+        if (mesenManager)
+        {
+            mesenManager.setIni(iAiChara);
+        }
+
+        // The rotation speed is applied for every AI model, even without a mesenManager.
+        iAiChara.iCharaControl.setRotateSpeed(rotateSpeed);
+    }
+}

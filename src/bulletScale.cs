@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class bulletScale : MonoBehaviour
+{
+    public Vector3 scale;
+    private void Update()
+    {
+        // Growth follows bulletMove speed, e.g. speed 20 grows by scale*2 per second.
+        transform.localScale += scale * Time.deltaTime * GetComponent<bulletMove>().speed*0.1f;
+    }
+}

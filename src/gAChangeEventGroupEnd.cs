@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Defers an event group change until the whole chain finishes.
+/// </summary>
+public class gAChangeEventGroupEnd : gimmickActionBase
+{
+    public eventStageManager eventGroupManager;
+
+    public int bangou;
+
+
+    public override void autoAction()
+    {
+        // Adds itself on every auto run, so repeated runs append duplicates to the end list.
+        GetComponent<gimmickButtonParts>().addEndActionList(this);
+    }
+
+    public override void endAction()
+    {
+        eventGroupManager.GetComponent<eventStageManager>().changeEvneGroup(bangou);
+
+    }
+}

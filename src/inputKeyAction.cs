@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class inputKeyAction : inputKey
+{
+	/// <summary>
+	/// Returns false and leaves the key state untouched while not playing, so a paused key keeps
+	/// its last state.
+	/// </summary>
+	public override bool updateInputKey()
+	{
+		if (!playing)
+		{
+			return false;
+		}
+		// Requires a SetInput component on the same object; the key state is updated every call to
+		// match the press.
+		pushOnOff = ((Component)this).GetComponent<SetInput>().getonOff();
+		if (pushOnOff)
+		{
+			((Component)this).GetComponent<InputKeyState>().addState();
+		}
+		else
+		{
+			((Component)this).GetComponent<InputKeyState>().removeState();
+		}
+		return pushOnOff;
+	}
+}

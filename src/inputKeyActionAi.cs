@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class inputKeyActionAi : inputKey
+{
+	public SetInputAi setInputAi;
+
+	/// <summary>
+	/// Unlike inputKeyAction there is no playing check, so AI keys keep reporting even when paused.
+	/// </summary>
+	public override bool updateInputKey()
+	{
+		pushOnOff = setInputAi.getonOff();
+		if (pushOnOff)
+		{
+			((Component)this).GetComponent<InputKeyState>().addState();
+		}
+		else
+		{
+			((Component)this).GetComponent<InputKeyState>().removeState();
+		}
+		return pushOnOff;
+	}
+}

@@ -1,0 +1,69 @@
+public class inputSetManagerPlayer3 : inputSetManagerBase
+{
+	public inputKeyMouse mouse;
+
+	/// <summary>
+	/// Sets the one-shot flag on every key that has a jump component.
+	/// </summary>
+	public void setJumpOneShote(bool onOff)
+	{
+		for (int i = 0; i < iInputkeyList.Count; i++)
+		{
+			if ((bool)((UnityEngine.Component)iInputkeyList[i]).GetComponent<SetInputKeyAction_jump>())
+			{
+				((UnityEngine.Component)iInputkeyList[i]).GetComponent<SetInputKeyAction_jump>().setJumpOneShote(onOff);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Only switches auto run on, never off; the arrow keys must be named exactly as matched here.
+	/// </summary>
+	public void setAutoRun(autoRunType autoRunType)
+	{
+		if (autoRunType == autoRunType.non)
+		{
+			return;
+		}
+		for (int i = 0; i < arrowKeyList.Count; i++)
+		{
+			// Needs an inputKeyArrow2 on the matched arrow key object, or this throws.
+			if ((autoRunType == autoRunType.up && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_up") || (autoRunType == autoRunType.down && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_down") || (autoRunType == autoRunType.right && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_right") || (autoRunType == autoRunType.left && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_left"))
+			{
+				((UnityEngine.Component)arrowKeyList[i]).GetComponent<inputKeyArrow2>().autoRun = true;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Every key with that name is changed, not just the first one.
+	/// </summary>
+	public void setInputKeyPlaying(string inputKeyName, bool onOff)
+	{
+		for (int i = 0; i < iInputkeyList.Count; i++)
+		{
+			if (((UnityEngine.Object)iInputkeyList[i]).name == inputKeyName)
+			{
+				((UnityEngine.Component)iInputkeyList[i]).GetComponent<inputKey>().playing = onOff;
+			}
+		}
+	}
+
+	public override void setMousePos(InputKeyList1 inputKey)
+	{
+		inputKey.setMousePos();
+	}
+
+	/// <summary>
+	/// Values come from the last mouse update and read zero after a reset.
+	/// </summary>
+	public float getMouseX()
+	{
+		return mouse.x;
+	}
+
+	public float getMouseY()
+	{
+		return mouse.y;
+	}
+}

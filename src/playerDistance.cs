@@ -1,0 +1,24 @@
+using UnityEngine;
+
+
+
+public enum gameType {
+    free,stage
+}
+
+/// <summary>
+/// Holds per-character settings only; it has no behaviour.
+/// </summary>
+public class playerDistance : MonoBehaviour
+{
+    public gameType gameType;
+    public Transform chara;
+    public bool moveFlg;
+
+    public void Start()
+    {
+        
+    }
+
+    
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Nearest spawn point of the other team, with no distance limit.
+/// </summary>
+public class pointCharaSearch : MonoBehaviour
+{
+    public enemySpawn differentTeamSpawn;
+    public GameObject nearSearch()
+    {
+        float temp = float.MaxValue;
+        GameObject target = null;
+
+        // Null when no spawn point list is assigned.
+        if (differentTeamSpawn == null)
+        {
+            return null;
+        }
+
+        for (int i = 0; i < differentTeamSpawn.notTeamLinkSawnPosList.Count; i++)
+        {
+            float temp7 = Vector3.Distance(differentTeamSpawn.notTeamLinkSawnPosList[i].gameObject.transform.position, transform.position);
+
+            if (temp > temp7)
+            {
+                temp = temp7;
+                target = differentTeamSpawn.notTeamLinkSawnPosList[i].gameObject;
+            }
+        }
+
+        return target;
+    }
+}

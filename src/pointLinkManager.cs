@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class pointLinkManager : MonoBehaviour
+{
+    #region メソッド
+    public void nodeLinkMake(node node)
+    {
+    }
+
+    #endregion メソッド
+}
