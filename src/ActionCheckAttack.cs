@@ -25,7 +25,7 @@ public class ActionCheckAttack : ActionCheckBase
     /// </summary>
     public override bool checkExe()
     {
-        if(iMainManager.getGameMode()!=gameModeType.mainGame)
+        if(iMainManager.getGameMode()!=gameMode.actionMode)
         {
             return exeAction = false;
         }

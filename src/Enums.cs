@@ -105,7 +105,6 @@ public enum revivalPointManagerType { setCurrentPoint, moveCurrentPoint }
 public enum bulletFightType { all_range, in_fight, out_fight }
 
 
-public enum soundType { oneShot, oneShot2d, bgm, audioSourceActive }
 public enum eventOn { なし, スイッチ, 番号 }
 
 public enum objectRotationType { playerに向く, playerの逆に向く, thisに向く, thisの逆に向く, kaiwaPoint, thisに向くY無視 ,オブジェクトが何度を向く }
@@ -143,7 +142,6 @@ public enum type
 }
 
 
-public enum kyouseiMoveType { 強制移動 ,強制移動Obj}
 
 public enum eGISyurui { オンオフ , eventSwitch }
 

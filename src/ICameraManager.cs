@@ -1,13 +1,7 @@
 using UnityEngine;
 using Cinemachine;
 
-public enum cameraModeType {
-    fps, tps, fix
-}
 
-public enum cameraTargetType {
-    normal, target
-}
 
 /// <summary>
 /// Camera components use this to reach the 3D camera rig and the character.

@@ -53,7 +53,7 @@ public class InputManager : MonoBehaviour
     public void update()
     {
         // While blocked, the input set is reset every frame so no key stays held.
-        if (stopFlg || iChara.iMainManager.getGameMode() != mainGameModeType.normal)
+        if (stopFlg || iChara.iMainManager.getGameMode() != gameMode.actionMode)
         {
             currentInputSetMnager.iniInputSetList();
             currentInputSetMnager.GetComponent<currentInputKey>().ini();

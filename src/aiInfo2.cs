@@ -1,12 +1,6 @@
 using UnityEngine;
 
-public enum aiStateType {
-    normal,battle,escape,none
-}
 
-public enum aiType {
-    escape, attack, taiki
-}
 
 /// <summary>
 /// One weighted choice: an action together with its kakuritu value.

@@ -23,9 +23,9 @@ public class cameraRayCheck : rayCheckBase {
     void Update() {
         //ゲーム以外では不可
         dousaPanelManager.dousaPanelOff();
-        // The panel is cleared before the mode check, so it stays hidden outside battle and hides
+        // The panel is cleared before the mode check, so it stays hidden outside actionMode and hides
         // as soon as the ray misses.
-        if (mainManager.gameMode != gameMode.battle) {
+        if (mainManager.gameMode != gameMode.actionMode) {
             return;
         }
         //画面中央

@@ -3,11 +3,11 @@ using UnityEngine;
 public class eventGameScale : eventbase
 {
     /// <summary>
-    /// Only the Set type changes the time scale; any other timeType leaves it as it is.
+    /// Sets the time scale to the event's gameTime when its timeType is timeScale, the enum's only member.
     /// </summary>
     override public int eventExe(eventListInfo eventListInfo, GameObject eventInfo)
     {
-        if(eventListInfo.timeType == timeType.Set) { 
+        if(eventListInfo.timeType == timeType.timeScale) { 
            timeScaleSet(eventListInfo.gameTime);
         }
         return 0;

@@ -48,7 +48,7 @@ public class eventInfo : MonoBehaviour
         // later, and the prompt turns off.
         dousaCheck = 2;
 
-       if (dousa != dousa.無し)
+       if (dousa != dousa.なし)
        {
            dousaOn = true;
        }

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-public enum PickupType
-{
-    item, money, keyItem
-}
 
 public class eventItem : eventbase
 {

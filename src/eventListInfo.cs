@@ -1,33 +1,9 @@
 using UnityEngine;
 
-public enum levelClearType
-{
-    GameOver, LevelClear
-}
-public enum revivalPointManagerType
-{
-    RespawnPointObj, RevivalPointPerson
-}
-public enum cameraTargetType
-{
-    gameObject, hitObj
-}
-public enum textureAnimType
-{
-    次のイベントへ, 完全に開いたら次のイベント, 次のイベントでテクスチャを切り替え, 完全に開いたら次のイベントでテクスチャを切り替え
-}
-public enum objectRotationType
-{
-    mukiObj=0,mukiKakudo=1
-}
 
 public enum textureAnimObjType
 {
     口パク, 点滅, 点滅口パク
-}
-public enum CameraManagerType
-{
-    lookAt, CloseUp
 }
 
 public enum rotationType

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum alphaType
-{
-    fadeOut, fadeIn, alpha1, alpha0
-}
 public class fadeInOut : eventbase
 {
     public bool playing;

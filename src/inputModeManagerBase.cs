@@ -1,8 +1,5 @@
 using UnityEngine;
 
-public enum inputManagerModeType {
-    player1,player2,player3
-}
 
 /// <summary>
 /// Forwards mode changes to InputModeManager.

@@ -21,7 +21,7 @@ public class inputSetManagerPlayer3 : inputSetManagerBase
 	/// </summary>
 	public void setAutoRun(autoRunType autoRunType)
 	{
-		if (autoRunType == autoRunType.non)
+		if (autoRunType == autoRunType.none)
 		{
 			return;
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using objDirectionTool;
 
 public class jumpMuki : MonoBehaviour {
 	public bool landingFlg;

@@ -1,14 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public enum gameMode
-{
-    actionMode,
-    levelUpMode,//パネルから強化内容を選択するだけ。
-    menuMode,
-    gameOverMode,
-    clickGame,
-}
 
 public class mainManager : MonoBehaviour
 {

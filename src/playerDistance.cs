@@ -2,9 +2,6 @@ using UnityEngine;
 
 
 
-public enum gameType {
-    free,stage
-}
 
 /// <summary>
 /// Holds per-character settings only; it has no behaviour.

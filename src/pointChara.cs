@@ -1,5 +1,4 @@
 using UnityEngine;
-using Events;
 
 public class pointChara : charaBase
 {

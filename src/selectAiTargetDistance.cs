@@ -22,7 +22,7 @@ public class selectAiTargetDistance : MonoBehaviour
         {
             currentAiTargetDistan = this.aiTargetDistance_allRange;
         }
-        else if (weaponBullet.bulletFightType == bulletFightType.none)
+        else if (weaponBullet.bulletFightType == bulletFightType.all_range)
         {
             currentAiTargetDistan = this.aiTargetDistance_allRange;
         }

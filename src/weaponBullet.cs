@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public enum bulletFightType { 
-    normal,
-    nitori,//近づく
-    tamenagedasi,//ためてから投げ出す
-}
 
 public class weaponBullet : MonoBehaviour
 {
