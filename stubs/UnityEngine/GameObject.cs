@@ -115,16 +115,6 @@ namespace UnityEngine
                 Collect(g.transform.GetChild(i).gameObject, includeInactive, list);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
-
         /// <summary>Calls the method of that name on every component that has one, as Unity's message does.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
