@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class StatusTests
+public class StatusTests : Stage
 {
     [Fact]
     public void healingItemRaisesHpUpToItsMaximumAndTheBarFollows()
@@ -26,5 +26,31 @@ public class StatusTests
         potion.exe(chara);
         Assert.Equal(10, status.hp);
         Assert.Equal(1f, status.hpMenuManager.bar.fillAmount);
+    }
+
+    [Fact]
+    public void hpRegeneratesOncePerSecondAndPausesWithTime()
+    {
+        var chara = new GameObject("player");
+        var iStatus = chara.AddComponent<IStatus>();
+        iStatus.status = chara.AddComponent<Status>();
+        iStatus.status.hpMax = 10;
+        iStatus.status.hp = 3;
+        iStatus.status.hpSpeed = 2;
+        chara.AddComponent<AutoAddHp>().iStatus = iStatus;
+
+        Engine.Step(0.25f);
+        Assert.Equal(5, iStatus.getHp());
+        run(0.75f, 0.25f);
+        Assert.Equal(5, iStatus.getHp());
+        Engine.Step(0.25f);
+        Assert.Equal(7, iStatus.getHp());
+
+        Time.timeScale = 0;
+        run(3);
+        Assert.Equal(7, iStatus.getHp());
+        Time.timeScale = 1;
+        run(3);
+        Assert.Equal(10, iStatus.getHp());
     }
 }

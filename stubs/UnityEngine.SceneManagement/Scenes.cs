@@ -1,6 +1,6 @@
 // Stand-in for Unity's scene loading (UnityEngine.SceneManagement) and UnityEngine.Playables. A scene is what the
-// host registers under its build index (a method that builds its objects); loading one destroys the objects of
-// the scene before and builds the new one.
+// host registers under its build index (a method that builds its objects); at the end of the frame in which it is
+// asked for, loading one destroys the objects of the scene before and builds the new one.
 using System;
 using System.Collections.Generic;
 
@@ -21,6 +21,7 @@ namespace UnityEngine.SceneManagement
     {
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
+        static Action pending;
 
         /// <summary>The host's hook: what building the scene of that build index does.</summary>
         public static void Register(int sceneBuildIndex, Action build) { scenes[sceneBuildIndex] = build; }
@@ -31,20 +32,20 @@ namespace UnityEngine.SceneManagement
         {
             if (!scenes.TryGetValue(sceneBuildIndex, out Action build))
                 throw new ArgumentException("Scene with build index " + sceneBuildIndex + " couldn't be loaded.");
-            foreach (GameObject g in GameObject.all.ToArray()) if (g && g.transform.parent == null) Object.Destroy(g);
-            loading.Clear();
-            build();
+            pending = build;
         }
 
         /// <summary>Loads over the next frames: progress stops at 0.9 until allowSceneActivation is set.</summary>
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
+            if (!scenes.ContainsKey(sceneBuildIndex))
+                throw new ArgumentException("Scene with build index " + sceneBuildIndex + " couldn't be loaded.");
             var op = new AsyncOperation { load = () => LoadScene(sceneBuildIndex) };
             loading.Add(op);
             return op;
         }
 
-        internal static void Advance()
+        internal static void EndFrame()
         {
             foreach (AsyncOperation op in loading.ToArray())
             {
@@ -57,6 +58,12 @@ namespace UnityEngine.SceneManagement
                     op.load();
                 }
             }
+            if (pending == null) return;
+            Action build = pending;
+            pending = null;
+            loading.Clear();
+            foreach (GameObject g in GameObject.all.ToArray()) if (g && g.transform.parent == null) g.DestroyNow();
+            build();
         }
     }
 }

@@ -6,9 +6,17 @@ namespace UnityEngine
 {
     public class Component : Object
     {
-        GameObject owner;
+        [NonSerialized] GameObject owner;
 
         internal void Attach(GameObject g) { owner = g; }
+
+        internal override void DestroyNow()
+        {
+            if (this is Transform || destroyed) return;
+            if (this is MonoBehaviour mb && mb.awoken && mb.enabled && owner.activeInHierarchy) Engine.Call(mb, "OnDisable");
+            destroyed = true;
+            owner.components.Remove(this);
+        }
 
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
@@ -50,8 +58,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken;
-        internal bool started;
+        [NonSerialized] internal bool awoken;
+        [NonSerialized] internal bool started;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
     }

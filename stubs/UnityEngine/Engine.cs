@@ -1,10 +1,13 @@
-// Stand-in for the Unity player's running part: it calls the scripts' messages (Awake, OnEnable, Start, Update,
-// LateUpdate, OnDisable), runs coroutines and delayed destroys, one frame at a time. Step is the host's hook that
+// Stand-in for the Unity player's running part. Each frame it calls the scripts' messages (Awake and OnEnable on
+// activation, Start once, Update, LateUpdate, OnDisable), runs coroutines, moves rigidbodies and navigation
+// agents, advances animators and timelines, sends trigger and collision messages for colliders that begin, go on
+// or stop overlapping, and at the frame's end carries out destroys and scene loads. Step is the host's hook that
 // Unity's own loop would be.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -13,8 +16,30 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
+        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        /// <summary>Calls the message on the component if its class (or a base class) declares it.</summary>
+        /// <summary>Makes a component as Unity does: by its parameterless constructor where it has one, and with
+        /// its serialized lists, arrays, strings and [Serializable] objects made empty where they are null.</summary>
+        internal static Component Create(Type type)
+        {
+            bool hasConstructor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+            var c = (Component)(hasConstructor ? Activator.CreateInstance(type, true) : RuntimeHelpers.GetUninitializedObject(type));
+            foreach (FieldInfo f in Object.SerializedFields(type))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(c) != null) continue;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+                else if (t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false)
+                    && t.GetConstructor(Type.EmptyTypes) != null)
+                    f.SetValue(c, Activator.CreateInstance(t));
+            }
+            return c;
+        }
+
+        /// <summary>Calls the message on the component if its class declares it; only the most derived declaration,
+        /// public or not, runs.</summary>
         internal static bool Call(Component c, string message, params object[] args)
         {
             Type type = c.GetType();
@@ -26,14 +51,11 @@ namespace UnityEngine
                 messages[(type, message)] = m;
             }
             if (m == null) return false;
-            object result = m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
+            object result;
+            try { result = m.Invoke(c, m.GetParameters().Length == 0 ? null : args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
             if (result is IEnumerator routine && c is MonoBehaviour mb) StartCoroutine(mb, routine);
             return true;
-        }
-
-        static IEnumerable<MonoBehaviour> Behaviours(GameObject g)
-        {
-            foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>()) yield return mb;
         }
 
         internal static void Added(Component c)
@@ -50,7 +72,7 @@ namespace UnityEngine
 
         internal static void Activated(GameObject g)
         {
-            foreach (MonoBehaviour mb in Behaviours(g)) Wake(mb);
+            foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>()) Wake(mb);
         }
 
         internal static void Deactivated(GameObject g)
@@ -87,7 +109,7 @@ namespace UnityEngine
             if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; return; }
             if (Time.time < co.waitUntil) return;
             if (!co.routine.MoveNext()) { co.done = true; return; }
-            if (co.routine.Current is WaitForSeconds w) co.waitUntil = Time.time + w.seconds;
+            co.waitUntil = co.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
         }
 
         internal static void DestroyLater(Object obj, float t) { destroys.Add((obj, Time.time + t)); }
@@ -101,33 +123,70 @@ namespace UnityEngine
             Time.frameCount++;
             var live = new List<MonoBehaviour>();
             foreach (GameObject g in GameObject.all.ToArray())
-                if (g.transform.parent == null && g.activeInHierarchy) live.AddRange(Behaviours(g));
+                if (g.transform.parent == null && g.activeInHierarchy) live.AddRange(g.GetComponentsInChildren<MonoBehaviour>());
             foreach (MonoBehaviour mb in live)
                 if (mb && mb.enabled && !mb.started && mb.gameObject.activeInHierarchy) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in live)
                 if (mb && mb.enabled && mb.started && mb.gameObject.activeInHierarchy) Call(mb, "Update");
             foreach (Coroutine co in coroutines.ToArray()) if (!co.done) Advance(co);
+            coroutines.RemoveAll(co => co.done);
+            Simulate();
+            foreach (MonoBehaviour mb in live)
+                if (mb && mb.enabled && mb.started && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
+            foreach (var d in destroys.ToArray())
+                if (Time.time >= d.at) { destroys.Remove(d); if (d.obj) d.obj.DestroyNow(); }
+            Input.EndFrame();
+            SceneManagement.SceneManager.EndFrame();
+        }
+
+        /// <summary>Bodies, agents, animators and timelines move on, then the overlaps are told.</summary>
+        static void Simulate()
+        {
+            float dt = Time.deltaTime;
+            var colliders = new List<Collider>();
             foreach (GameObject g in GameObject.all.ToArray())
             {
                 if (!g.activeInHierarchy) continue;
                 foreach (Component c in g.components.ToArray())
                 {
-                    if (c is AI.NavMeshAgent agent && agent.enabled) agent.Advance(Time.deltaTime);
-                    else if (c is Playables.PlayableDirector director) director.Advance(Time.deltaTime);
+                    if (c is Rigidbody body) body.Advance(dt);
+                    else if (c is AI.NavMeshAgent agent && agent.enabled) agent.Advance(dt);
+                    else if (c is Playables.PlayableDirector director) director.Advance(dt);
+                    else if (c is Collider col && col.enabled) colliders.Add(col);
                     else if (c is Animator animator && animator.enabled)
                     {
-                        animator.Advance(Time.deltaTime);
+                        animator.Advance(dt);
                         foreach (MonoBehaviour mb in g.GetComponents<MonoBehaviour>()) if (mb.enabled) Call(mb, "OnAnimatorIK", 0);
                     }
                 }
             }
-            coroutines.RemoveAll(co => co.done);
-            foreach (MonoBehaviour mb in live)
-                if (mb && mb.enabled && mb.started && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
-            foreach (var d in destroys.ToArray())
-                if (Time.time >= d.at) { destroys.Remove(d); Object.Destroy(d.obj); }
-            Input.EndFrame();
-            SceneManagement.SceneManager.Advance();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < colliders.Count; i++)
+                for (int j = i + 1; j < colliders.Count; j++)
+                {
+                    Collider a = colliders[i], b = colliders[j];
+                    if (a.gameObject == b.gameObject || !(Moves(a) || Moves(b)) || !Physics.Overlaps(a.bounds, b.bounds)) continue;
+                    now.Add((a, b));
+                    Tell(a, b, touching.Contains((a, b)) ? "Stay" : "Enter");
+                }
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Item1 && pair.Item2) Tell(pair.Item1, pair.Item2, "Exit");
+            touching.Clear();
+            touching.UnionWith(now);
+        }
+
+        /// <summary>As in Unity, a pair is told only when one of them has a rigidbody or is a character controller.</summary>
+        static bool Moves(Collider c) { return c is CharacterController || c.GetComponent<Rigidbody>() != null; }
+
+        static void Tell(Collider a, Collider b, string phase)
+        {
+            bool trigger = a.isTrigger || b.isTrigger;
+            foreach ((Collider self, Collider other) in new[] { (a, b), (b, a) })
+            {
+                object arg = trigger ? (object)other : new Collision { collider = other };
+                foreach (MonoBehaviour mb in self.gameObject.GetComponents<MonoBehaviour>())
+                    if (mb.enabled) Call(mb, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
+            }
         }
     }
 }

@@ -65,7 +65,7 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             if (componentType == typeof(Transform)) return null;
-            var c = (Component)Activator.CreateInstance(componentType, true);
+            Component c = Engine.Create(componentType);
             c.Attach(this);
             components.Add(c);
             if (activeInHierarchy) Engine.Added(c);
@@ -137,6 +137,7 @@ namespace UnityEngine
             if (activeInHierarchy) Engine.Deactivated(this);
             for (int i = transform.childCount - 1; i >= 0; i--) transform.GetChild(i).gameObject.DestroyNow();
             foreach (Component c in components) c.destroyed = true;
+            components.Clear();
             transform.SetParent(null, false);
             destroyed = true;
             all.Remove(this);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's Input and Cursor. Keys, axes and the pointer are fed through the host's hooks (SetKey,
-// SetAxis, mousePosition); a key is "down" in the frame it was first held and "up" in the frame it was let go.
+// SetAxis, mousePosition); a key is "down" in the frame it was first held and "up" in the frame it was let go, and
+// an axis gives the movement of the one frame it was set for.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -27,7 +28,7 @@ namespace UnityEngine
             if (down) held.Add(key); else held.Remove(key);
         }
 
-        /// <summary>The host's hook: the value an axis reads ("Mouse X", "Mouse Y").</summary>
+        /// <summary>The host's hook: the mouse's movement in the coming frame ("Mouse X", "Mouse Y").</summary>
         public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
         /// <summary>Called by the frame loop when a frame ends: what is held now was held last frame.</summary>
@@ -35,6 +36,7 @@ namespace UnityEngine
         {
             wasHeld.Clear();
             wasHeld.UnionWith(held);
+            axes.Clear();
         }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.Object: the base of every engine object. A destroyed object compares equal to
-// null and converts to false, as in Unity. Instantiate copies a GameObject with its children and components, and
-// points references inside the copied hierarchy at the copies.
+// null and converts to false, as in Unity. Instantiate copies a GameObject with its children and components, as
+// Unity's serializer copies them, and points references inside the copied hierarchy at the copies.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,12 +31,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
 
-        /// <summary>Destroys obj now, or after t seconds of game time once the frame loop runs.</summary>
+        /// <summary>Destroys obj at the end of the frame, or of the first frame after t seconds of game time.</summary>
         public static void Destroy(Object obj, float t)
         {
-            if (!obj) return;
-            if (t > 0) { Engine.DestroyLater(obj, t); return; }
-            obj.DestroyNow();
+            if (obj) Engine.DestroyLater(obj, t);
         }
 
         internal virtual void DestroyNow() { destroyed = true; }
@@ -69,8 +67,8 @@ namespace UnityEngine
             copy.transform.SetParent(parent, false);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (Object o in map.Values)
-                if (o is Component c) Remap(c, map);
+            foreach (var pair in map)
+                if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
             Engine.Activated(copy);
             return (T)map[original];
         }
@@ -86,9 +84,9 @@ namespace UnityEngine
             map[source] = copy;
             foreach (Component c in source.components)
             {
-                Component cc = c is Transform ? copy.transform : (Component)c.MemberwiseClone();
+                if (!c) continue;
+                Component cc = c is Transform ? copy.transform : Engine.Create(c.GetType());
                 cc.Attach(copy);
-                if (cc is MonoBehaviour mb) mb.awoken = mb.started = false;
                 if (!(c is Transform)) copy.components.Add(cc);
                 map[c] = cc;
             }
@@ -101,11 +99,21 @@ namespace UnityEngine
             return copy;
         }
 
-        static void Remap(Component c, Dictionary<Object, Object> map)
+        /// <summary>The fields that Unity's serializer keeps: public or [SerializeField], not static, readonly or
+        /// [NonSerialized], of the component's own classes and of the stand-in's.</summary>
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            for (Type t = c.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+            for (Type t = type; t != typeof(Object) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(c, CopyValue(f.GetValue(c), map, 0));
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false) || t.Assembly == typeof(Object).Assembly)
+                        && !f.IsInitOnly && !f.IsNotSerialized)
+                        yield return f;
+        }
+
+        static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+        {
+            foreach (FieldInfo f in SerializedFields(from.GetType()))
+                f.SetValue(to, CopyValue(f.GetValue(from), map, 0));
         }
 
         /// <summary>References into the copied hierarchy point at the copies; lists, arrays and serializable

@@ -1,6 +1,7 @@
-// Stand-in for Unity's physics: colliders as world-aligned boxes (BoxCollider) or upright capsules
-// (CharacterController), rays, sphere and box casts against them, layers by name, and the CharacterController's
-// move with its collision flags.
+// Stand-in for Unity's physics, with no physics engine: each collider is taken as the world-aligned box around its
+// shape (BoxCollider, SphereCollider, CapsuleCollider, CharacterController), and rays, sphere and box casts test
+// those boxes; layers by name; the CharacterController's move with its collision flags; rigidbodies moved by their
+// velocity and the forces src adds, with no gravity.
 using System;
 using System.Collections.Generic;
 
@@ -90,6 +91,40 @@ namespace UnityEngine
         internal bool Live { get { return isEnabled && gameObject.activeInHierarchy; } }
     }
 
+    public class SphereCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                float d = radius * 2 * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
+                return new Bounds(transform.TransformPoint(center), new Vector3(d, d, d));
+            }
+        }
+    }
+
+    /// <summary>An upright capsule.</summary>
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center;
+        public float radius = 0.5f;
+        public float height = 2;
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                float r = radius * 2 * Math.Max(Math.Abs(s.x), Math.Abs(s.z));
+                return new Bounds(transform.TransformPoint(center), new Vector3(r, Math.Max(height * Math.Abs(s.y), r), r));
+            }
+        }
+    }
+
     public class BoxCollider : Collider
     {
         public Vector3 center;
@@ -166,9 +201,21 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
-        public void AddRelativeForce(Vector3 force) { if (!isKinematic) velocity += transform.rotation * force * Time.deltaTime; }
+        public float mass = 1;
 
-        public void AddRelativeTorque(Vector3 torque) { if (!isKinematic) angularVelocity += transform.rotation * torque * Time.deltaTime; }
+        /// <summary>A force in the body's own axes, acting for this frame.</summary>
+        public void AddRelativeForce(Vector3 force) { if (!isKinematic) velocity += transform.rotation * force * (Time.deltaTime / mass); }
+
+        /// <summary>A torque in the body's own axes (degrees per second gained per unit of mass), for this frame.</summary>
+        public void AddRelativeTorque(Vector3 torque) { if (!isKinematic) angularVelocity += transform.rotation * torque * (Time.deltaTime / mass); }
+
+        internal void Advance(float deltaTime)
+        {
+            if (isKinematic) return;
+            transform.position += velocity * deltaTime;
+            if (angularVelocity != Vector3.zero)
+                transform.rotation = Quaternion.AngleAxis(angularVelocity.magnitude * deltaTime, angularVelocity) * transform.rotation;
+        }
     }
 
     public static class Physics
