@@ -191,8 +191,8 @@ public class ActionJump_pushing : actionJumpBase {
 
 	/// <summary>
 	/// Maps the eight arrow directions onto the camera base transform, flattened to the ground
-	/// plane. Diagonals are the sum of two axes and are not normalized, and with no arrow pressed
-	/// the zero vector is still applied.
+	/// plane. Diagonals are the sum of two axes and are not normalized; with no arrow pressed the
+	/// facing is kept and no air speed is added.
 	/// </summary>
 	public void airMove(){
 		currentInputKey currentInputKey = this.iChara.iInputManager.getCurrentInputKey();
@@ -226,7 +226,9 @@ public class ActionJump_pushing : actionJumpBase {
 	public float moveSpeed = 4;
 
 	public void jumpMove(Vector3 direction){
-		this.iChara.iCharaControl.setCharaDirection (direction, 1f);
+		if(direction != Vector3.zero){
+			this.iChara.iCharaControl.setCharaDirection (direction, 1f);
+		}
 		this.iChara.iCharaControl.setAddSpeed (this.moveSpeed);
 		this.iChara.iCharaControl.setAddMoveDirection(direction);
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class StatusTests : Stage
+public class StatusTests : emptyScene
 {
     [Fact]
     public void healingItemRaisesHpUpToItsMaximumAndTheBarFollows()

@@ -44,7 +44,8 @@ namespace UnityEngine.AI
         Vector3 target;
 
         public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
-        public NavMeshPathStatus pathStatus { get { return NavMeshPathStatus.PathComplete; } }
+        /// <summary>Complete while it has a destination to walk to; with no path asked for, invalid.</summary>
+        public NavMeshPathStatus pathStatus { get { return hasDestination ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid; } }
 
         public Vector3 destination
         {
@@ -67,7 +68,7 @@ namespace UnityEngine.AI
             Vector3 to = target - transform.position;
             to.y = 0;
             float d = to.magnitude;
-            if (d <= Mathf.Max(stoppingDistance, 0.01f)) { hasDestination = false; return; }
+            if (d <= Mathf.Max(stoppingDistance, 0.01f)) return;
             transform.position += to / d * Mathf.Min(d, speed * deltaTime);
             transform.rotation = Quaternion.LookRotation(to);
         }

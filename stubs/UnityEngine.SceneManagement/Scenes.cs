@@ -63,7 +63,7 @@ namespace UnityEngine.SceneManagement
             pending = null;
             loading.Clear();
             foreach (GameObject g in GameObject.all.ToArray()) if (g && g.transform.parent == null) g.DestroyNow();
-            build();
+            Engine.Load(build);
         }
     }
 }

@@ -17,6 +17,21 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static List<MonoBehaviour> loading;
+
+        /// <summary>Builds a scene as Unity loads one: every object and field is in place before the first
+        /// Awake, which then runs for the scene's behaviours in the order they were made.</summary>
+        internal static void Load(Action build)
+        {
+            loading = new List<MonoBehaviour>();
+            try { build(); }
+            finally
+            {
+                List<MonoBehaviour> woken = loading;
+                loading = null;
+                foreach (MonoBehaviour mb in woken) Wake(mb);
+            }
+        }
 
         /// <summary>Makes a component as Unity does: by its parameterless constructor where it has one, and with
         /// its serialized lists, arrays, strings and [Serializable] objects made empty where they are null.</summary>
@@ -65,6 +80,7 @@ namespace UnityEngine
 
         static void Wake(MonoBehaviour mb)
         {
+            if (loading != null) { if (!loading.Contains(mb)) loading.Add(mb); return; }
             if (!mb || !mb.gameObject.activeInHierarchy) return;
             if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
             if (mb && mb.enabled && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable");

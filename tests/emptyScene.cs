@@ -7,9 +7,9 @@ using Xunit;
 /// <summary>
 /// Each test starts on an empty scene, as the engine's loop runs one world at a time.
 /// </summary>
-public abstract class Stage
+public abstract class emptyScene
 {
-    protected Stage()
+    protected emptyScene()
     {
         SceneManager.Register(-1, () => { });
         SceneManager.LoadScene(-1);

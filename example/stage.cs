@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using static build;
+
+/// <summary>
+/// Scene 1, the stage: the managers the code finds by name, the ground, the GUI, the player, an enemy spawner and
+/// an event switch that shows a text.
+/// </summary>
+public class stage
+{
+    public IMainManager iMainManager;
+    public hpMenuManager hpMenuManager;
+    public fadeInOut2 damagePlane;
+    public gameOverManager gameOverManager;
+    public BunsyouManager bunsyouManager;
+    public eventManager eventManager;
+    public GameObject bullet;
+    public IPlayerChara player;
+    public enemySpawn enemySpawn;
+
+    public static stage make()
+    {
+        var s = new stage();
+        s.managers();
+        s.gui();
+        obj("ground", null, 0, -0.5f, 0).add<BoxCollider>().size = new Vector3(200, 1, 200);
+        s.bullet = s.bulletPrefab();
+        s.player = chara.player(s);
+        s.spawner();
+        s.textEvent();
+        return s;
+    }
+
+    public AudioClip clip(string name)
+    {
+        return new AudioClip { name = name };
+    }
+
+    void managers()
+    {
+        var keys = obj("keyConfig").add<keyConfig>();
+        keys.Up = KeyCode.UpArrow; keys.Down = KeyCode.DownArrow; keys.Left = KeyCode.LeftArrow; keys.Right = KeyCode.RightArrow;
+        keys.Jump = KeyCode.Space; keys.MouseL = KeyCode.Mouse0; keys.MouseR = KeyCode.Mouse1; keys.MouseM = KeyCode.Mouse2;
+        keys.KaihiR = KeyCode.E; keys.KaihiL = KeyCode.Q; keys.Jikkou = KeyCode.Return; keys.MainMenu = KeyCode.Escape;
+        keys.Taiki = KeyCode.T; keys.Reload = KeyCode.R; keys.Guard = KeyCode.G; keys.DashC = KeyCode.LeftShift;
+        keys.WeaponC1 = KeyCode.Alpha1; keys.WeaponC2 = KeyCode.Alpha2; keys.WeaponC3 = KeyCode.Alpha3;
+        keys.clickItemMenu = KeyCode.C; keys.itemMenu = KeyCode.I; keys.Map = KeyCode.M; keys.eventTest = KeyCode.F;
+
+        var m = obj("mainManager");
+        var main = m.add<mainManager>();
+        iMainManager = m.add<IMainManager>();
+        iMainManager.mainManager = main;
+        var lists = m.add<ListManager>();
+        main.iListManager = m.add<IListManager>();
+        main.iListManager.listManager = lists;
+        lists.bulletList = obj("bulletList").add<bulletList>();
+        lists.enemyList = obj("enemyList").add<enemyList>();
+        m.add<gameConstraint>();
+        m.add<mouseCursor>();
+        gameOverManager = m.add<gameOverManager>();
+        gameOverManager.mainManager = main;
+        m.add<mainMenuManager>().mainManager = main;
+
+        var sound = obj("soundManager");
+        var sm = sound.add<soundManager>();
+        sm.bgmAudioSource = obj("bgm", sound).add<AudioSource>();
+        sm.oneShotAudioSource = obj("oneShot", sound).add<AudioSource>();
+        sound.add<soundManagerInfo>();
+
+        var spawn = obj("spawnManager");
+        var spawnManager = spawn.add<SpawnManager>();
+        spawn.add<ISpawnManager>().spawnManager = spawnManager;
+        spawnManager.exeSpawn = spawn.add<ExeSpawn>();
+        spawnManager.exeSpawn2 = spawn.add<ExeSpawn2>();
+
+        eventManager = obj("eventManager").add<eventManager>();
+        eventManager.soundManager = sm;
+
+        var change = obj("changeStageManager");
+        change.add<iChangeStageManger>().changeStageManager = change.add<changeStageManager>();
+    }
+
+    void gui()
+    {
+        var canvas = obj("Canvas");
+        hpMenuManager = obj("hp", canvas).add<hpMenuManager>();
+        hpMenuManager.bar = obj("bar", hpMenuManager.gameObject).add<Image>();
+        bunsyouManager = obj("window", canvas).add<BunsyouManager>();
+        bunsyouManager.text1 = obj("Text", bunsyouManager.gameObject).add<Text>();
+        bunsyouManager.image = obj("image", bunsyouManager.gameObject).add<Image>();
+        bunsyouManager.mojiSpeed1 = 0.02f;
+        damagePlane = obj("damagePlane", canvas).add<fadeInOut2>();
+        damagePlane.gameObject.add<Image>().color = new Color(1, 0, 0, 0);
+        var over = obj("gameOver", canvas);
+        over.add<Text>().text = "GAME OVER";
+        over.SetActive(false);
+        gameOverManager.gameOverPanel = over;
+        var step = obj("bunsyou", eventManager.gameObject).add<eventBunsyou>();
+        step.eventName = "bunsyou";
+        step.bunsyouManager = bunsyouManager;
+        eventManager.eventList.Add(step);
+    }
+
+    /// <summary>
+    /// A bullet flies forward from where its weapon puts it, and ends on a hit or at its range.
+    /// </summary>
+    GameObject bulletPrefab()
+    {
+        var g = prefab("bullet");
+        g.layer = layer("bullet");
+        var b = g.add<bullet>();
+        b.hitLayers = mask("chara", "Default");
+        b.bulletMove = g.add<bulletMove>();
+        b.bulletDistance = g.add<bulletDistance>();
+        b.bulletDistance.firingRange = 20;
+        b.bulletOnTriggerEnter = g.add<bulletOnTriggerEnter>();
+        g.add<MeshRenderer>();
+        g.add<materialChange>();
+        var c = g.add<SphereCollider>();
+        c.isTrigger = true;
+        c.radius = 0.2f;
+        g.add<Rigidbody>().isKinematic = true;
+        return g;
+    }
+
+    /// <summary>
+    /// The 3D camera rig that follows the player: the rig, its look target and the "Main Camera".
+    /// </summary>
+    public ICameraManager camera(IChara ic)
+    {
+        var manager = obj("cameraManager", ic.gameObject).add<ICameraManager>();
+        manager.iChara = ic;
+        var rig = obj("camera3d", ic.gameObject);
+        manager.iCamera3dManager = rig.add<ICamera3dManager>();
+        manager.iCamera3dManager.iCameraManager = manager;
+        var rigManager = manager.iCamera3dManager.camera3dManager = rig.add<Camera3dManager>();
+        var target = obj("cameraTarget", rig, 0, 1, 2);
+        var look = manager.iCamera3dManager.cameraTarget = target.add<cameraTarget>();
+        var normal = target.add<cTargetNormal>();
+        normal.cameraTarget = look;
+        normal.iCameraManager = manager;
+        normal.cameraPos = obj("cameraPos", target);
+        normal.mouseSpeed = 100;
+        normal.x_playing = normal.y_playing = true;
+        normal.yMinLimit = -30;
+        normal.yMaxLimit = 60;
+        look.currentcTargetMove = normal;
+        var cam = obj("Main Camera", rig, 0, 2, -5);
+        cam.add<Camera>();
+        rigManager.mainCamera = cam;
+        return manager;
+    }
+
+    void spawner()
+    {
+        GameObject enemy = chara.enemy(this);
+        var g = obj("enemySpawn");
+        enemySpawn = g.add<enemySpawn>();
+        enemySpawn.enemyList.Add(enemy);
+        enemySpawn.spawnPlaying = true;
+        enemySpawn.spawnSuuMax = 1;
+        enemySpawn.inputSpawnTime = 5;
+        enemySpawn.player = player.transform;
+        enemySpawn.teamObj = obj("red", g);
+        enemySpawn.teamObj.add<team>().team1 = "red";
+        g.add<circlePos2>().radius = 12;
+    }
+
+    /// <summary>
+    /// An event group whose switch shows a text when the player walks into it.
+    /// </summary>
+    void textEvent()
+    {
+        var group = obj("eventGroup", null, 0, 0, 8).add<eventGroup>();
+        var sw = obj("eventSwitch", group.gameObject, 0, 1, 0);
+        sw.layer = layer("trigger");
+        var box = sw.add<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(2, 2, 2);
+        var eventSwitch = sw.add<eventSwitch>();
+        eventSwitch.layerMaskOnTriggerStay = mask("chara");
+        group.currentEventSwitch = eventSwitch;
+        group.eventSwitchList = new[] { eventSwitch };
+        var info = obj("eventInfo", sw).add<eventInfo>();
+        info.type = type.player接触;
+        info.bunsyouManager = bunsyouManager;
+        info.eventList.Add(new eventListInfo("bunsyou", 0) { text = "An old sign: the exit lies beyond the trees." });
+        eventSwitch.currentEventInfo = info;
+    }
+}
