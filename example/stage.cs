@@ -14,6 +14,7 @@ public class stage
     public fadeInOut2 damagePlane;
     public gameOverManager gameOverManager;
     public BunsyouManager bunsyouManager;
+    public message message;
     public eventManager eventManager;
     public GameObject bullet;
     public IPlayerChara player;
@@ -90,6 +91,10 @@ public class stage
         bunsyouManager.text1 = obj("Text", bunsyouManager.gameObject).add<Text>();
         bunsyouManager.image = obj("image", bunsyouManager.gameObject).add<Image>();
         bunsyouManager.mojiSpeed1 = 0.02f;
+        message = obj("message", canvas).add<message>();
+        var line = prefab("messageText");
+        line.add<Text>();
+        message.messageObj = line.add<fadeInOut2>();
         damagePlane = obj("damagePlane", canvas).add<fadeInOut2>();
         damagePlane.gameObject.add<Image>().color = new Color(1, 0, 0, 0);
         var over = obj("gameOver", canvas);
