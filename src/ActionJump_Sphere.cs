@@ -49,7 +49,7 @@ public class ActionJump_Sphere : actionJumpBase {
 		JumpDai jumpDai = forceJumpObj.GetComponent<JumpDai>();
 		this.addSpeed = jumpDai.speed;
 		this.addVerticalSpeed = jumpDai.verticleSpeed;
-		this.iChara.iCharaControl.setMoveDirection (jumpDai.direction);
+		this.forward = jumpDai.direction;
 		forceFlg = true;
 	}
 
@@ -58,19 +58,8 @@ public class ActionJump_Sphere : actionJumpBase {
 			this.jumping = true;
 			this.jumpBangou = 1;
 
-			if(this.iChara.iGimmickListManager.getGimmickList().Count>0){
-				TurnDai turnDai = this.iChara.iGimmickListManager.getBehavior ("turnDai") as TurnDai;
-				if (turnDai) {
-					this.GetComponent<jumpMuki>().exe (-this.playerChara.transform.forward);
-				}
-
-				JumpDai jumpDai = this.iChara.iGimmickListManager.getBehavior ("jumpDai") as JumpDai;
-				if (jumpDai) {
-					this.addSpeed = jumpDai.speed;
-				}
-			}
-
 			float speed_,verticalSpeed_;
+			bool forced = forceFlg;
 			if(forceFlg){
 				Debug.Log ("forceJump");
 				forceFlg = false;
@@ -83,6 +72,23 @@ public class ActionJump_Sphere : actionJumpBase {
 				verticalSpeed_ = this.verticalSpeed;
 			}
 			iChara.iCharaControl.setJumpInfo (speed_,verticalSpeed_);
+			// setJumpInfo jumps along the facing; a jump pad's direction and a turn pad's turn
+			// below replace it.
+			if(forced){
+				this.iChara.iCharaControl.setMoveDirection (this.forward);
+			}
+
+			if(this.iChara.iGimmickListManager.getGimmickList().Count>0){
+				TurnDai turnDai = this.iChara.iGimmickListManager.getBehavior ("turnDai") as TurnDai;
+				if (turnDai) {
+					this.GetComponent<jumpMuki>().exe (-this.playerChara.transform.forward);
+				}
+
+				JumpDai jumpDai = this.iChara.iGimmickListManager.getBehavior ("jumpDai") as JumpDai;
+				if (jumpDai) {
+					this.addSpeed = jumpDai.speed;
+				}
+			}
 
 			this.inputTime = pushTime;
 		}else if(this.jumpBangou == 1){

@@ -77,14 +77,14 @@ public class ActionJump_pushing : actionJumpBase {
 	}
 
 	/// <summary>
-	/// Stores launch pad speeds for the next takeoff; they are used and cleared in state 0 when
-	/// forceFlg is set.
+	/// Stores launch pad speeds and direction for the next takeoff; they are used and cleared in
+	/// state 0 when forceFlg is set.
 	/// </summary>
 	public override void setForcedJump(GameObject forceJumpObj){
 		JumpDai jumpDai = forceJumpObj.GetComponent<JumpDai>();
 		this.addSpeed = jumpDai.speed;
 		this.addVerticalSpeed = jumpDai.verticleSpeed;
-		this.iChara.iCharaControl.setMoveDirection (jumpDai.direction);
+		this.forward = jumpDai.direction;
 		forceFlg = true;
 	}
 
@@ -103,6 +103,27 @@ public class ActionJump_pushing : actionJumpBase {
 				this.iModelManager.getCurrentModel().GetComponent<animatorBase>().jumpUp();
 			}
 
+			float speed_,verticalSpeed_;
+			bool forced = forceFlg;
+			// A forced jump uses the pad speeds once and clears them, so the next normal jump goes
+			// back to speed and verticalSpeed.
+			if(forceFlg){
+				forceFlg = false;
+				speed_ = this.AddSpeed;
+				verticalSpeed_ = this.addVerticalSpeed;
+				this.AddSpeed = 0;
+				this.addVerticalSpeed = 0;
+			}else{
+				speed_ = this.speed;
+				verticalSpeed_ = this.verticalSpeed;
+			}
+			iChara.iCharaControl.setJumpInfo (speed_,verticalSpeed_);
+			// setJumpInfo jumps along the facing; a jump pad's direction and a turn pad's turn
+			// below replace it.
+			if(forced){
+				this.iChara.iCharaControl.setMoveDirection (this.forward);
+			}
+
 			// A turn pad turns the character around at takeoff; a jump pad replaces the horizontal
 			// speed, but that value is only used when forceFlg is set.
 			if(this.iChara.iGimmickListManager.getGimmickList().Count>0){
@@ -118,21 +139,6 @@ public class ActionJump_pushing : actionJumpBase {
 					this.addSpeed = jumpDai.speed;
 				}
 			}
-
-			float speed_,verticalSpeed_;
-			// A forced jump uses the pad speeds once and clears them, so the next normal jump goes
-			// back to speed and verticalSpeed.
-			if(forceFlg){
-				forceFlg = false;
-				speed_ = this.AddSpeed;
-				verticalSpeed_ = this.addVerticalSpeed;
-				this.AddSpeed = 0;
-				this.addVerticalSpeed = 0;
-			}else{
-				speed_ = this.speed;
-				verticalSpeed_ = this.verticalSpeed;
-			}
-			iChara.iCharaControl.setJumpInfo (speed_,verticalSpeed_);
 
 			// Unlike ini, this call does not check that a NavMeshAgent is present.
 			this.iChara.gameObject.GetComponent<NavMeshAgent>().enabled = false;

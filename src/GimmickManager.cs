@@ -12,14 +12,14 @@ public class GimmickManager : MonoBehaviour {
 
     /// <summary>
     /// The collider's object must carry IChara; this gimmick is registered with it until
-    /// onTriggerExit removes it.
+    /// OnTriggerExit removes it.
     /// </summary>
-    public void onTriggerEnter(Collider col)
+    public void OnTriggerEnter(Collider col)
     {
         col.gameObject.GetComponent<IChara>().iGimmickListManager.addGimmickList(this.GetComponent<IGimmickManager>());
     }
 
-    public void onTriggerExit(Collider col)
+    public void OnTriggerExit(Collider col)
     {
         col.gameObject.GetComponent<IChara>().iGimmickListManager.removeGimmickList(this.GetComponent<IGimmickManager>());
 

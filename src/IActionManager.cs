@@ -28,11 +28,11 @@ public class IActionManager : MonoBehaviour {
 	}
 
 	public void setTimeRock(bool onOff, float time){
-		// The lock is always turned on here; onOff is not passed on.
-		this.actionManager.setTimeRock (true, time);
+		this.actionManager.setTimeRock (onOff, time);
 	}
 
 	public void currentActionEnd(){
+		this.actionManager.currentActionEnd ();
 	}
 
 	public void setAttacking(bool onOff){
@@ -65,10 +65,7 @@ public class IActionManager : MonoBehaviour {
 		return this.actionManager.getIActionDeath ();
 	}
 
-	/// <summary>
-	/// The escape action is not provided, so callers always get null.
-	/// </summary>
 	public IActionEscape getIActionEscape(){
-		return null;
+		return this.actionManager.getIActionEscape ();
 	}
 }

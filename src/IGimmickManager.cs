@@ -20,12 +20,12 @@ public class IGimmickManager : MonoBehaviour
 
 
     public void onTriggerEnter (Collider col) {
-        gimmickManager.onTriggerEnter(col);
+        gimmickManager.OnTriggerEnter(col);
 
     }
 
     public void onTriggerExit(Collider col)
     {
-        gimmickManager.onTriggerExit(col);
+        gimmickManager.OnTriggerExit(col);
     }
 }

@@ -3,7 +3,7 @@ public class SetInputKeyAction_jump : inputKeyAction
 	public bool jumpOneShote;
 
 	/// <summary>
-	/// Does not check playing or update the key state, unlike its base.
+	/// Does not check playing, unlike its base; the key state follows the press as in its base.
 	/// </summary>
 	public override bool updateInputKey()
 	{
@@ -13,6 +13,14 @@ public class SetInputKeyAction_jump : inputKeyAction
 		{
 			setJumpOneShote(onOff: false);
 			pushOnOff = true;
+		}
+		if (pushOnOff)
+		{
+			((UnityEngine.Component)this).GetComponent<InputKeyState>().addState();
+		}
+		else
+		{
+			((UnityEngine.Component)this).GetComponent<InputKeyState>().removeState();
 		}
 		return pushOnOff;
 	}

@@ -68,9 +68,10 @@ public class actionAttackAiAnim : actionAttackBase
                 pos += new Vector3(Random.Range(-5f, 5f), 0, Random.Range(-5f, 5f));
             }
         }
-        // attackTarget is placed from the target object, and its position is where the weapon
-        // turns when rotationTarget is set.
+        // attackTarget follows the target object from the aim point, the predicted and spread
+        // position, and the weapon turns to that point when rotationTarget is set.
         attackTarget.GetComponent<attackTarget>().posSet(enemyAi.target);
+        attackTarget.position = pos;
         currentWeapon = iChara.iWeaponManager.GetComponent<weaponChange>().currentWeapon;
         if (currentWeapon == null)
         {

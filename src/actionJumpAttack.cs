@@ -1,7 +1,7 @@
 using UnityEngine;
 /// <summary>
-/// Same stepped attack, driven through attack(IInputKeys), which reports nothing back. The manager
-/// lock taken at step 0 is released by actionAttackEnd.
+/// Same stepped attack; attack() returns true on the frame it ends. The manager lock taken at step 0
+/// is released by actionAttackEnd.
 /// </summary>
 public class actionJumpAttack : actionAttackBase
 {
@@ -36,7 +36,7 @@ public class actionJumpAttack : actionAttackBase
         attackExe = 0;
     }
 
-    public override void attack(IInputKeys iInputKeys)
+    public override bool attack()
     {
         if (attackExe == 0)
         {
@@ -117,7 +117,9 @@ public class actionJumpAttack : actionAttackBase
             {
                 // attackEnd returns attackExe to 0, so the next call begins a new attack.
                 attackEnd();
+                return true;
             }
         }
+        return false;
     }
 }

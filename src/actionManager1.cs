@@ -14,6 +14,7 @@ public class ActionManager1 : ActionManagerBase
     public IActionMove iActionMove;
     public IActionDamage iActionDamage;
     public IActionEscape iActionEscape;
+    public IActionGoGoal iActionGoGoal;
 
     // 自動処理用
     public bool autoFire; //自動攻撃
@@ -25,11 +26,13 @@ public class ActionManager1 : ActionManagerBase
     {
         inputSetAi inputSetManager = iAiChara.iInputManager.getCurrentInputSetMnager() as inputSetAi;
         // Only the first key of the current input set is read, and the set is assumed to be an
-        // inputSetAi.
+        // inputSetAi. A tick with no key pressed, or a destroyed key component (Unity's null
+        // check), ends here and leaves currentAction unchanged.
+        if (inputSetManager.currentIInputKeys.Count == 0)
+        {
+            return;
+        }
         iInputKey iInputKey = inputSetManager.currentIInputKeys[0];
-
-        // Comparing as UnityEngine.Object uses Unity's null check, so a destroyed key component
-        // also ends the tick here and leaves currentAction unchanged.
         if ((iInputKey as Object) == null)
         {
             return;
@@ -170,4 +173,8 @@ public class ActionManager1 : ActionManagerBase
     /* ゲッター */
     public override IActionAttack getIActionAttack() { return iActionAttack as IActionAttack; }
     public override IActionDamage getIActionDamage() { return iActionDamage as IActionDamage; }
+    public override IActionJump getIActionJump() { return iActionJump; }
+    public override IActionMove getIActionMove() { return iActionMove; }
+    public override IActionEscape getIActionEscape() { return iActionEscape; }
+    public override IActionGoGoal getIActionGoGoal() { return iActionGoGoal; }
 }

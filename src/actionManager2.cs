@@ -148,4 +148,12 @@ public class actionManager2 : ActionManagerBase
     {
         return iActionDamage;
     }
+    public override IActionMove getIActionMove() { return iActionMove; }
+    public override IActionAttack getIActionAttack() { return iActionAttack; }
+    public override IActionGoGoal getIActionGoGoal() { return iActionGoGoal; }
+    public override IActionRevival getIActionRevival() { return iActionRevival; }
+    public override iActionKaihi getIActionKaihi() { return iActionKaihi; }
+    public override IActionJump getIActionJump() { return iActionJump; }
+    public override IActionDeath getIActionDeath() { return iActionDeath; }
+    public override void currentActionEnd() { currentAction = null; }
 }

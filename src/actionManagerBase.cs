@@ -78,6 +78,16 @@ public class ActionManagerBase : MonoBehaviour
     {
         return null;
     }
+    public virtual IActionEscape getIActionEscape()
+    {
+        return null;
+    }
+    /// <summary>
+    /// Ends the running action; managers that queue actions drop their queue.
+    /// </summary>
+    public virtual void currentActionEnd()
+    {
+    }
 
     public virtual void ini()
     {

@@ -36,7 +36,6 @@ public class actionManager_ai : ActionManagerBase
     private inputKeyActionType arrowKey;
 
     Delegate[] currentActionList;
-    inputSetAi inputSetManager;
 
     /*----------------------------------------*/
 
@@ -156,10 +155,9 @@ public class actionManager_ai : ActionManagerBase
         //回避
         if (kaihiFlg)
         {
-            // Assumes the current input set is an inputSetAi. Any other kaihi key registers
-            // nothing but still skips every lower priority this tick.
-            inputSetManager = iChara.iInputManager.getCurrentInputSetMnager() as inputSetAi;
-            inputKeyActionType keyAction = inputSetManager.currentInputKey.kaihiInputKeyAction;
+            // Any kaihi key other than right or left registers nothing but still skips every lower
+            // priority this tick.
+            inputKeyActionType keyAction = iChara.iInputManager.getCurrentInputKey().kaihiInputKeyAction;
 
             if (keyAction == inputKeyActionType.kaihi_right)
             {
@@ -315,4 +313,9 @@ public class actionManager_ai : ActionManagerBase
     public override IActionJump getIActionJump() { return iActionJump as IActionJump; }
     public override IActionDamage getIActionDamage() { return iActionDamage as IActionDamage; }
     public override IActionAttack getIActionAttack() { return iActionAttack as IActionAttack; }
+    public override IActionMove getIActionMove() { return iActionMove; }
+    public override iActionKaihi getIActionKaihi() { return iActionKaihi; }
+    public override IActionGoGoal getIActionGoGoal() { return iActionGoGoal; }
+    public override IActionEscape getIActionEscape() { return iActionEscape; }
+    public override void currentActionEnd() { currentAction = null; }
 }

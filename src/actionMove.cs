@@ -121,7 +121,7 @@ public class actionMove : actionMoveBase
 	{
 		left1 = Vector3.Lerp (baseTransform.forward, -baseTransform.right, 0.1f);
 		Quaternion rotation = Quaternion.LookRotation (left1);
-		iChara.transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 5);
+		iChara.transform.rotation = Quaternion.Slerp (baseTransform.rotation, rotation, Time.deltaTime * 5);
 		direction = new Vector3 (baseTransform.forward.x, 0, baseTransform.forward.z);
 		moveExe (direction);
 		return true;

@@ -52,9 +52,10 @@ public class charaControl_ai:charaControlBase
 
 
 		if (isGrounded) {
-			// The agent is switched back on after landing and kept only if the path check below
-			// passes.
+			// The agent is switched back on after landing, and agent mode with it, and kept only if
+			// the path check below passes.
 			agent.enabled = true;
+			agentMode = true;
 		}
 
 		if (enemyAi.target) {
@@ -63,7 +64,7 @@ public class charaControl_ai:charaControlBase
 			NavMesh.CalculatePath (agent.transform.position, enemyAi.target.transform.position, NavMesh.AllAreas, path);
 		}
 
-		navCheck = agent.enabled && path.status == NavMeshPathStatus.PathComplete;
+		navCheck = agentMode && agent.enabled && path.status == NavMeshPathStatus.PathComplete;
 
 		agentCol = false;
 		if (navCheck) {

@@ -39,8 +39,11 @@ public class charaControl_player:charaControlBase
 
 		isGrounded = checkGround2.checkGround (characterController, verticalSpeed).isGrounded;
 
-		// The agent is re-enabled every frame so pathStatus can be read.
-		agent.enabled = true;
+		// The agent is re-enabled on the ground so pathStatus can be read; a jump keeps it off until
+		// landing, so the jump's vertical speed is applied.
+		if (isGrounded) {
+			agent.enabled = true;
+		}
 
 		if (agent.pathStatus != NavMeshPathStatus.PathInvalid) {
 

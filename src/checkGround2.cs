@@ -16,11 +16,12 @@ public class checkGround2 : MonoBehaviour
     public returnCheckGround2 checkGround(CharacterController characterController, float verticalSpeed)
     {
         halfExtents = new Vector3(characterController.radius, characterController.radius, characterController.radius);
-        // The cast reaches from the centre down by half the height less half the radius, plus
-        // ryaDistance; for height 2, radius 0.5 and ryaDistance 0.1 that is 1 - 0.25 + 0.1 = 0.85.
+        // The box (half the radius each way) is cast from the centre down by half the height less
+        // the radius, plus ryaDistance, so it reaches ryaDistance below the feet, as mapHeight's
+        // cast does; for height 2, radius 0.5 and ryaDistance 0.1 that is 1 - 0.5 + 0.1 = 0.6.
         if (verticalSpeed <= 0 &&
             Physics.BoxCast(transform.position, halfExtents, Vector3.down, out hitInfo, Quaternion.identity,
-                characterController.height / 2 - characterController.radius / 2 + ryaDistance, layerMask, QueryTriggerInteraction.Ignore))
+                characterController.height / 2 - characterController.radius + ryaDistance, layerMask, QueryTriggerInteraction.Ignore))
         {
             m_GroundContactNormal = hitInfo.normal;
             isGrounded = true;

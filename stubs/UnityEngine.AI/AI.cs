@@ -44,8 +44,8 @@ namespace UnityEngine.AI
         Vector3 target;
 
         public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
-        /// <summary>Complete while it has a destination to walk to; with no path asked for, invalid.</summary>
-        public NavMeshPathStatus pathStatus { get { return hasDestination ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid; } }
+        /// <summary>Complete while it is on the mesh with a destination to walk to; otherwise invalid.</summary>
+        public NavMeshPathStatus pathStatus { get { return isOnNavMesh && hasDestination ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid; } }
 
         public Vector3 destination
         {
