@@ -30,6 +30,11 @@ public static class chara
             keys.kaihiKeyList.Add(key<inputKeyAction>(keys, k.Item1, k.Item2, k.Item3));
         key<inputKeyAction>(keys, "jump", inputKeyActionType.jump, "Jump");
         key<inputKeyAction>(keys, "attack", inputKeyActionType.attack, "MouseL");
+        key<inputKeyAction>(keys, "action1", inputKeyActionType.none, "Jikkou");
+        // The right arrow that only a stop pad's auto-run presses.
+        var autoRun = key<inputKeyArrow2>(keys, "action_move_right", inputKeyActionType.arrow_right, null);
+        autoRun.gameObject.add<SetInputBase>();
+        keys.arrowKeyList.Add(autoRun);
         var mouse = keys.mouse = obj("mouse", keys.gameObject).add<inputKeyMouse>();
         mouse.playing = true;
         keys.iInputkeyList.Add(mouse.gameObject.add<iInputKey>());
@@ -334,6 +339,9 @@ public static class chara
         actionJump.actionCheck = jump.add<ActionCheckJump>();
         ((ActionCheckJump)actionJump.actionCheck).iChara = ic;
         jump.add<jumpMuki>().iChara = ic;
+        actionJump.actionCheckKabeJump = jump.add<ActionCheckKabeJump>();
+        actionJump.actionCheckKabeJump.iChara = ic;
+        actionJump.actionCheckKabeJump.layerMask = mask("Default");
 
         var kaihi = obj("kaihi", g);
         am.iActionKaihi = kaihi.add<iActionKaihi>();
@@ -386,6 +394,7 @@ public static class chara
         wb.team = team;
         wb.bulletSpeed = wb.baseSpeed = 20;
         wb.firingRange = 20;
+        wb.rotationTarget = team == "red";
         wb.bulletFightType = bulletFightType.out_fight;
         wb.maeTime = 0.2f; wb.atoTime = 0.3f; wb.attackintervalTime = 1;
         return g;

@@ -95,6 +95,10 @@ public class ActionJump_pushing : actionJumpBase {
 	public override bool jump(){
 		// Steering runs every frame in every state, including landing stiffness.
 		airMove ();
+		// In the air, a fresh press of the jump key with a wall ahead jumps off the wall.
+		if((this.jumpBangou == 1 || this.jumpBangou == 2) && actionCheckKabeJump && actionCheckKabeJump.checkExe()){
+			return kabeJump ();
+		}
 		if(this.jumpBangou == 0){
 			this.jumping = true;
 			this.jumpBangou = 1;

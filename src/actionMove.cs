@@ -111,6 +111,8 @@ public class actionMove : actionMoveBase
 		// Slerp by deltaTime times 5 makes the turn rate frame-rate independent; the result is
 		// written to iChara while the start point is read from baseTransform.
 		iChara.transform.rotation = Quaternion.Slerp (baseTransform.rotation, rotation, Time.deltaTime * 5);
+		// The facing is kept in objDirection too, which applies it every frame.
+		iChara.iCharaControl.setCharaDirection2 (iChara.transform.eulerAngles);
 		direction = new Vector3 (baseTransform.forward.x, 0, baseTransform.forward.z);
 		// This direction is not normalized, unlike the eight direction methods.
 		moveExe (direction);
@@ -122,6 +124,7 @@ public class actionMove : actionMoveBase
 		left1 = Vector3.Lerp (baseTransform.forward, -baseTransform.right, 0.1f);
 		Quaternion rotation = Quaternion.LookRotation (left1);
 		iChara.transform.rotation = Quaternion.Slerp (baseTransform.rotation, rotation, Time.deltaTime * 5);
+		iChara.iCharaControl.setCharaDirection2 (iChara.transform.eulerAngles);
 		direction = new Vector3 (baseTransform.forward.x, 0, baseTransform.forward.z);
 		moveExe (direction);
 		return true;

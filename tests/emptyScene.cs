@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -9,16 +10,61 @@ using Xunit;
 /// </summary>
 public abstract class emptyScene
 {
+    protected const float frame = 1f / 60;
+
     protected emptyScene()
     {
         SceneManager.Register(-1, () => { });
         SceneManager.LoadScene(-1);
         Time.timeScale = 1;
+        Random.InitState(1);
         Engine.Step(0);
     }
 
-    protected static void run(float seconds, float frame = 0.1f)
+    protected static void run(float seconds, float step = frame)
     {
-        for (float t = 0; t < seconds - 1e-4f; t += frame) Engine.Step(frame);
+        for (float t = 0; t < seconds - 1e-4f; t += step) Engine.Step(step);
+    }
+
+    /// <summary>
+    /// The start's stage, loaded as scene 1 and run for a moment.
+    /// </summary>
+    protected static stage loadStage(bool withEnemy = false)
+    {
+        stage s = null;
+        SceneManager.Register(1, () => { s = stage.make(); s.enemySpawn.spawnPlaying = withEnemy; });
+        SceneManager.LoadScene(1);
+        run(0.2f);
+        return s;
+    }
+
+    protected static void hold(KeyCode key, float seconds)
+    {
+        Input.SetKey(key, true);
+        run(seconds);
+        Input.SetKey(key, false);
+    }
+
+    protected static void press(KeyCode key)
+    {
+        hold(key, frame);
+    }
+
+    /// <summary>
+    /// Puts another of src's action managers in place of the one the prefab holds, with the same actions.
+    /// </summary>
+    protected static T useManager<T>(IChara ic) where T : ActionManagerBase
+    {
+        ActionManagerBase old = ic.iActionManager.actionManager;
+        T manager = old.gameObject.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields())
+        {
+            FieldInfo from = old.GetType().GetField(f.Name);
+            if (from != null && f.FieldType.IsAssignableFrom(from.FieldType)) f.SetValue(manager, from.GetValue(old));
+        }
+        if (manager is ActionManager1 one) one.iAiChara = (IAiChara)ic;
+        old.enabled = false;
+        ic.iActionManager.actionManager = manager;
+        return manager;
     }
 }

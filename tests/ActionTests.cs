@@ -1,0 +1,233 @@
+using UnityEngine;
+using Xunit;
+using static build;
+
+/// <summary>
+/// The character's actions, through the start's stage: the player under actionManager_ai, the enemy under the same
+/// manager, and the other managers that src offers in its place.
+/// </summary>
+public class ActionTests : emptyScene
+{
+    [Fact]
+    public void arrowKeysMoveRelativeToTheBaseTransformAndNoKeyLeavesTheCharacterIdle()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        s.player.iCameraManager.get3dCamera().transform.Rotate(new Vector3(0, 90, 0));
+        Vector3 start = p.position;
+
+        hold(KeyCode.UpArrow, 0.5f);
+        Assert.True(p.position.x - start.x > 1.5f);
+        Assert.Equal(start.z, p.position.z, 2);
+
+        Input.SetKey(KeyCode.RightArrow, true);
+        hold(KeyCode.UpArrow, 0.5f);
+        Input.SetKey(KeyCode.RightArrow, false);
+        Vector3 diagonal = p.position;
+        Assert.True(start.z - diagonal.z > 1);
+
+        run(0.5f);
+        Assert.Equal(diagonal, p.position);
+    }
+
+    [Fact]
+    public void aJumpRisesFallsAndLandsAndHoldingTheKeyGoesHigher()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        float ground = p.position.y;
+        float pressed = apex(p, 0);
+        Assert.True(pressed > ground + 0.3f);
+        run(1);
+        Assert.InRange(p.position.y, ground - 0.01f, ground + 0.1f);
+        Assert.True(s.player.iCharaControl.getIsGround());
+        Assert.Equal(0, s.player.iActionManager.getIActionJump().getJumpBangou());
+
+        Assert.True(apex(p, 0.3f) > pressed + 0.1f);
+    }
+
+    static float apex(Transform p, float held)
+    {
+        Input.SetKey(KeyCode.Space, true);
+        float top = p.position.y;
+        for (float t = 0; t < 1; t += frame)
+        {
+            Engine.Step(frame);
+            if (t >= held) Input.SetKey(KeyCode.Space, false);
+            top = Mathf.Max(top, p.position.y);
+        }
+        run(1);
+        return top;
+    }
+
+    [Fact]
+    public void aDodgeSidestepsWithInvincibilityForItsTime()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        Vector3 start = p.position;
+        muteki guard = p.GetComponent<muteki>();
+
+        press(KeyCode.E);
+        Assert.True(guard.muteki1);
+        run(0.5f);
+        Assert.True(p.position.x - start.x > 0.5f);
+        Assert.Equal(start.z, p.position.z, 2);
+        run(1);
+        Assert.False(guard.muteki1);
+
+        start = p.position;
+        press(KeyCode.Q);
+        run(0.5f);
+        Assert.True(start.x - p.position.x > 0.5f);
+    }
+
+    [Fact]
+    public void theAttackKeyRunsTheAttackStepsAndTheWeaponFiresForward()
+    {
+        stage s = loadStage();
+        Transform bullets = GameObject.Find("bulletList").transform;
+
+        press(KeyCode.Mouse0);
+        run(0.2f);
+        Assert.Equal(0, bullets.childCount);
+        run(0.3f);
+        Assert.Equal(1, bullets.childCount);
+        Transform shot = bullets.GetChild(0);
+        Assert.Equal("blue", shot.GetComponent<bullet>().team);
+        float z = shot.position.z;
+        run(0.2f);
+        Assert.True(shot.position.z > z + 2);
+        Assert.False(s.player.iActionManager.getIActionAttack().getPlaying());
+    }
+
+    [Fact]
+    public void theEnemyAimsAtItsTargetThroughAttackTargetAndFires()
+    {
+        stage s = loadStage(true);
+        run(0.1f);
+        IAiChara enemy = s.enemySpawn.GetComponentInChildren<IAiChara>();
+        enemy.transform.parent.position = s.player.transform.position + new Vector3(3, -1, 3);
+        enemy.iCharaControl.setCharaDirection(s.player.transform.position - enemy.transform.position);
+        var attack = (actionAttackAiAnim)enemy.iActionManager.getIActionAttack().actionAttack;
+
+        for (int i = 0; i < 600 && attack.attackTarget.GetComponent<attackTarget>().target == null; i++) Engine.Step(frame);
+        Assert.Equal(s.player.gameObject, attack.attackTarget.GetComponent<attackTarget>().target);
+        run(0.1f);
+        bullet shot = GameObject.Find("bulletList").GetComponentInChildren<bullet>();
+        Assert.Equal("red", shot.team);
+        Vector3 toPlayer = s.player.transform.position - shot.transform.position;
+        Assert.True(Vector3.Angle(toPlayer, shot.transform.forward) < 20);
+    }
+
+    /// <summary>
+    /// A pad: a trigger with its GimmickManager, the trigger that decides when it acts, and what it does.
+    /// </summary>
+    static T pad<T>(string gimmickName, Vector3 at) where T : GimmickBehavior
+    {
+        var g = obj(gimmickName, null, at.x, at.y, at.z);
+        var box = g.add<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(2, 2, 2);
+        var gimmick = g.add<GimmickManager>();
+        gimmick.gimmickName = gimmickName;
+        gimmick.gimmickTrigger = g.add<GimmickTrigger>();
+        gimmick.gimmickTrigger.gimmickTriggerType = gimmickTriggerType.auto;
+        gimmick.gimmickBehavior = g.add<T>();
+        g.add<IGimmickManager>().gimmickManager = gimmick;
+        return (T)gimmick.gimmickBehavior;
+    }
+
+    [Fact]
+    public void aJumpPadForcesAStrongerJumpAlongItsDirection()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        var jumpDai = pad<JumpDai>("jumpDai", p.position);
+        jumpDai.speed = 6;
+        jumpDai.verticleSpeed = 12;
+        jumpDai.direction = new Vector3(1, 0, 0);
+        run(0.1f);
+        Assert.Single(s.player.iGimmickListManager.getGimmickList());
+        Vector3 start = p.position;
+
+        float top = apex(p, 0);
+        Assert.True(top > start.y + 1);
+        Assert.True(p.position.x - start.x > 2);
+
+        // On a click pad, only a jump after the "action1" key is forced.
+        jumpDai.transform.position = p.position;
+        jumpDai.GetComponent<GimmickTrigger>().gimmickTriggerType = gimmickTriggerType.click;
+        run(0.1f);
+        start = p.position;
+        Assert.True(apex(p, 0) < start.y + 1);
+        jumpDai.transform.position = p.position;
+        run(0.1f);
+        press(KeyCode.Return);
+        Assert.True(apex(p, 0) > start.y + 1);
+    }
+
+    [Fact]
+    public void aTurnPadTurnsTheCharacterAroundAtTakeOff()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        pad<TurnDai>("turnDai", p.position);
+        run(0.1f);
+        float z = p.position.z;
+
+        press(KeyCode.Space);
+        run(0.2f);
+        Assert.True(-Vector3.Dot(p.forward, Vector3.forward) > 0.99f);
+        run(1);
+        Assert.True(p.position.z < z - 0.5f);
+    }
+
+    [Fact]
+    public void aStopPadWithTheLeftMouseButtonStartsTheAutoRunToTheRight()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        pad<StopDai>("stopDai", p.position).range = 2;
+        run(0.1f);
+        float x = p.position.x;
+
+        press(KeyCode.Mouse0);
+        run(0.5f);
+        Assert.True(p.position.x > x + 1);
+    }
+
+    [Fact]
+    public void pressingJumpInTheAirBeforeAWallJumpsOffIt()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        obj("wall", null, 0, 1, 1.6f).add<BoxCollider>().size = new Vector3(4, 4, 1);
+
+        press(KeyCode.Space);
+        run(0.1f);
+        press(KeyCode.Space);
+        run(0.05f);
+        Assert.True(-Vector3.Dot(p.forward, Vector3.forward) > 0.99f);
+        Assert.Equal(1, s.player.iActionManager.getIActionJump().getJumpBangou());
+    }
+
+    [Fact]
+    public void aLockStopsTheActionsAndATimedLockReleasesThem()
+    {
+        stage s = loadStage();
+        Transform p = s.player.transform;
+        Vector3 start = p.position;
+
+        s.player.iActionManager.setRock(true);
+        hold(KeyCode.UpArrow, 0.3f);
+        Assert.Equal(start, p.position);
+
+        s.player.iActionManager.setTimeRock(true, 0.5f);
+        s.player.iActionManager.setRock(true);
+        hold(KeyCode.UpArrow, 0.3f);
+        Assert.Equal(start, p.position);
+        hold(KeyCode.UpArrow, 0.5f);
+        Assert.True(p.position.z > start.z + 0.5f);
+    }
+}
