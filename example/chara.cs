@@ -135,6 +135,8 @@ public static class chara
 
         var attack = (actionAttackAiAnim)ic.iActionManager.getIActionAttack().actionAttack;
         attack.attackTarget = obj("attackTarget", root).add<attackTarget>().transform;
+        attack.attackSakiyomi = attack.gameObject.add<attackSakiyomi>();
+        attack.attackSakiyomi.weaponChange = ic.iWeaponManager.GetComponent<weaponChange>();
 
         var damage = ic.iActionManager.getIActionDamage().actionDamage;
         var exe = damage.gameObject.add<damageExeZako>();

@@ -120,6 +120,48 @@ public class ActionTests : emptyScene
         Assert.True(Vector3.Angle(toPlayer, shot.transform.forward) < 20);
     }
 
+    [Fact]
+    public void aPredictingEnemyAimsAheadOfAMovingTarget()
+    {
+        stage s = loadStage(true);
+        run(0.1f);
+        IAiChara enemy = s.enemySpawn.GetComponentInChildren<IAiChara>();
+        enemy.IAi.enemyAiBase.target = s.player.gameObject;
+        var attack = (actionAttackAiAnim)enemy.iActionManager.getIActionAttack().actionAttack;
+        attack.attackSakiyomiFlg = true;
+        // Holds the coin flip that lets the prediction act (randomValue 0) for the test.
+        typeof(actionAttackAiAnim).GetField("randomTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attack, 10f);
+
+        Input.SetKey(KeyCode.RightArrow, true);
+        run(0.1f);
+        attack.fire();
+        run(0.1f);
+        attack.fire();
+        Input.SetKey(KeyCode.RightArrow, false);
+        Assert.True(attack.attackTarget.position.x > s.player.transform.position.x + 0.1f);
+    }
+
+    [Fact]
+    public void aJumpKeyBuiltOnSetInputKeyAction_jumpJumpsAndItsOneShotJumpsOnce()
+    {
+        stage s = loadStage();
+        var keys = (inputSetManagerPlayer3)s.player.iInputManager.getCurrentInputSetMnager();
+        iInputKey jumpKey = keys.getInputSetKey("jump");
+        var oneShot = jumpKey.gameObject.AddComponent<SetInputKeyAction_jump>();
+        oneShot.playing = true;
+        oneShot.inputKeyState = jumpKey.inputKey.inputKeyState;
+        jumpKey.inputKey = oneShot;
+        Transform p = s.player.transform;
+        float ground = p.position.y;
+
+        Assert.True(apex(p, 0) > ground + 0.3f);
+        run(1);
+        s.player.iInputManager.setJumpOneShote(true);
+        run(0.2f);
+        Assert.True(p.position.y > ground + 0.3f);
+        Assert.False(oneShot.jumpOneShote);
+    }
+
     /// <summary>
     /// A pad: a trigger with its GimmickManager, the trigger that decides when it acts, and what it does.
     /// </summary>
