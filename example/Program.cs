@@ -60,7 +60,8 @@ public static class Program
     static float number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
     /// <summary>
-    /// The scene, the game mode, the player's position and HP, the active enemies and the texts the GUI shows.
+    /// The scene, the game mode, the player's position and HP, the active enemies and bullets, and the texts the GUI
+    /// shows.
     /// </summary>
     public static string status()
     {
@@ -71,6 +72,7 @@ public static class Program
         {
             s += " player=" + current.player.transform.position + " hp=" + current.player.iStatus.getHp() + "/" + current.player.iStatus.getHpMax();
             s += " enemies=" + current.enemySpawn.GetComponentsInChildren<enemyChara>().Length;
+            s += " bullets=" + GameObject.Find("bulletList").GetComponentsInChildren<bullet>().Length;
         }
         GameObject canvas = GameObject.Find("Canvas");
         if (canvas)
