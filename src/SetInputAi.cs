@@ -23,6 +23,14 @@ public class SetInputAi : SetInputBase
 		{
 			return true;
 		}
+		if (ai == "arrow_downRight" && (aiKeyName == "arrow_down" || aiKeyName == "arrow_right"))
+		{
+			return true;
+		}
+		if (ai == "arrow_downLeft" && (aiKeyName == "arrow_down" || aiKeyName == "arrow_left"))
+		{
+			return true;
+		}
 		if (ai == aiKeyName)
 		{
 			return true;

@@ -117,7 +117,9 @@ public class bootBase:MonoBehaviour
 				if (props1 [j].Name == "bounds") {
 					continue;
 				}
-
+				if (props1 [j].Name == "isActiveAndEnabled") {
+					continue;
+				}
 				if (props1 [j].Name == "rotation") {
 					continue;
 				}

@@ -58,8 +58,7 @@ public class displayInputArrow : MonoBehaviour
         {
             keyState = keyStateType.up;
         }
-
-        if (keyState == keyStateType.downing)
+        else if (keyState == keyStateType.downing)
         {
             keyState = keyStateType.up;
         }

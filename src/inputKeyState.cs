@@ -60,8 +60,7 @@ public class InputKeyState : MonoBehaviour
         {
             keyState = keyStateType.up;
         }
-
-        if (keyState == keyStateType.downing)
+        else if (keyState == keyStateType.downing)
         {
             keyState = keyStateType.up;
         }

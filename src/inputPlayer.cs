@@ -61,8 +61,7 @@ public class inputPlayer : inputSetManagerBase
 		{
 			iInputKeys.setActionType("action", inputKeyActionType.goGoal, true);
 		}
-		// Diagonals are tested before single keys so Up plus Left is not read as only Up; Down
-		// plus Left maps to plain arrow_left.
+		// Diagonals are tested before single keys so Up plus Left is not read as only Up.
 		if (keySet.GetKey("Up") && keySet.GetKey("Left"))
 		{
 			iInputKeys.setActionType("action", inputKeyActionType.arrow_upLeft, true);
@@ -77,7 +76,7 @@ public class inputPlayer : inputSetManagerBase
 		}
 		else if (keySet.GetKey("Down") && keySet.GetKey("Left"))
 		{
-			iInputKeys.setActionType("action", inputKeyActionType.arrow_left, true);
+			iInputKeys.setActionType("action", inputKeyActionType.arrow_downLeft, true);
 		}
 		else if (keySet.GetKey("Up"))
 		{

@@ -46,8 +46,7 @@ public class inputPlayer2 : inputSetManagerBase
 	/// </summary>
 	public override void setKey(IInputKeys iInputKeys)
 	{
-		// Diagonals come first so combined keys are not read as one direction; Down plus Left maps
-		// to plain arrow_left.
+		// Diagonals come first so combined keys are not read as one direction.
 		if (keySet.GetKey("Up") && keySet.GetKey("Left"))
 		{
 			iInputKeys.setActionType("arrow", inputKeyActionType.arrow_upLeft, true);
@@ -62,7 +61,7 @@ public class inputPlayer2 : inputSetManagerBase
 		}
 		else if (keySet.GetKey("Down") && keySet.GetKey("Left"))
 		{
-			iInputKeys.setActionType("arrow", inputKeyActionType.arrow_left, true);
+			iInputKeys.setActionType("arrow", inputKeyActionType.arrow_downLeft, true);
 		}
 		else if (keySet.GetKey("Up"))
 		{

@@ -40,11 +40,11 @@ public class inputPlayerSumaho : inputSetManagerBase
 	}
 
 	/// <summary>
-	/// Expects an InputKeys2; any other type gives null and the next call throws.
+	/// Expects the keys to be an InputKeys2; any other type gives null and the next call throws.
 	/// </summary>
-	public void setKey(InputKeysBase inputKeys)
+	public override void setKey(IInputKeys iInputKeys)
 	{
-		InputKeys2 inputKeys2 = inputKeys as InputKeys2;
+		InputKeys2 inputKeys2 = iInputKeys.inputKeys as InputKeys2;
 		inputKeys2.iniInputKey();
 		if (keySet.GetKey("DashC"))
 		{
@@ -59,19 +59,26 @@ public class inputPlayerSumaho : inputSetManagerBase
 		{
 			inputKeys2.setActionType("action", inputKeyActionType.jump, true);
 		}
-		// When up or autoRun is set, the up-right branch and the later up-left branch are never
-		// reached, and down plus a side falls to the single side or down branch.
-		if (autoRun || up)
-		{
-			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_upLeft, true);
-		}
-		else if (up && right)
+		// Diagonals come before single directions; autoRun runs up.
+		if (up && right)
 		{
 			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_upRight, true);
 		}
 		else if (up && left)
 		{
 			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_upLeft, true);
+		}
+		else if (down && right)
+		{
+			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_downRight, true);
+		}
+		else if (down && left)
+		{
+			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_downLeft, true);
+		}
+		else if (autoRun || up)
+		{
+			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_up, true);
 		}
 		else if (left)
 		{
@@ -84,14 +91,6 @@ public class inputPlayerSumaho : inputSetManagerBase
 		else if (down)
 		{
 			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_down, true);
-		}
-		else if (down && right)
-		{
-			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_downRight, true);
-		}
-		else if (down && left)
-		{
-			inputKeys2.setActionType("arrow", inputKeyActionType.arrow_downLeft, true);
 		}
 	}
 

@@ -58,6 +58,16 @@ public class inputSetManagerBase : MonoBehaviour
 	/// </summary>
 	public virtual void update()
 	{
+		// A set that keeps the older key lists (IInputKeys) maps its keys and mouse into them too.
+		IInputKeys iInputKeys = GetComponent<IInputKeys>();
+		if (iInputKeys)
+		{
+			setKey(iInputKeys);
+			if (iInputKeys.inputKeys is InputKeyList1)
+			{
+				setMousePos((InputKeyList1)iInputKeys.inputKeys);
+			}
+		}
 		currentIInputKeys.Clear();
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{

@@ -48,6 +48,18 @@ public class playerMode : MonoBehaviour {
         else if (playerModeType == playerModeType.fix) {
             playerModeSet(2);
         }
+        // The boots put the variants this mode names in place: the action manager, then its jump and
+        // attack.
+        actionManagerBoot managerBoot = iChara.iActionManager.GetComponent<actionManagerBoot>();
+        if (managerBoot) {
+            managerBoot.bootStart();
+        }
+        if (iChara.iActionManager.getIActionJump()) {
+            iChara.iActionManager.getIActionJump().bootStart();
+        }
+        if (iChara.iActionManager.getIActionAttack()) {
+            iChara.iActionManager.getIActionAttack().bootStart();
+        }
         // Input is woken before the auto-run and jump settings are pushed. Only an
         // inputSetManagerPlayer3 receives them.
         iChara.iInputManager.setAwake();

@@ -37,8 +37,8 @@ namespace UnityEngine
         float stateTime, transitionTime, transitionDuration;
 
         public float speed = 1;
-        public Vector3 lookAtPosition { get; private set; }
-        public float lookAtWeight { get; private set; }
+        internal Vector3 lookAtPosition;
+        internal float lookAtWeight;
 
         /// <summary>A stable hash of the name, as the same name always gives the same id.</summary>
         public static int StringToHash(string name)
