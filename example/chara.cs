@@ -55,11 +55,27 @@ public static class chara
         var exe = damage.gameObject.add<damageExePlayer>();
         exe.iChara = ic; exe.iActionDamage = ic.iActionManager.getIActionDamage(); exe.damageTime = 0.5f;
         exe.hpMenuManager = s.hpMenuManager; exe.iModelManager = ic.iModelManager; exe.damagePlane = s.damagePlane; exe.muteki = p.GetComponent<muteki>();
+        var back = damage.gameObject.add<DamageSorikaeri>();
+        back.iChara = ic;
+        back.directionOnOff = true;
+        exe.iDamageSorikaeri = damage.gameObject.add<IDamageSorikaeri>();
+        exe.iDamageSorikaeri.damageSorikaeri = back;
         damage.damageExeBase = exe;
         var death = damage.gameObject.add<actionDeath_player>();
         death.iChara = ic; death.iCameraManager = ic.iCameraManager; death.iMainManager = s.iMainManager;
         death.gameOverManager = s.gameOverManager; death.hpMenuManager = s.hpMenuManager; death.damagePlan = s.damagePlane;
         damage.actionDeath = death;
+        var revival = obj("revival", ic.iActionManager.gameObject).add<actionRevival>();
+        revival.iChara = ic;
+        revival.charaBase = pc;
+        revival.gameObject.add<IActionRevival>().actionRevival = revival;
+
+        // The HP bar, regeneration, and the spawn point that a revival puts the player back on.
+        ic.iStatus.status.hpMenuManager = s.hpMenuManager;
+        ic.iStatus.gameObject.add<AutoAddHp>().iStatus = ic.iStatus;
+        var spawn = obj("playerSpawn", null, 0, 1, 0);
+        pc.spawnBase = spawn.add<enemySpawn>();
+        spawn.add<spawnPos>().pos = spawn.transform;
 
         // The starting weapon, placed on the model as the scene holds it.
         var gun = weapon("gun", s, 5, "blue", ic.iModelManager.modelManager.modelObj.mainWeaponEquipmentPos);
@@ -143,10 +159,15 @@ public static class chara
         exe.iChara = ic; exe.iActionDamage = ic.iActionManager.getIActionDamage(); exe.damageTime = 0.5f; exe.iModelManager = ic.iModelManager;
         var back = damage.gameObject.add<DamageSorikaeri>();
         back.iChara = ic;
-        damage.gameObject.add<IDamageSorikaeri>().damageSorikaeri = back;
+        exe.iDamageSorikaeri = damage.gameObject.add<IDamageSorikaeri>();
+        exe.iDamageSorikaeri.damageSorikaeri = back;
         damage.damageExeBase = exe;
         var death = damage.gameObject.add<actionDeath_enemy1>();
         death.iChara = ic;
+        death.weaponManager = ic.iWeaponManager.weaponManager;
+        death.iModelManager = ic.iModelManager;
+        death.enemyAi = aiBase;
+        death.time = 1;
         damage.actionDeath = death;
 
         // The weapon is an item it holds, equipped when the character starts.
@@ -296,6 +317,7 @@ public static class chara
         info.iStatus = st.add<IStatus>();
         var stats = info.iStatus.status = st.add<Status>();
         stats.hp = stats.hpMax = hp;
+        stats.hpSpeed = ic is IPlayerChara ? 1 : 0;
         stats.attackPower = 1;
         stats.moveSpeed = 4;
 

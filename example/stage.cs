@@ -99,6 +99,7 @@ public class stage
         damagePlane.gameObject.add<Image>().color = new Color(1, 0, 0, 0);
         var over = obj("gameOver", canvas);
         over.add<Text>().text = "GAME OVER";
+        obj("continue", over).add<Button>().onClick.AddListener(() => iMainManager.mainManager.revivalPlayer(false));
         over.SetActive(false);
         gameOverManager.gameOverPanel = over;
         var step = obj("bunsyou", eventManager.gameObject).add<eventBunsyou>();

@@ -13,13 +13,13 @@ public class AutoAddHp : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Adds hpSpeed once per second, clamped to 0..hpMax. Overshoot below zero is dropped, so a
-        // long frame yields only one tick.
+        // Adds hpSpeed once per second, clamped to 0..hpMax, and the HP bar follows. Overshoot below
+        // zero is dropped, so a long frame yields only one tick.
         hpTime -= Time.deltaTime;
         if (hpTime <= 0)
         {
             hpTime = 1;
-            iStatus.setHp(Mathf.Clamp(iStatus.getHp() + iStatus.getHpSpeed(), 0, iStatus.getHpMax()));
+            iStatus.addHp(iStatus.getHpSpeed());
         }
     }
 

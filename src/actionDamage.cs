@@ -44,7 +44,7 @@ public class actionDamage : MonoBehaviour
         {
             // At 0 HP the death action runs instead of the damage reaction, so knockback and
             // invincibility time are not started on a killing hit.
-            this.actionDeath.death();
+            this.actionDeath.death(owner ? owner.GetComponent<baseObject>() : null);
             return true;
         }
         this.damageExeBase._damageExe(chara,bullet);
@@ -68,11 +68,11 @@ public class actionDamage : MonoBehaviour
         }
         // Spike damage goes through addHp without the 0 to 9999 clamp used for bullets, and it
         // never runs the damage reaction.
-        chara.GetComponent<IPlayerChara>().iStatus.addHp(-damage);
+        chara.iStatus.addHp(-damage);
         // HP,０なら死亡処理
-        if (chara.GetComponent<IPlayerChara>().iStatus.getHp() <= 0)
+        if (chara.iStatus.getHp() <= 0)
         {
-            this.actionDeath.death();
+            this.actionDeath.death(null);
             return true;
         }
         return true;

@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Base death action with two entry points; each subclass overrides only one of them.
+/// Base death action with two entry points; each subclass overrides only one of them. The damage
+/// action calls death(bulletOwner), which runs death() where that is the one overridden.
 /// </summary>
 public class actionDeath : MonoBehaviour
 {
     public IChara iChara;
-    public virtual void death(baseObject bulletOwner) { }
+    public virtual void death(baseObject bulletOwner) { death(); }
     public virtual void death() { }
 }
 /// <summary>
@@ -107,9 +108,9 @@ public class actionDeath_enemy1 : actionDeath
                 {
                     iModelManager.destroyAlphaPlay();
                 }
-                // This runs every frame until the object is gone, so destroyAlphaPlay and Destroy
-                // are called again and again.
+                // Issued once: the object goes 3 seconds later.
                 Destroy(iChara.charaBase.transform.parent.gameObject,3);
+                deathPlaying = false;
             }
         }
     }

@@ -15,7 +15,7 @@ public class bulletOnTriggerEnter : MonoBehaviour
     public void Update() {
         time = Mathf.Clamp(time - Time.deltaTime, 0, 999);
         if(time <= 0) {
-            playing = true;
+            playing = false;
         }
     }
 
@@ -41,9 +41,9 @@ public class bulletOnTriggerEnter : MonoBehaviour
             if ((bullet.hitLayers.value & 1 << hitObject.gameObject.layer) == 0) {
                 return;
             }
-            // Only baseObject hits deal damage, and they need team and charaBase. Same-team or
-            // dead characters let the bullet pass without ending it.
-            if (hitObject.GetComponent<baseObject>()) {
+            // Only character hits deal damage, and they need a team. Same-team or dead characters
+            // let the bullet pass without ending it.
+            if (hitObject.GetComponent<charaBase>()) {
                 if (hitObject.GetComponent<team>().team1 == bullet.team) {
                     return;
                 }

@@ -34,6 +34,8 @@ public class damageExeBase2 : damageExeBase
     {
         time = damageTime;
         playing = true;
+        // The character stiffens (its actions stop) until Update releases it at the end.
+        iChara.iActionManager.actionManager.damageStop();
     }
     public void Update()
     {
@@ -68,7 +70,6 @@ public class damageExe : damageExeBase2
     public ICharaControl iCharaControl;
     public charaBase chara;
     public IModelManager iModelManager;
-    public IDamageSorikaeri iDamageSorikaesi;
     public weaponManager weaponManager;
     public enemyAiBase enemyAi;
 
@@ -109,7 +110,7 @@ public class damageExe : damageExeBase2
 public class damageExe2 : damageExeBase
 {
     public muteki muteki;
-    barManager barManager;
+    public barManager barManager;
     public override void _damageExe(IChara chara, bullet bullet)
     {
         IStatus status = chara.GetComponent<IChara>().iStatus.GetComponent<IStatus>();
@@ -124,7 +125,6 @@ public class damageExe3 : damageExeBase2
     public muteki muteki;
     public ICharaControl iCharaControl;
     public charaBase chara;
-    public IDamageSorikaeri iDamageSorikaesi;
     public IModelManager iModelManager;
     public enemyAiBase enemyAi;
 

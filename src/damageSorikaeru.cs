@@ -34,7 +34,7 @@ public class DamageSorikaeri : MonoBehaviour
             // The character turns to face the bullet but is pushed away from it; the Y axis is
             // ignored so it does not tilt.
             iChara.transform.LookAt(new Vector3(bullet.transform.position.x, iChara.transform.position.y, bullet.transform.position.z));
-            muki = iChara.transform.position - new Vector3(bullet.transform.position.x, base.transform.position.y, bullet.transform.position.z);
+            muki = iChara.transform.position - new Vector3(bullet.transform.position.x, iChara.transform.position.y, bullet.transform.position.z);
             iChara.iCharaControl.setMoveDirection(muki.normalized);
         }
 

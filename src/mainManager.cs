@@ -53,9 +53,13 @@ public class mainManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Back to actionMode, and the player's revival starts (it resets the player after its time).
+    /// </summary>
     public void revivalPlayer(bool levelini)//レベル初期化フラグ
     {
         setGameMode(global::gameMode.actionMode);
+        GameObject.Find("player").GetComponentInChildren<IActionRevival>().exe(levelini);
     }
 
     public void reTry_LoadScene()

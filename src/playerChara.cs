@@ -30,6 +30,13 @@ public class playerChara : charaBase {
     }
 
     /// <summary>
+    /// A revival's reset (actionRevival) is the player's reSetChara.
+    /// </summary>
+    public override void resetChara(bool iniLevel) {
+        reSetChara(iniLevel);
+    }
+
+    /// <summary>
     /// Repeats the iniChara steps except the IChara setup.
     /// </summary>
     public void reSetChara(bool levelIni) {
