@@ -140,6 +140,9 @@ public static class chara
         var look = model.gameObject.add<mesen>();
         look.anim = model.GetComponent<Animator>();
         look.iChara = ic;
+        model.mesenManager = model.gameObject.add<mesenManager>();
+        model.mesenManager.mesen = look;
+        model.GetComponent<animatorEnemy>().playing = true;
         actions(c, ic, c.transform);
 
         var escape = ((actionManager_ai)ic.iActionManager.actionManager).iActionEscape.actionEscape;
@@ -292,6 +295,7 @@ public static class chara
         mm.iAlphaModelManager.alphaModelManager = g.add<AlphaModelManager>();
         ic.iWeaponManager.GetComponent<weaponChange>().iModelManager = ic.iModelManager;
 
+        g.add<modelPos>().face = obj("face", g, 0, 0.7f, 0).transform;
         var m = obj(objName, g);
         modelInfo info = ic is IAiChara ? m.add<aiModelInfo>() : m.add<modelInfo>();
         mm.modelObj = info;

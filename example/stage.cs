@@ -68,6 +68,9 @@ public class stage
         sm.bgmAudioSource = obj("bgm", sound).add<AudioSource>();
         sm.oneShotAudioSource = obj("oneShot", sound).add<AudioSource>();
         sound.add<soundManagerInfo>();
+        var info = obj("stageInfo").add<stageInfo>();
+        info.bgm = clip("stageBgm");
+        info.ambientIntensity = 1;
 
         var spawn = obj("spawnManager");
         var spawnManager = spawn.add<SpawnManager>();
@@ -77,6 +80,10 @@ public class stage
 
         eventManager = obj("eventManager").add<eventManager>();
         eventManager.soundManager = sm;
+        var soundStep = obj("sound", eventManager.gameObject).add<eventSound>();
+        soundStep.eventName = "sound";
+        soundStep.eventManager = eventManager;
+        eventManager.eventList.Add(soundStep);
 
         var change = obj("changeStageManager");
         change.add<iChangeStageManger>().changeStageManager = change.add<changeStageManager>();

@@ -67,6 +67,7 @@ public class ExeSpawn6 : MonoBehaviour
         if (model1.GetComponent<animatorEnemy>())
         {
             model1.GetComponent<animatorEnemy>().iChara = chara1;
+            model1.GetComponent<animatorEnemy>().setPlaying(true);
         }
         chara.GetComponentInChildren<IChara>().iModelManager.setIniInfo(model1.GetComponent<modelInfo>());
         //アイテム情報

@@ -50,7 +50,7 @@ public class animatorEnemy : animatorBase {
 
 
     // Use this for initialization
-    void Start() {
+    public override void Start() {
         base.Start();
 
         //アニメーションのステート番号を確保しておく
@@ -228,9 +228,11 @@ public class animatorEnemy : animatorBase {
         currentStateHash = guardImpactState;
     }
 
+    /// <summary>
+    /// Ends the current hold, so the next Update returns to kihon with its sound.
+    /// </summary>
     public override void aniKihon() {
         setTime(0);
-        currentAnim = "kihon";
     }
 
     /// <summary>

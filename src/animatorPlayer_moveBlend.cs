@@ -74,7 +74,7 @@ public class animatorPlayer_moveBlend : animatorBase
     private float attackBlend;
     private int attackBangou;
     public Vector2 moveBlend;
-    public float kaihiTime;
+    public float kaihiTime = 0.5f;
     void Update()
     {
         // syokika clears every trigger bool each frame, so any bool set below lasts exactly one

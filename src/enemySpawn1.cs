@@ -134,6 +134,7 @@ public class enemySpawn1 : spawn2
         enemyModel.GetComponent<modelInfo>().atariHantei.iChara = chara.GetComponentInChildren<IChara>();
 
         enemyModel.GetComponent<animatorEnemy>().iChara = chara1;
+        enemyModel.GetComponent<animatorEnemy>().setPlaying(true);
 
         // Called after reparenting, so the manager receives a model already inside its own
         // hierarchy.

@@ -31,7 +31,7 @@ public class modelManager : MonoBehaviour {
 
 
     public void setIniInfo(modelInfo modelInfo) {
-        modelObj.setInfo(this);
+        modelInfo.setInfo(this);
     }
 
     //死亡　死んだエフェクト再生
@@ -105,12 +105,18 @@ public class modelManager : MonoBehaviour {
         modelMaterialSet(team);
     }
 
+    /// <summary>
+    /// Hides the model's meshes (at death); charaOn shows them again (at spawn and revival).
+    /// </summary>
     public void charaOff() {
-
+        for (int a = 0; a < modelObj.modelMesh.Count; a++) {
+            modelObj.modelMesh[a].GetComponent<Renderer>().enabled = false;
+        }
     }
-
     public void charaOn() {
-
+        for (int a = 0; a < modelObj.modelMesh.Count; a++) {
+            modelObj.modelMesh[a].GetComponent<Renderer>().enabled = true;
+        }
     }
 
     //5/10 マテリアルそのものを変えていく

@@ -79,14 +79,14 @@ public class modelSound : MonoBehaviour
         audioSource.Stop();
         AudioClip audioClip = null;
         float volumes = 1;
-        // Only damage supplies a clip; for attack only the source volume changes and the one-shot
-        // gets a null clip.
+        // Damage and attack each play their own clip at its volume; any other name plays no clip.
         if (soundName == "damage") {
             audioClip = GetComponent<soundInfo>().damageSound.audioClip;
             volumes = GetComponent<soundInfo>().damageSound.volume;
         }
         else if (soundName == "attack") {
-            audioSource.GetComponent<AudioSource>().volume = GetComponent<soundInfo>().attackSound.volume;
+            audioClip = GetComponent<soundInfo>().attackSound.audioClip;
+            volumes = GetComponent<soundInfo>().attackSound.volume;
         }
         audioSource.PlayOneShot(audioClip,volumes);
     }

@@ -9,6 +9,17 @@ public class soundManager : MonoBehaviour
     public AudioSource oneShotAudioSource;
 
     /// <summary>
+    /// Plays the map's music that stageInfo leaves in soundManagerInfo, at the source's volume.
+    /// </summary>
+    void Start()
+    {
+        AudioClip mapBgm = GetComponent<soundManagerInfo>().mapBgm;
+        if (mapBgm)
+        {
+            playBgmTime(mapBgm, bgmAudioSource.volume);
+        }
+    }
+    /// <summary>
     /// Replaces the music with the clip at that volume and loops it.
     /// </summary>
     public void playBgmTime(AudioClip audioClip, float volume)

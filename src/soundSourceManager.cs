@@ -49,9 +49,9 @@ public class soundSourceManager : MonoBehaviour
         if (soundName == "walk" && currentSound != "walk")
         {
             currentSound = "walk";
-            audioSource.GetComponent<AudioSource>().clip = GetComponent<soundInfo>().walkSound.audioClip;
-            audioSource.GetComponent<AudioSource>().volume = GetComponent<soundInfo>().walkSound.volume;
-            audioSource.GetComponent<AudioSource>().pitch = GetComponent<soundInfo>().walkSound.pitch;
+            audioSource.GetComponent<AudioSource>().clip = soundInfo.walkSound.audioClip;
+            audioSource.GetComponent<AudioSource>().volume = soundInfo.walkSound.volume;
+            audioSource.GetComponent<AudioSource>().pitch = soundInfo.walkSound.pitch;
             audioSource.Play();
 
         }
@@ -59,7 +59,6 @@ public class soundSourceManager : MonoBehaviour
         {
 
             currentSound = "run";
-            // Reads the soundInfo argument, while walk and dash read the soundInfo on this object.
             audioSource.GetComponent<AudioSource>().clip = soundInfo.runSound.audioClip;
             audioSource.GetComponent<AudioSource>().volume = soundInfo.runSound.volume;
             audioSource.GetComponent<AudioSource>().pitch = soundInfo.runSound.pitch;
@@ -70,9 +69,9 @@ public class soundSourceManager : MonoBehaviour
         {
 
             currentSound = "dash";
-            audioSource.GetComponent<AudioSource>().clip = GetComponent<soundInfo>().dashSound.audioClip;
-            audioSource.GetComponent<AudioSource>().volume = GetComponent<soundInfo>().dashSound.volume;
-            audioSource.GetComponent<AudioSource>().pitch = GetComponent<soundInfo>().dashSound.pitch;
+            audioSource.GetComponent<AudioSource>().clip = soundInfo.dashSound.audioClip;
+            audioSource.GetComponent<AudioSource>().volume = soundInfo.dashSound.volume;
+            audioSource.GetComponent<AudioSource>().pitch = soundInfo.dashSound.pitch;
             audioSource.Play();
 
         }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Animator. No animation controller or clip is played: the animator keeps its parameters, the
-// state that CrossFade asks for (in transition for its duration, a state lasting one second), its speed and the
-// look-at goal, and the frame loop advances it.
+// state that CrossFade asks for on each layer (in transition for its duration, a state lasting one second), its
+// speed and the look-at goal, and the frame loop advances it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -31,14 +31,20 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        string current = "";
-        string next;
-        float stateTime, transitionTime, transitionDuration;
+        /// <summary>One layer's state and the transition running on it.</summary>
+        internal class Layer
+        {
+            public string current = "";
+            public string next;
+            public float stateTime, transitionTime, transitionDuration;
+        }
 
-        public float speed = 1;
+        internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        internal readonly Dictionary<int, Layer> layers = new Dictionary<int, Layer>();
         internal Vector3 lookAtPosition;
         internal float lookAtWeight;
+
+        public float speed = 1;
 
         /// <summary>A stable hash of the name, as the same name always gives the same id.</summary>
         public static int StringToHash(string name)
@@ -52,19 +58,34 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
 
-        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset)
+        internal Layer layer(int index)
         {
-            if (normalizedTransitionDuration <= 0) { current = stateName; next = null; stateTime = normalizedTimeOffset; return; }
-            next = stateName;
-            transitionTime = 0;
-            transitionDuration = normalizedTransitionDuration;
-            stateTime = normalizedTimeOffset;
+            if (!layers.TryGetValue(index, out Layer l)) layers[index] = l = new Layer();
+            return l;
         }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(current, stateTime); }
+        public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset)
+        {
+            Layer l = this.layer(layer);
+            if (normalizedTransitionDuration <= 0) { l.current = stateName; l.next = null; l.stateTime = normalizedTimeOffset; return; }
+            l.next = stateName;
+            l.transitionTime = 0;
+            l.transitionDuration = normalizedTransitionDuration;
+            l.stateTime = normalizedTimeOffset;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            Layer l = layer(layerIndex);
+            return new AnimatorStateInfo(l.current, l.stateTime);
+        }
 
         /// <summary>The state being blended into, or an empty one (hash 0) when no transition runs.</summary>
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(next, next == null ? 0 : transitionTime); }
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex)
+        {
+            Layer l = layer(layerIndex);
+            return new AnimatorStateInfo(l.next, l.next == null ? 0 : l.transitionTime);
+        }
 
         public void SetLookAtPosition(Vector3 lookAtPosition) { this.lookAtPosition = lookAtPosition; }
 
@@ -75,10 +96,13 @@ namespace UnityEngine
 
         internal void Advance(float deltaTime)
         {
-            stateTime += deltaTime * speed;
-            if (next == null) return;
-            transitionTime += deltaTime * speed;
-            if (transitionTime >= transitionDuration) { current = next; next = null; stateTime = transitionTime; }
+            foreach (Layer l in layers.Values)
+            {
+                l.stateTime += deltaTime * speed;
+                if (l.next == null) continue;
+                l.transitionTime += deltaTime * speed;
+                if (l.transitionTime >= l.transitionDuration) { l.current = l.next; l.next = null; l.stateTime = l.transitionTime; }
+            }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace UnityEngine
         float playStart = -1;
 
         /// <summary>Every clip played once through PlayOneShot, with its volume, in order.</summary>
-        public readonly List<(AudioClip clip, float volume)> oneShots = new List<(AudioClip, float)>();
+        internal readonly List<(AudioClip clip, float volume)> oneShots = new List<(AudioClip, float)>();
 
         public bool isPlaying
         {
