@@ -19,6 +19,7 @@ public static class Program
     {
         SceneManager.Register(0, () => { scene = "title"; current = null; title.make(); });
         SceneManager.Register(1, () => { scene = "stage"; current = stage.make(); });
+        UnityEngine.Random.InitState(1);
         SceneManager.LoadScene(0);
         Engine.Step(0);
         var pressed = new List<KeyCode>();
@@ -60,8 +61,8 @@ public static class Program
     static float number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
     /// <summary>
-    /// The scene, the game mode, the player's position and HP, the active enemies and bullets, and the texts the GUI
-    /// shows.
+    /// The scene, the game mode, the player's position and HP, the active enemies (where each is and what its AI
+    /// does) and bullets, and the texts the GUI shows.
     /// </summary>
     public static string status()
     {
@@ -71,7 +72,9 @@ public static class Program
         if (current != null && current.player)
         {
             s += " player=" + current.player.transform.position + " hp=" + current.player.iStatus.getHp() + "/" + current.player.iStatus.getHpMax();
-            s += " enemies=" + current.enemySpawn.GetComponentsInChildren<enemyChara>().Length;
+            enemyChara[] enemies = current.enemySpawn.GetComponentsInChildren<enemyChara>();
+            s += " enemies=" + enemies.Length;
+            foreach (enemyChara e in enemies) s += " enemy=" + e.transform.position + " ai=" + e.enemyAiBase.action;
             s += " bullets=" + GameObject.Find("bulletList").GetComponentsInChildren<bullet>().Length;
         }
         GameObject canvas = GameObject.Find("Canvas");

@@ -99,7 +99,7 @@ public static class chara
         var ai = obj("ai", c);
         ic.IAi = ai.add<IAi>();
         var aiBase = ic.IAi.enemyAiBase = ec.enemyAiBase = ai.add<enemyAiBase>();
-        aiBase.iChara = ic; aiBase.searchFlg = true;
+        aiBase.iChara = ic; aiBase.searchFlg = true; aiBase.moveRandomMax = 10;
         var search = obj("search", c);
         var searchManager = aiBase.searchManager = search.add<searchManager>();
         searchManager.searchPriority = search.add<searchPriority>();
@@ -107,6 +107,11 @@ public static class chara
         var enemySearch = searchManager.searchPriority.enemySearch = search.add<enemySearch>();
         enemySearch.chara = c;
         enemySearch.enemyDis = 15;
+        searchManager.searchPriority.resourceSearch = search.add<resourceSearch>();
+        aiBase.yosokuPlaying = true;
+        var facing = c.add<enemyCont>();
+        facing.iAiChara = ic;
+        facing.targetRotation = true;
         var distance = obj("playerDistance", c);
         ic.playerDistanceManager = distance.add<playerDistanceManager>();
         ic.playerDistanceManager.chara = c;
@@ -119,14 +124,19 @@ public static class chara
         ic.iInputManager.inputManager.IInputModeManager.inputModeManager.ai = keys;
         keys.enemyAi = aiBase;
         keySet(keys, ic);
-        foreach (string name in new[] { "arrow_up", "arrow_down", "arrow_left", "arrow_right", "kaihi_right", "kaihi_left", "jump", "attack", "escape" })
+        // Each key is pressed by the AI's action of its aiKeyName: the arrows by their own names and by
+        // the moves the AI states name (approach, back off, circle, roam).
+        foreach (var k in new[] { ("arrow_up", "arrow_up"), ("arrow_down", "arrow_down"), ("arrow_left", "arrow_left"), ("arrow_right", "arrow_right"),
+            ("forwardMove", "arrow_up"), ("move", "arrow_up"), ("sagaru", "arrow_down"), ("mawaru", "arrow_right"), ("turnRight_move", "arrow_right"), ("turnLeft_move", "arrow_left"),
+            ("kaihi_right", "kaihi_right"), ("kaihi_left", "kaihi_left"), ("jump", "jump"), ("attack", "attack"), ("escape", "escape"), ("mokutekiti", "goGoal") })
         {
-            iInputKey k = key<inputKeyActionAi>(keys, name, (inputKeyActionType)System.Enum.Parse(typeof(inputKeyActionType), name), null);
-            var set = k.gameObject.add<SetInputAi>();
-            set.inputSetAi = keys; set.aiKeyName = name;
-            ((inputKeyActionAi)k.inputKey).setInputAi = set;
-            if (name.StartsWith("arrow")) keys.arrowKeyList.Add(k);
-            if (name.StartsWith("kaihi")) keys.kaihiKeyList.Add(k);
+            var type = (inputKeyActionType)System.Enum.Parse(typeof(inputKeyActionType), k.Item2);
+            iInputKey aiKey = key<inputKeyActionAi>(keys, k.Item1, type, null);
+            var set = aiKey.gameObject.add<SetInputAi>();
+            set.inputSetAi = keys; set.aiKeyName = k.Item1;
+            ((inputKeyActionAi)aiKey.inputKey).setInputAi = set;
+            if (k.Item2.StartsWith("arrow")) keys.arrowKeyList.Add(aiKey);
+            if (k.Item2.StartsWith("kaihi")) keys.kaihiKeyList.Add(aiKey);
         }
 
         var control = charaControl<charaControl_ai>(c, ic);
@@ -206,7 +216,7 @@ public static class chara
         var wm = ic.iWeaponManager.weaponManager = w.add<weaponManager>();
         wm.owner = c;
         wm.equipment = w.add<equipment>();
-        var wc = w.add<weaponChange>();
+        weaponChange wc = ic is IAiChara ? w.add<aiWeaponChange>() : w.add<weaponChange>();
         wc.weaponManager = wm;
         wc.iChara = ic;
 
@@ -448,8 +458,7 @@ public static class chara
         var select = g.add<selectAiState>();
         i.selectAiStateBase = select;
         select.normalAi = g.add<normalAi>();
-        select.normalAi.iniAiActionType = aiType.aiHaikai;
-        select.normalAi.moveRandomMax = 2;
+        select.normalAi.iniAiActionType = aiType.aiMove;
         select.battleAi = g.add<aiBattle>();
         select.battleAi.selectAiState = select;
         select.battleAi.iniAiActionType = aiType.aiTaiki;
@@ -477,9 +486,9 @@ public static class chara
             d.setDistance(name == "inFight" ? 3 : 20);
             var rates = band.add<aiDistanceAction>();
             rates.aiTargetDistanceBase = d;
-            rates.shortDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "arrow_down", rate = 50 }, new distanceActionRate { actionName = "arrow_right", rate = 50 } };
-            rates.middleDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "arrow_up", rate = 50 }, new distanceActionRate { actionName = "arrow_left", rate = 30 }, new distanceActionRate { actionName = "jump", rate = 20 } };
-            rates.longDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "arrow_up", rate = 100 } };
+            rates.shortDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "sagaru", rate = 40 }, new distanceActionRate { actionName = "mawaru", rate = 40 } };
+            rates.middleDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "forwardMove", rate = 50 }, new distanceActionRate { actionName = "mawaru", rate = 30 }, new distanceActionRate { actionName = "jump", rate = 20 } };
+            rates.longDistance = new List<distanceActionRate> { new distanceActionRate { actionName = "forwardMove", rate = 100 } };
             if (name == "allRange") select.aiTargetDistance_allRange = band; else select.aiTargetDistance_inFight = band;
         }
         select.currentAiTargetDistan = select.aiTargetDistance_allRange;

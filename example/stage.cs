@@ -23,6 +23,10 @@ public class stage
     public static stage make()
     {
         var s = new stage();
+        // The project's physics settings: bullets and hit boxes pass through the pads, which only the
+        // characters themselves work.
+        Physics.IgnoreLayerCollision(layer("bullet"), layer("gimmick"));
+        Physics.IgnoreLayerCollision(layer("atariHantei"), layer("gimmick"));
         s.managers();
         s.gui();
         obj("ground", null, 0, -0.5f, 0).add<BoxCollider>().size = new Vector3(200, 1, 200);
@@ -134,6 +138,13 @@ public class stage
         c.isTrigger = true;
         c.radius = 0.2f;
         g.add<Rigidbody>().isKinematic = true;
+        // The wider trigger that lets an AI in its way see the bullet coming.
+        var warn = obj("yosoku", g);
+        warn.layer = g.layer;
+        var zone = warn.add<SphereCollider>();
+        zone.isTrigger = true;
+        zone.radius = 3;
+        warn.add<yosoku>().bullet = b;
         return g;
     }
 
@@ -177,7 +188,7 @@ public class stage
         enemySpawn.player = player.transform;
         enemySpawn.teamObj = obj("red", g);
         enemySpawn.teamObj.add<team>().team1 = "red";
-        g.add<circlePos2>().radius = 12;
+        g.add<circlePos2>().radius = 25;
     }
 
     /// <summary>

@@ -68,9 +68,9 @@ public class aiDistanceAction : MonoBehaviour
             }
 
 
-            // Falling through returns taiki without storing it, so later frames in this window
-            // repeat the previous currentAction.
-            return "taiki";
+            // Falling through waits (taiki) for the rest of this window.
+            currentAction = "taiki";
+            return currentAction;
         }
         return currentAction;
     }

@@ -22,25 +22,23 @@ public class aiModelInfo : modelInfo
 
         iAiChara = modelManager.iChara as IAiChara;
 
+        // The selector and the distance object are made once, together, and sit on the AI object
+        // itself, so distances and angles are measured from the enemy; a character set up again
+        // keeps the ones it has. The search hands its target's distance band to the same object.
         if (iAiChara.IAi.enemyAiBase.iSelectAiState == null)
         {
             iSelectAiState1 = Instantiate(iSelectAiState, Vector3.zero, Quaternion.identity) as iSelectAiState;
-        }
-
-        // Both instantiations check iSelectAiState, so the distance object is created only
-        // together with the selector.
-        if (iAiChara.IAi.enemyAiBase.iSelectAiState == null)
-        {
             selectAiTargetDistance1 = Instantiate(selectAiTargetDistance, Vector3.zero, Quaternion.identity) as selectAiTargetDistance;
+            iAiChara.IAi.enemyAiBase.iSelectAiState = iSelectAiState1;
+            iAiChara.IAi.enemyAiBase.selectAiTargetDistance = selectAiTargetDistance1;
+            iSelectAiState1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
+            iSelectAiState1.transform.localPosition = Vector3.zero;
+            iSelectAiState1.transform.localRotation = Quaternion.identity;
+            selectAiTargetDistance1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
+            selectAiTargetDistance1.transform.localPosition = Vector3.zero;
+            selectAiTargetDistance1.transform.localRotation = Quaternion.identity;
+            iAiChara.IAi.enemyAiBase.searchManager.selectAiTargetDistance = selectAiTargetDistance1;
         }
-
-        // When a selector already existed, these fields are null and the existing references are
-        // overwritten with null.
-        iAiChara.IAi.enemyAiBase.iSelectAiState = iSelectAiState1;
-        iAiChara.IAi.enemyAiBase.selectAiTargetDistance = selectAiTargetDistance1;
-        iSelectAiState1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
-        iSelectAiState1.transform.localPosition = Vector3.zero;
-        selectAiTargetDistance1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
 
         // setInfo depends on the new selector and distance objects already being assigned above.
         iAiChara.IAi.enemyAiBase.iSelectAiState.selectAiStateBase.setInfo(modelManager.iChara.gameObject);

@@ -41,9 +41,8 @@ public class aiMoveExe_taiki : aiMoveExeBase
                 {
                     taikiFlg = false;
                 }
-                // aiTaiki leaves the battle state set to aiMove, so the wait is driven only by
-                // taikiFlg.
-                aiBase.aiTaiki();
+                // The battle state stays aiMove, so the wait is driven only by taikiFlg.
+                aiBase.aiAction = "taiki";
             }
             else
             {

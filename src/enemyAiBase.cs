@@ -148,14 +148,21 @@ public class enemyAiBase : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets the same attack range for both normal and battle states; iSelectAiState must hold a
-    /// selectAiState.
+    /// Sets the same attack range for the selector's states: normal and battle for a selectAiState,
+    /// its one state for a selectAiState2.
     /// </summary>
     public void setAttackDistance(float longDistance)
     {
         var selectAiState = iSelectAiState.selectAiStateBase as selectAiState;
-        selectAiState.normalAi.attackDis = longDistance;
-        selectAiState.battleAi.attackDis = longDistance;
+        if (selectAiState)
+        {
+            selectAiState.normalAi.attackDis = longDistance;
+            selectAiState.battleAi.attackDis = longDistance;
+        }
+        else
+        {
+            (iSelectAiState.selectAiStateBase as selectAiState2).normalAi.attackDis = longDistance;
+        }
     }
 }
 

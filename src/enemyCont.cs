@@ -48,10 +48,11 @@ public class enemyCont : MonoBehaviour
                     UnityEngine.AI.NavMesh.CalculatePath(transform.position, iAiChara.IAi.getAi().target.transform.position, UnityEngine.AI.NavMesh.AllAreas, NavMeshPath);
                     // At most maxposition corners are copied into the reused array; corner 0 is
                     // the start, so corner 1 is the next waypoint.
-                    NavMeshPath.GetCornersNonAlloc(positions);
-                    // If the path has fewer than two corners, positions[1] still holds the value
-                    // from an earlier frame or Vector3.zero.
-                    pos = positions[1];
+                    // With fewer than two corners the enemy turns straight to the target.
+                    if (NavMeshPath.GetCornersNonAlloc(positions) > 1)
+                        pos = positions[1];
+                    else
+                        pos = iAiChara.IAi.getAi().target.transform.position;
                 }
                 else
                     pos = iAiChara.IAi.getAi().target.transform.position;

@@ -12,6 +12,6 @@ public class escapeCube : MonoBehaviour {
         // The cube heads to the point that mirrors the player around it, so it moves away from the
         // player.
         agent.SetDestination(this.transform.position + (this.transform.position - player.transform.position));
-        agent.Move(this.transform.position- player.transform.position);
+        agent.Move((this.transform.position- player.transform.position) * Time.deltaTime);
     }
 }

@@ -46,9 +46,9 @@ public class normalAi : aiStateBase
         if (enemyAiTime <= 0)
         {
             enemyAiTime = Random.Range(5, 10);
-            // The float overload of Range includes its maximum, so an exact 0 is very unlikely and
-            // mokutekiti almost never gets chosen.
-            if (Random.Range(0, moveRandomMax)==0)
+            // One chance in the AI's moveRandomMax (an int, as setAi writes it) of heading to a
+            // destination.
+            if (Random.Range(0, enemyAi.moveRandomMax)==0)
             {
                 setAiType(aiType.aiMokutekiti);
             }

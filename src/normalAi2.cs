@@ -32,8 +32,8 @@ public class normalAi2 : aiStateBase
         if (enemyAiTime <= 0)
         {
             enemyAiTime = Random.Range(5, 10);
-            // The float overload makes an exact 0 rare, so this almost always switches to aiTaiki.
-            if (Random.Range(0, moveRandomMax)==0)
+            // One chance in the AI's moveRandomMax (an int, as setAi writes it) of moving on.
+            if (Random.Range(0, enemyAi.moveRandomMax)==0)
             {
                 setAiType(aiType.aiMove);
             }

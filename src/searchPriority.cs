@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A forced target comes first, then the nearest enemy.
+/// A forced target comes first, then the nearest enemy, then a resource, then a point.
 /// </summary>
 public class searchPriority : MonoBehaviour
 {
@@ -18,10 +18,16 @@ public class searchPriority : MonoBehaviour
         }
 
         GameObject temp = null;
-
-        // The resource and point searches are held as fields but not used here.
+        // With no enemy near, a resource, then a point of the other team, is the target.
         temp = enemySearch.nearSearch();
-
+        if (!temp && resourceSearch)
+        {
+            temp = resourceSearch.nearSearch();
+        }
+        if (!temp && pointCharaSearch)
+        {
+            temp = pointCharaSearch.nearSearch();
+        }
         return temp;
     }
 }

@@ -41,10 +41,15 @@ public class selectAiState : selectAiStateBase
 
     public override aiStateBase exe(GameObject target)
     {
-        // Having no target always forces roaming, whatever the escape timer says.
+        // Having no target always forces roaming, whatever the escape timer says; like the other
+        // states, roaming starts afresh when it is entered.
         if (target == null)
         {
-            currentStateType = aiStateType.normal;
+            if (currentStateType != aiStateType.normal)
+            {
+                currentStateType = aiStateType.normal;
+                normalAi.ini();
+            }
         }
         else
         {

@@ -113,8 +113,8 @@ public class ActionTests : emptyScene
 
         for (int i = 0; i < 600 && attack.attackTarget.GetComponent<attackTarget>().target == null; i++) Engine.Step(frame);
         Assert.Equal(s.player.gameObject, attack.attackTarget.GetComponent<attackTarget>().target);
-        run(0.1f);
-        bullet shot = GameObject.Find("bulletList").GetComponentInChildren<bullet>();
+        Engine.Step(frame);
+        bullet shot = GameObject.Find("bulletList").GetComponentInChildren<bullet>(true);
         Assert.Equal("red", shot.team);
         Vector3 toPlayer = s.player.transform.position - shot.transform.position;
         Assert.True(Vector3.Angle(toPlayer, shot.transform.forward) < 20);
@@ -168,6 +168,7 @@ public class ActionTests : emptyScene
     static T pad<T>(string gimmickName, Vector3 at) where T : GimmickBehavior
     {
         var g = obj(gimmickName, null, at.x, at.y, at.z);
+        g.layer = layer("gimmick");
         var box = g.add<BoxCollider>();
         box.isTrigger = true;
         box.size = new Vector3(2, 2, 2);

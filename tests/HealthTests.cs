@@ -8,10 +8,15 @@ using static build;
 /// </summary>
 public class HealthTests : emptyScene
 {
+    /// <summary>
+    /// The spawned enemy, which does not dodge the test's bullets.
+    /// </summary>
     static IAiChara enemyOf(stage s)
     {
         run(0.1f);
-        return s.enemySpawn.GetComponentInChildren<IAiChara>();
+        IAiChara e = s.enemySpawn.GetComponentInChildren<IAiChara>();
+        e.IAi.enemyAiBase.yosokuPlaying = false;
+        return e;
     }
 
     static weaponBullet gunOf(IChara c)

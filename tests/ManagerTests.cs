@@ -134,6 +134,7 @@ public class ManagerTests : emptyScene
     {
         stage s = loadStage(true);
         IAiChara e = enemyDoing(s, "attack");
+        e.IAi.enemyAiBase.target = s.player.gameObject;
         useManager<ActionManager1>(e);
         var attack = e.iActionManager.getIActionAttack();
         var jumpAttack = attack.gameObject.AddComponent<actionJumpAttack>();

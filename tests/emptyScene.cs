@@ -14,6 +14,7 @@ public abstract class emptyScene
 
     protected emptyScene()
     {
+        foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode))) Input.SetKey(key, false);
         SceneManager.Register(-1, () => { });
         SceneManager.LoadScene(-1);
         Time.timeScale = 1;

@@ -181,7 +181,9 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
-                    if (a.gameObject == b.gameObject || !(Moves(a) || Moves(b)) || !Physics.Overlaps(a.bounds, b.bounds)) continue;
+                    Rigidbody body = Attached(a);
+                    if (a.gameObject == b.gameObject || body != null && body == Attached(b) || !(Moves(a) || Moves(b))
+                        || Physics.Ignored(a.gameObject.layer, b.gameObject.layer) || !Physics.Overlaps(a.bounds, b.bounds)) continue;
                     now.Add((a, b));
                     Tell(a, b, touching.Contains((a, b)) ? "Stay" : "Enter");
                 }
@@ -191,8 +193,16 @@ namespace UnityEngine
             touching.UnionWith(now);
         }
 
-        /// <summary>As in Unity, a pair is told only when one of them has a rigidbody or is a character controller.</summary>
-        static bool Moves(Collider c) { return c is CharacterController || c.GetComponent<Rigidbody>() != null; }
+        /// <summary>As in Unity, a pair is told only when one of them has a rigidbody or is a character controller, and
+        /// the colliders of one rigidbody (its object and its children) never touch each other.</summary>
+        static bool Moves(Collider c) { return c is CharacterController || Attached(c) != null; }
+
+        static Rigidbody Attached(Collider c)
+        {
+            for (Transform t = c.transform; t != null; t = t.parent)
+                if (t.GetComponent<Rigidbody>()) return t.GetComponent<Rigidbody>();
+            return null;
+        }
 
         static void Tell(Collider a, Collider b, string phase)
         {

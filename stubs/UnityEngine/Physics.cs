@@ -220,6 +220,17 @@ namespace UnityEngine
 
     public static class Physics
     {
+        static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+        /// <summary>The project's layer collision settings: colliders of these two layers never touch.</summary>
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        {
+            if (ignore) { ignored.Add((layer1, layer2)); ignored.Add((layer2, layer1)); }
+            else { ignored.Remove((layer1, layer2)); ignored.Remove((layer2, layer1)); }
+        }
+
+        internal static bool Ignored(int layer1, int layer2) { return ignored.Contains((layer1, layer2)); }
+
         internal static IEnumerable<Collider> All(int layerMask, QueryTriggerInteraction triggers)
         {
             foreach (GameObject g in GameObject.all.ToArray())
