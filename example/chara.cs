@@ -73,9 +73,9 @@ public static class chara
         // The HP bar, regeneration, and the spawn point that a revival puts the player back on.
         ic.iStatus.status.hpMenuManager = s.hpMenuManager;
         ic.iStatus.gameObject.add<AutoAddHp>().iStatus = ic.iStatus;
-        var spawn = obj("playerSpawn", null, 0, 1, 0);
+        var spawn = obj("playerSpawn");
         pc.spawnBase = spawn.add<enemySpawn>();
-        spawn.add<spawnPos>().pos = spawn.transform;
+        spawn.add<spawnPos>().pos = obj("start", spawn, 0, 1, 0).transform;
 
         // The starting weapon, placed on the model as the scene holds it.
         var gun = weapon("gun", s, 5, "blue", ic.iModelManager.modelManager.modelObj.mainWeaponEquipmentPos);
@@ -112,12 +112,12 @@ public static class chara
         var facing = c.add<enemyCont>();
         facing.iAiChara = ic;
         facing.targetRotation = true;
-        var distance = obj("playerDistance", c);
+        // Beside the character, not under it, so that it can turn the character back on.
+        var distance = obj("playerDistance", root);
         ic.playerDistanceManager = distance.add<playerDistanceManager>();
         ic.playerDistanceManager.chara = c;
-        ic.playerDistanceManager.escapeStartTime = distance.add<escapeStartTime>();
-        var off = distance.add<playerDistanceExe>();
-        off.destroyObj = root;
+        ic.playerDistanceManager.escapeStartTime = obj("escapeStartTime", c).add<escapeStartTime>();
+        distance.add<playerDistanceExe2>().charaObj = c;
 
         ic.iInputManager = inputManager(c, ic, inputManagerModeType.ai);
         var keys = obj("ai", ic.iInputManager.gameObject).add<inputSetAi>();
@@ -493,5 +493,76 @@ public static class chara
         }
         select.currentAiTargetDistan = select.aiTargetDistance_allRange;
         return select;
+    }
+
+    /// <summary>
+    /// The trap prefabs: the shell (the spawn manager's trapObj) and a trap model whose trigger, armed, fires the
+    /// trap's weapon at the player that walks in.
+    /// </summary>
+    public static (GameObject shell, GameObject model) trap(stage s)
+    {
+        GameObject root = prefab("trapShell");
+        GameObject c = obj("trap", root);
+        var ic = c.add<IChara>();
+        var t = c.add<trap>();
+        t.iChara = ic;
+        c.add<team>().team1 = "red";
+        c.add<UnityEngine.AI.NavMeshAgent>();
+        var st = obj("status", c);
+        ic.iStatus = st.add<IStatus>();
+        ic.iStatus.status = st.add<Status>();
+        var w = obj("weaponManager", c);
+        ic.iWeaponManager = w.add<IWeaponManager>();
+        var wm = ic.iWeaponManager.weaponManager = w.add<weaponManager>();
+        wm.equipment = w.add<equipment>();
+        var wc = w.add<weaponChange>();
+        wc.weaponManager = wm;
+        wc.iChara = ic;
+        var items = obj("itemManager", c);
+        ic.iItemManager = items.add<IItemManager>();
+        wc.itemManager = ic.iItemManager.itemManager = items.add<itemManager>();
+        ic.iItemManager.itemManager.iChara = ic;
+        var g = obj("modelManager", c);
+        ic.iModelManager = g.add<IModelManager>();
+        ic.iModelManager.modelManager = g.add<modelManager>();
+        ic.iModelManager.modelManager.iChara = ic;
+        wc.iModelManager = ic.iModelManager;
+        var am = obj("actionManager", c);
+        ic.iActionManager = am.add<IActionManager>();
+        var manager = am.add<actionManager2>();
+        ic.iActionManager.actionManager = manager;
+        manager.iActionAttack = am.add<IActionAttack>();
+        var attack = am.add<trapActionAttack>();
+        manager.iActionAttack.actionAttack = attack;
+        attack.iChara = ic;
+        var distance = obj("playerDistance", root);
+        distance.add<playerDistanceManager>().chara = c;
+        distance.add<playerDistanceBase>();
+
+        GameObject m = prefab("trapModel");
+        var info = m.add<trapModelInfo>();
+        info.objName = "trap";
+        info.attackIntervalTime = 1;
+        var ms = obj("status", m);
+        info.iStatus = ms.add<IStatus>();
+        info.iStatus.status = ms.add<Status>();
+        info.iStatus.status.hp = info.iStatus.status.hpMax = 1;
+        info.mainWeaponEquipmentPos = obj("weaponPos", m);
+        info.mainWeaponBulletPos = obj("bulletPos", m);
+        attack.attackPos.Add(info.mainWeaponBulletPos);
+        var trigger = obj("trigger", m);
+        trigger.layer = layer("gimmick");
+        var box = trigger.add<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(2, 2, 2);
+        info.trapTrigerCollision = trigger.add<trapTrigerCollision>();
+        info.trapTrigerCollision.trapModelInfo = info;
+        trigger.SetActive(false);
+        info.iniItemManager = m.add<iniItemManager>();
+        var spike = weapon("spike", s, 2, "red", null);
+        var held = spike.add<item>();
+        held.itemType = itemType.武器;
+        info.iniItemManager.itemSuuList.Add(new itemSuu(held, 1));
+        return (root, m);
     }
 }

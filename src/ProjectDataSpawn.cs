@@ -36,7 +36,8 @@ public class ProjectDataSpawn : spawnBase
 				Vector3 pos = trapAll.transform.GetChild(i).GetComponent<projectDataObj>().transform.position;
 				Quaternion rot = trapAll.transform.GetChild(i).GetComponent<projectDataObj>().transform.rotation;
 				GameObject model = trapAll.transform.GetChild(i).GetComponent<projectDataObj>().model;
-				GameObject obj = iSpawnManager.exeSpawnModelCharaObj(model,charaObj);
+				GameObject obj = iSpawnManager.exeSpawnModelCharaObj(model,trapObj);
+				place(obj, pos, rot, trapsParrent);
 			}
 		}
 
@@ -51,6 +52,7 @@ public class ProjectDataSpawn : spawnBase
 				Quaternion rot = enemyAll.transform.GetChild(i).GetComponent<projectDataObj>().transform.rotation;
 				GameObject model = enemyAll.transform.GetChild(i).GetComponent<projectDataObj>().model;
 				GameObject obj = iSpawnManager.exeSpawnModelCharaObj(model,charaObj);
+				place(obj, pos, rot, enemysParrent);
 			}
 		}
 
@@ -60,6 +62,7 @@ public class ProjectDataSpawn : spawnBase
 			for (int i = 0; i < treasureAll.transform.childCount; i++)
 			{
 				GameObject obj = iSpawnManager.exeSpawnexeCharaObj(treasureAll.transform.GetChild(i).gameObject);
+				place(obj, treasureAll.transform.GetChild(i).position, treasureAll.transform.GetChild(i).rotation, tresureChestsParrent);
 			}
 		}
 
@@ -69,6 +72,7 @@ public class ProjectDataSpawn : spawnBase
 			for (int i = 0; i < itemAll.transform.childCount; i++)
 			{
 				GameObject itemCharaObj =  iSpawnManager.exeSpawnexeCharaObj(itemAll.transform.GetChild(i).gameObject);
+				place(itemCharaObj, itemAll.transform.GetChild(i).position, itemAll.transform.GetChild(i).rotation, keyItemParrent);
 			}
 		}
     }
@@ -76,16 +80,25 @@ public class ProjectDataSpawn : spawnBase
 
 
 	/// <summary>
-	/// The position is built up additively in this order: the circle slot, then a random offset,
-	/// then the player position. With none of these components, the object goes to the world
-	/// origin.
+	/// Each spawned object stands where its marker stands, under its group's parent.
+	/// </summary>
+	void place(GameObject obj, Vector3 pos, Quaternion rot, Transform parrent)
+	{
+		obj.transform.SetParent(parrent);
+		obj.transform.position = pos;
+		obj.transform.rotation = rot;
+	}
+
+	/// <summary>
+	/// The position is built up additively from this spawner's place in this order: the circle
+	/// slot, then a random offset, then the player position.
 	/// </summary>
 	override public void revival(baseObject baseObject)
 	{
-		Vector3 pos=Vector3.zero;
+		Vector3 pos=transform.position;
         if (GetComponent<circlePos>())
 		{
-            pos = GetComponent<circlePos>().circlePosExe(this.spawnSuu, this.spawnSuuMax);
+            pos += GetComponent<circlePos>().circlePosExe(this.spawnSuu, this.spawnSuuMax);
 		}
         if (GetComponent<randomPos>())
 		{

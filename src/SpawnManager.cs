@@ -10,8 +10,15 @@ public class SpawnManager : MonoBehaviour
     public GameObject trapObj;
     #endregion インスタンス変数
     #region メソッド
+    /// <summary>
+    /// The stage's objects are placed when the stage starts.
+    /// </summary>
     private void Start()
     {
+        if (iprojectDataSpwn)
+        {
+            iprojectDataSpwn.exeProjectDataSpawn();
+        }
     }
     #endregion メソッド
 

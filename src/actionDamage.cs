@@ -45,6 +45,12 @@ public class actionDamage : MonoBehaviour
             // At 0 HP the death action runs instead of the damage reaction, so knockback and
             // invincibility time are not started on a killing hit.
             this.actionDeath.death(owner ? owner.GetComponent<baseObject>() : null);
+            // A character with a death handler of its own (a capture point's turret) hands it the
+            // bullet's owner.
+            if (chara.charaBase.GetComponent<deathexeBase>())
+            {
+                chara.charaBase.GetComponent<deathexeBase>().deathExe(owner);
+            }
             return true;
         }
         this.damageExeBase._damageExe(chara,bullet);

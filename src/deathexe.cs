@@ -101,9 +101,8 @@ public class deathexePointCharaBoss : deathexePointChara
     //-------------------------------------
     public override void deathExe(GameObject bulletOwner)
     {
-        // This calls the empty overload with no arguments, not the base team change and destroy,
-        // so only the win or lose check below runs.
-        base.deathExe();
+        // The point's own death (team change and destroy) runs first, then the win or lose check.
+        base.deathExe(bulletOwner);
         if (this.boss)
         {
             if (this.GetComponent<team>().team1 == "red")

@@ -75,7 +75,7 @@ public class enemySpawn : spawnBase
 	/// </summary>
 	public void spawnExe()
     {
-        Vector3 pos = Vector3.zero;
+        Vector3 pos = transform.position;
 
         //円状にスポーンする
         if (GetComponent<circlePos>())
@@ -152,7 +152,7 @@ public class enemySpawn : spawnBase
     {
         // Unlike spawnExe, this skips terrain height and adds spawnPos, so a revived enemy may
         // float or sink.
-        Vector3 pos = Vector3.zero;
+        Vector3 pos = transform.position;
 
         //円状にスポーンする
         if (GetComponent<circlePos>())
@@ -181,6 +181,14 @@ public class enemySpawn : spawnBase
         }
 
         baseObject.transform.position = pos;
+    }
+
+    /// <summary>
+    /// A point that is no longer this team's border leaves the list.
+    /// </summary>
+    public override void deleteSpawnPos(Transform a)
+    {
+        notTeamLinkSawnPosList.Remove(a);
     }
 
     /// <summary>

@@ -202,7 +202,7 @@ public class enemySpawn1 : spawn2
 	/// </summary>
 	public override void revival (baseObject baseObject)
     {
-        Vector3 pos = Vector3.zero;
+        Vector3 pos = transform.position;
 
         //円状にスポーンする
         if (GetComponent<circlePos>())

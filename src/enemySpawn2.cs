@@ -122,7 +122,9 @@ public class enemySpawn2 : spawn2
         charaObj1 = enemyList.checkEnemy(enemyModelList[modelBangou].GetComponent<modelInfo>().objName);
         if (charaObj1 != null)
         {
-            // A reused character is reset here, where iniSpawn does it after placement.
+            // A reused character is reset here, where iniSpawn does it after placement; it is kept
+            // hidden, so it is shown first so that its parts can be found.
+            charaObj1.SetActive(true);
             charaObj1.GetComponentInChildren<IAiChara>().getEnemyChara().iniChara();
         }
         else
@@ -152,6 +154,8 @@ public class enemySpawn2 : spawn2
     //スポーンポイントの取得処理
     public Vector3 pos()
     {
+        // Each spawn point starts again from this spawner's place.
+        pos1 = transform.position;
         //1.playerからの距離
         if (GetComponent<playerPos>()) { pos1 = GetComponent<playerPos>().player.transform.position; }
         //2.円状の位置を開始地とする
@@ -177,8 +181,8 @@ public class enemySpawn2 : spawn2
 	/// </summary>
 	public override void revival (baseObject baseObject)
     {
-        // Revival still adds offsets from zero and ignores mapHeight, unlike pos().
-        Vector3 pos = Vector3.zero;
+        // Revival adds offsets to this spawner's place and ignores mapHeight, unlike pos().
+        Vector3 pos = transform.position;
         //円状にスポーンする
         if (GetComponent<circlePos>())
         {

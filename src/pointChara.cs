@@ -40,9 +40,9 @@ public class pointChara : charaBase
         GameObject attackChara = null;
         for (int i = 0; i < colliders.Length; ++i)
         {
-            // A single same-side collider in range cancels the shot outright. Otherwise the last
-            // opposing collider in the array becomes the target.
-            if (colliders[i].gameObject.GetComponent<team>().team1 == transform.gameObject.GetComponent<team>().team1) return;
+            // Same-side colliders, itself included, are passed over; the last opposing collider in
+            // the array becomes the target.
+            if (colliders[i].gameObject.GetComponent<team>().team1 == transform.gameObject.GetComponent<team>().team1) continue;
             coll = true;
             attackChara = colliders[i].gameObject;
         }
@@ -55,10 +55,9 @@ public class pointChara : charaBase
             bulletObject.transform.position = this.transform.position;
             bulletObject.transform.rotation = this.transform.rotation;
             bulletObject.transform.SetParent(bulletList.transform);
-
-
+            GetComponent<weaponBullet>().ownerSet(gameObject, bulletList);
             bulletObject.GetComponent<bullet>().infoSet(GetComponent<weaponBullet>());
-            attackChara.GetComponent<charaBase>().hit(bulletObject.GetComponent<bullet>(), null);
+            attackChara.GetComponent<charaBase>().hit(bulletObject.GetComponent<bullet>(), gameObject);
         }
     }
 }

@@ -51,6 +51,13 @@ public class pointSpawn : spawnBase
         pointObj1.GetComponentInChildren<teamManager>().setAllTeam(GetComponent<team>().team1);
         pointObj1.GetComponentInChildren<charaBase>().materialChange(GetComponent<team>().team1);
         pointObj1.GetComponentInChildren<pointChara>().enemyPointManager = transform.parent.GetComponent<enemyPointManager>();
+        // The turret's death handler changes this point's team, so it is given the point too.
+        deathexePointChara death = pointObj1.GetComponentInChildren<deathexePointChara>();
+        if (death)
+        {
+            death.spawnBase = this;
+            death.enemyPointManager = transform.parent.GetComponent<enemyPointManager>();
+        }
         pointObj1.GetComponentInChildren<muteki>().setMuteki(GetComponent<muteki>().muteki1);
         pointObj1.transform.SetParent(this.transform);
         spawnSuu += 1;

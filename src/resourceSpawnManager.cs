@@ -15,8 +15,8 @@ public class resourceSpawnManager : MonoBehaviour
 
     #region ゲームループ
     /// <summary>
-    /// Builds a suu by suu grid, size apart, centred on the world origin. With suu 3 and size 10, x
-    /// and z are -10, 0 and 10. The centring uses integer division.
+    /// Builds a suu by suu grid, size apart, centred on the player. With suu 3 and size 10, x and z
+    /// are the player's -10, 0 and 10; with suu 2, -5 and 5.
     /// </summary>
     void Start()
     {
@@ -24,7 +24,7 @@ public class resourceSpawnManager : MonoBehaviour
         {
             for (int j = 0; j < suu; j++)
             {
-                Vector3 posExe = new Vector3(j * size - size * (suu - 1) / 2, 0, i * size - size * (suu - 1) / 2);
+                Vector3 posExe = player.transform.position + new Vector3(j * size - size * (suu - 1) / 2f, 0, i * size - size * (suu - 1) / 2f);
                 GameObject resourceSpawnObj1 = Instantiate(resourceSpawnObj, posExe, transform.rotation);
                 resourceSpawnObj1.transform.SetParent(transform);
                 // Both assignments land before the new spawner's Start, which spawns at once and

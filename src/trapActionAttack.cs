@@ -15,7 +15,6 @@ public class trapActionAttack : actionAttackBase
 	private bulletList bulletList;
 	private GameObject bullet1;
     public weapon currentWeapon;
-    public IModelManager iModelManager;
     /// <summary>攻撃</summary>
     public override void attack(GameObject colObj)
     {
@@ -50,12 +49,6 @@ public class trapActionAttack : actionAttackBase
         bullet1.GetComponent<bullet>().infoSet(currentWeapon.GetComponent<weaponBullet>());
         // Damage goes straight to the object that set off the trap.
         colObj.GetComponent<charaBase>().hit(bullet1.GetComponent<bullet>(), iChara.gameObject);
-
-        trapModelInfo Model= (iModelManager.modelManager.modelObj as trapModelInfo);
-        
-        // Turning off the trigger collider disarms the trap so it cannot fire again until
-        // reactivated.
-        Model.trapTrigerCollision.gameObject.SetActive(false);
             
     }
 }

@@ -22,7 +22,9 @@ public class trapActionAttack1 : actionAttackBase
         s.transform.rotation = this.transform.rotation;
         s.transform.SetParent(b.transform);
 
-        // Bullet info comes from a weaponBullet on this object, not from an equipped weapon.
+        // Bullet info comes from a weaponBullet on this object, not from an equipped weapon, owned by
+        // the trap.
+        GetComponent<weaponBullet>().ownerSet(iChara.gameObject, b);
         s.GetComponent<bullet>().infoSet(GetComponent<weaponBullet>());
 
         // No attacker object is passed for this hit.

@@ -47,10 +47,12 @@ public class trapSpawn:spawnBase
 	private void Start()
     {
 		if(GetComponent<spawnPos>()==null){ return; }
-
+		// One trap at each listed place, the models taken in turn.
 		for (int i = 0; i < GetComponent<spawnPos>().posList.Count; i++)
 		{
+			indexBangou = i % trapModelList.Count;
 			exeSpawnModel();
+			trapObj1.transform.position = GetComponent<spawnPos>().posList[i].position;
 		}
     }
 
@@ -111,6 +113,8 @@ public class trapSpawn:spawnBase
 		//生存している物があれば生成をしない
 		trapObj1 = enemyList.checkEnemy(trapModelList[indexBangou].GetComponent<modelInfo>().objName);
 		if(trapObj1!=null){
+			// A kept trap is hidden; it is shown first so that its parts can be found.
+			trapObj1.SetActive(true);
 			trapObj1.GetComponentInChildren<trap>().iniChara();
 		}else{
 			trapObj1 = iSpawnManager.exeSpawnModelCharaObj(trapModelList[indexBangou], trapObj);
@@ -144,10 +148,10 @@ public class trapSpawn:spawnBase
 
 	override public void revival(baseObject baseObject)
     {
-        Vector3 pos = Vector3.zero;
+        Vector3 pos = transform.position;
         if (GetComponent<circlePos>())
         {
-            pos = GetComponent<circlePos>().circlePosExe(this.spawnSuu, this.spawnSuuMax);
+            pos += GetComponent<circlePos>().circlePosExe(this.spawnSuu, this.spawnSuuMax);
         }
         if (GetComponent<randomPos>())
         {
@@ -159,7 +163,11 @@ public class trapSpawn:spawnBase
         }
 
         //内容
-        pos += notTeamLinkSawnPosList[UnityEngine.Random.Range(0, notTeamLinkSawnPosList.Count)].position;
+        // The border points are listed only where enemyPointManager keeps them.
+        if (notTeamLinkSawnPosList.Count > 0)
+        {
+            pos += notTeamLinkSawnPosList[UnityEngine.Random.Range(0, notTeamLinkSawnPosList.Count)].position;
+        }
         baseObject.transform.position = pos;
     }
 

@@ -26,7 +26,7 @@ public class trapTrigerCollision : MonoBehaviour
         trap.iChara.iActionManager.getIActionAttack().attack(col.gameObject);
 
         // With oneShot set, the BoxCollider is disabled, so this trigger does not fire again.
-        if (trap.oneShot)
+        if (trapModelInfo.oneShot)
         {
             GetComponent<BoxCollider>().enabled = false;
         }

@@ -30,10 +30,10 @@ public abstract class emptyScene
     /// <summary>
     /// The start's stage, loaded as scene 1 and run for a moment.
     /// </summary>
-    protected static stage loadStage(bool withEnemy = false)
+    protected static stage loadStage(bool withEnemy = false, System.Action<stage> more = null)
     {
         stage s = null;
-        SceneManager.Register(1, () => { s = stage.make(); s.enemySpawn.spawnPlaying = withEnemy; });
+        SceneManager.Register(1, () => { s = stage.make(); s.enemySpawn.spawnPlaying = withEnemy; more?.Invoke(s); });
         SceneManager.LoadScene(1);
         run(0.2f);
         return s;

@@ -140,8 +140,7 @@ namespace UnityEngine
             var live = new List<MonoBehaviour>();
             foreach (GameObject g in GameObject.all.ToArray())
                 if (g.transform.parent == null && g.activeInHierarchy) live.AddRange(g.GetComponentsInChildren<MonoBehaviour>());
-            foreach (MonoBehaviour mb in live)
-                if (mb && mb.enabled && !mb.started && mb.gameObject.activeInHierarchy) { mb.started = true; Call(mb, "Start"); }
+            foreach (MonoBehaviour mb in live) Started(mb);
             foreach (MonoBehaviour mb in live)
                 if (mb && mb.enabled && mb.started && mb.gameObject.activeInHierarchy) Call(mb, "Update");
             foreach (Coroutine co in coroutines.ToArray()) if (!co.done) Advance(co);
@@ -204,6 +203,12 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>Start runs once, before the behaviour's first Update or physics message.</summary>
+        static void Started(MonoBehaviour mb)
+        {
+            if (mb && mb.enabled && !mb.started && mb.gameObject.activeInHierarchy) { mb.started = true; Call(mb, "Start"); }
+        }
+
         static void Tell(Collider a, Collider b, string phase)
         {
             bool trigger = a.isTrigger || b.isTrigger;
@@ -211,7 +216,10 @@ namespace UnityEngine
             {
                 object arg = trigger ? (object)other : new Collision { collider = other };
                 foreach (MonoBehaviour mb in self.gameObject.GetComponents<MonoBehaviour>())
+                {
+                    Started(mb);
                     if (mb.enabled) Call(mb, (trigger ? "OnTrigger" : "OnCollision") + phase, arg);
+                }
             }
         }
     }
