@@ -82,6 +82,16 @@ public static class chara
         gun.GetComponent<weapon>().iChara = ic;
         gun.GetComponent<weaponBullet>().owner = p;
         ic.iWeaponManager.GetComponent<weaponChange>().currentWeapon = gun.GetComponent<weapon>();
+        // The weapons it holds as items, to change to by name.
+        foreach (string name in new[] { "gun", "shotgun" })
+        {
+            var held = weapon(name, s, name == "gun" ? 5 : 3, "blue", null).add<item>();
+            held.itemType = itemType.武器;
+            ic.iItemManager.itemManager.items.Add(new itemSuu(held, 1));
+            s.itemListManager.weaponList.weapons.Add(held.GetComponent<weapon>());
+        }
+        var shotgun = ic.iItemManager.itemManager.items[1].item.GetComponent<weapon>();
+        shotgun.attackPos.AddRange(new[] { obj("left", shotgun.gameObject, -0.3f, 0, 0), obj("right", shotgun.gameObject, 0.3f, 0, 0), obj("middle", shotgun.gameObject) });
         return ic;
     }
 

@@ -16,6 +16,9 @@ public class stage
     public BunsyouManager bunsyouManager;
     public message message;
     public eventManager eventManager;
+    public itemListManager itemListManager;
+    public PickupItemGui pickupItemGui;
+    public AggregateCoin coins;
     public GameObject bullet;
     public IPlayerChara player;
     public enemySpawn enemySpawn;
@@ -32,6 +35,7 @@ public class stage
         obj("ground", null, 0, -0.5f, 0).add<BoxCollider>().size = new Vector3(200, 1, 200);
         s.bullet = s.bulletPrefab();
         s.player = chara.player(s);
+        s.itemEvent();
         s.spawner();
         s.textEvent();
         return s;
@@ -61,6 +65,16 @@ public class stage
         main.iListManager.listManager = lists;
         lists.bulletList = obj("bulletList").add<bulletList>();
         lists.enemyList = obj("enemyList").add<enemyList>();
+        var itemLists = obj("itemListManager");
+        itemListManager = lists.itemListManager = itemLists.add<itemListManager>();
+        itemListManager.itemList = itemLists.add<itemList>();
+        itemListManager.weaponList = itemLists.add<weaponList>();
+        var key = prefab("key").add<item>();
+        key.itemType = itemType.重要;
+        itemListManager.itemList.items.Add(key);
+        var money = obj("gameSystem");
+        coins = money.add<AggregateCoin>();
+        money.add<IGameSystem>().AggregateCoin = coins;
         m.add<gameConstraint>();
         m.add<mouseCursor>();
         gameOverManager = m.add<gameOverManager>();
@@ -106,6 +120,18 @@ public class stage
         var line = prefab("messageText");
         line.add<Text>();
         message.messageObj = line.add<fadeInOut2>();
+        foreach (string picture in new[] { "messageImage0", "messageImage1" })
+        {
+            var image = prefab(picture);
+            image.add<Image>();
+            message.messageList.Add(image.add<fadeInOut2>());
+        }
+        pickupItemGui = obj("pickup", canvas).add<PickupItemGui>();
+        pickupItemGui.text = pickupItemGui.gameObject.add<Text>();
+        pickupItemGui.maxSuu = 3;
+        pickupItemGui.messeage = message;
+        pickupItemGui.endingObj = obj("ending", canvas);
+        pickupItemGui.endingObj.SetActive(false);
         damagePlane = obj("damagePlane", canvas).add<fadeInOut2>();
         damagePlane.gameObject.add<Image>().color = new Color(1, 0, 0, 0);
         var over = obj("gameOver", canvas);
@@ -189,6 +215,23 @@ public class stage
         enemySpawn.teamObj = obj("red", g);
         enemySpawn.teamObj.add<team>().team1 = "red";
         g.add<circlePos2>().radius = 25;
+    }
+
+    /// <summary>
+    /// The pickup step: items, money and key items go to the player, and the key items are counted.
+    /// </summary>
+    void itemEvent()
+    {
+        var step = obj("item", eventManager.gameObject).add<eventItem>();
+        step.eventName = "item";
+        step.iPlayerChara = player;
+        step.itemListManager = itemListManager;
+        step.message = message;
+        step.keyItemName = "key";
+        step.iPickupItemGui = step.gameObject.add<IPickupItemGui>();
+        step.iPickupItemGui.pickupItemGui = pickupItemGui;
+        eventManager.eventList.Add(step);
+        player.iGameSystem = coins.GetComponent<IGameSystem>();
     }
 
     /// <summary>

@@ -2,8 +2,13 @@ using UnityEngine;
 
 public class IPlayerChara : IChara {
 
-    public void addMoney(int money) {
+    public IGameSystem iGameSystem;
 
+    /// <summary>
+    /// Adds to the coins that the game system keeps.
+    /// </summary>
+    public void addMoney(int money) {
+        iGameSystem.setMoney(iGameSystem.getMoney() + money);
     }
 
     public ICameraManager iCameraManager;

@@ -33,10 +33,10 @@ public class attackFlashLight : actionAttackBase
         if (playing)
         {
             layerMask = 1 << LayerMask.NameToLayer("atariHantei");
-            // Only the direction of this ray is used. The cast starts 0.2 units ahead of the
-            // camera and reaches enemyDis, hitting only the atariHantei layer.
+            // Only the direction of this ray is used. The cast of the beam's radius starts 0.2 units
+            // ahead of the camera and reaches enemyDis, hitting only the atariHantei layer.
             camRay = cam.ScreenPointToRay(new Vector3(Screen.width * .5f, Screen.height * .5f, 0));
-            col = Physics.SphereCastAll(cam.transform.position + (cam.transform.forward * 0.2f), 0.2f, camRay.direction, enemyDis, layerMask);
+            col = Physics.SphereCastAll(cam.transform.position + (cam.transform.forward * 0.2f), radius, camRay.direction, enemyDis, layerMask);
             if (col.Length > 0)
             {
                 float num = float.MaxValue;
@@ -62,13 +62,17 @@ public class attackFlashLight : actionAttackBase
                 }
                 bulletList = iChara.iMainManager.getListManager().getBulletList();
                 // A bullet is made and applied on every frame the beam finds a target, so hits
-                // repeat each frame while it stays on.
+                // repeat each frame while it stays on; it carries the beam's weaponBullet (damage,
+                // team, owner) and ends once it has hit.
                 bullet1 = bulletList.addBullet(bullet);
                 ////作成したバレットに座標を指定しない場合のバグを解消するための対策
                 bullet1.transform.position = transform.position;
                 bullet1.transform.rotation = Quaternion.identity;
                 bullet1.transform.SetParent(bulletList.transform);
+                GetComponent<weaponBullet>().ownerSet(iChara.gameObject, bulletList);
+                bullet1.GetComponent<bullet>().infoSet(GetComponent<weaponBullet>());
                 temaeOj.GetComponent<atariHantei>().hit(bullet1.GetComponent<bullet>(), iChara.gameObject);
+                bullet1.GetComponent<bullet>().end();
             }
         }
     }

@@ -42,8 +42,13 @@ public class bullet : MonoBehaviour
         knockBackDecelerate = weaponBullet.knockBackDecelerate;
         knockBackSpeed = weaponBullet.knockBackSpeed;
 
+        // The weapon's firing range is how far the bullet flies.
         if (bulletDistance) {
+            bulletDistance.firingRange = weaponBullet.firingRange;
             bulletDistance.start();
+        }
+        if (GetComponent<bulletScale>()) {
+            GetComponent<bulletScale>().start();
         }
 
         if (bulletOnTriggerEnter) {

@@ -36,7 +36,8 @@ public class pickupItemGui3 : PickupItemGuiBase
         if (suu>=maxSuu)
         {
 			playing = true;
-            muteki.playing = true;
+            // The player is invulnerable for its muteki time through the ending.
+            muteki.setMutekiTime();
 			time = time1;
         }
     }

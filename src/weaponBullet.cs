@@ -32,6 +32,7 @@ public class weaponBullet : MonoBehaviour
     public float bulletSpeed;
 
     public GameObject owner;
+    public bulletList bulletList;
 
     public string team;
 
@@ -49,6 +50,7 @@ public class weaponBullet : MonoBehaviour
         {
             bulletList = GameObject.Find("bulletList").GetComponent<bulletList>();
         }
+        this.bulletList = bulletList;
     }
 
     /// <summary>

@@ -54,10 +54,11 @@ public class weaponChange : MonoBehaviour
             Destroy(currentWeapon.gameObject);
         }
 
-        currentWeapon = Instantiate(itemManager.getWeapon(weaponName));
-        weaponManager.setEquipMent(currentWeapon);
-
+        // An unknown name leaves nothing equipped (getWeapon logs it).
+        currentWeapon = itemManager.getWeapon(weaponName);
         if (currentWeapon) {
+            currentWeapon = Instantiate(currentWeapon);
+            weaponManager.setEquipMent(currentWeapon);
             currentWeapon.GetComponent<IWeapon>().ini(iChara);
             // Parented to the mount point with zeroed position and rotation so it sits exactly on
             // it.
