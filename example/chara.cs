@@ -18,6 +18,7 @@ public static class chara
         var ic = p.add<IPlayerChara>();
         var pc = p.add<playerChara>();
         body(p, ic, pc, "blue");
+        p.add<playerState>().iChara = ic;
         ic.iMainManager = s.iMainManager;
 
         ic.iInputManager = inputManager(p, ic, inputManagerModeType.keybordMouse);

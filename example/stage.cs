@@ -41,6 +41,17 @@ public class stage
         return s;
     }
 
+    /// <summary>
+    /// An event step of the event manager, found by its eventName.
+    /// </summary>
+    public T step<T>(string eventName) where T : eventbase
+    {
+        var s = obj(eventName, eventManager.gameObject).add<T>();
+        s.eventName = eventName;
+        eventManager.eventList.Add(s);
+        return s;
+    }
+
     public AudioClip clip(string name)
     {
         return new AudioClip { name = name };
@@ -98,10 +109,25 @@ public class stage
 
         eventManager = obj("eventManager").add<eventManager>();
         eventManager.soundManager = sm;
-        var soundStep = obj("sound", eventManager.gameObject).add<eventSound>();
-        soundStep.eventName = "sound";
-        soundStep.eventManager = eventManager;
-        eventManager.eventList.Add(soundStep);
+        step<eventSound>("sound").eventManager = eventManager;
+        step<eventEnd>("end").eventManager = eventManager;
+        eventManager.loadLevel = step<loadLevel>("loadLevel");
+        step<eventStopEventTime>("wait");
+        step<eventGameScale>("gameScale");
+        step<eventMove>("move");
+        step<eventRigidBody>("rigidBody");
+        step<eventPlayerState>("playerState");
+        step<eventActiveOnOff>("activeOnOff");
+        step<eventAnime>("anime");
+        step<eventEnvironment>("environment");
+        step<eventSpotlightOnOff>("spotlight");
+        step<eventExploder>("exploder");
+        step<eventEventGroup>("eventGroup");
+        step<eventChangeStage>("changeStage");
+        step<eventGameMode>("gameMode").mainmanager = main;
+
+        var click = obj("clickGameManager").add<clickGameManager>();
+        click.mainManager = main;
 
         var change = obj("changeStageManager");
         change.add<iChangeStageManger>().changeStageManager = change.add<changeStageManager>();
@@ -139,10 +165,11 @@ public class stage
         obj("continue", over).add<Button>().onClick.AddListener(() => iMainManager.mainManager.revivalPlayer(false));
         over.SetActive(false);
         gameOverManager.gameOverPanel = over;
-        var step = obj("bunsyou", eventManager.gameObject).add<eventBunsyou>();
-        step.eventName = "bunsyou";
-        step.bunsyouManager = bunsyouManager;
-        eventManager.eventList.Add(step);
+        step<eventBunsyou>("bunsyou").bunsyouManager = bunsyouManager;
+        var fade = step<fadeInOut>("fade");
+        fade.image = obj("fadePlane", canvas).add<Image>();
+        fade.eventManager = eventManager;
+        step<eventTexture>("texture").image = obj("picture", canvas).add<Image>();
     }
 
     /// <summary>
@@ -193,12 +220,27 @@ public class stage
         normal.cameraPos = obj("cameraPos", target);
         normal.mouseSpeed = 100;
         normal.x_playing = normal.y_playing = true;
+        normal.playing = true;
         normal.yMinLimit = -30;
         normal.yMaxLimit = 60;
         look.currentcTargetMove = normal;
         var cam = obj("Main Camera", rig, 0, 2, -5);
         cam.add<Camera>();
         rigManager.mainCamera = cam;
+        // The look-at: a virtual camera that the brain on the main camera blends onto.
+        var toTarget = target.add<cTargetTarget>();
+        toTarget.cameraTarget = look;
+        toTarget.iCameraManager = manager;
+        toTarget.mainCamera = cam;
+        toTarget.cameraPos = normal.cameraPos;
+        toTarget.cinemachineBrain = cam.add<Cinemachine.CinemachineBrain>();
+        var vcam = obj("vcam", rig, 0, 2, -5);
+        toTarget.vCam = vcam;
+        toTarget.virtualCamera = vcam.add<Cinemachine.CinemachineVirtualCamera>();
+        vcam.SetActive(false);
+        var blend = cam.add<virtualCameraCont>();
+        blend.cinemachineBrain = toTarget.cinemachineBrain;
+        blend.blendSpeed = 0.5f;
         return manager;
     }
 
@@ -222,15 +264,21 @@ public class stage
     /// </summary>
     void itemEvent()
     {
-        var step = obj("item", eventManager.gameObject).add<eventItem>();
-        step.eventName = "item";
+        step<eventCamera>("camera").iCameraManager = player.iCameraManager;
+        var click = GameObject.Find("clickGameManager").GetComponent<clickGameManager>();
+        click.iChara = player;
+        click.iCameraManager = player.iCameraManager;
+        click.cinemachineBrain = player.iCameraManager.get3dCamera().GetComponent<Cinemachine.CinemachineBrain>();
+        step<eventStatus>("status").iPlayerChara = player;
+        step<eventTimeLine>("timeLine").iChara = player;
+        step<eventNavmesh>("navmesh").navMeshAgent = player.GetComponent<UnityEngine.AI.NavMeshAgent>();
+        var step = step<eventItem>("item");
         step.iPlayerChara = player;
         step.itemListManager = itemListManager;
         step.message = message;
         step.keyItemName = "key";
         step.iPickupItemGui = step.gameObject.add<IPickupItemGui>();
         step.iPickupItemGui.pickupItemGui = pickupItemGui;
-        eventManager.eventList.Add(step);
         player.iGameSystem = coins.GetComponent<IGameSystem>();
     }
 
@@ -253,6 +301,7 @@ public class stage
         info.type = type.player接触;
         info.bunsyouManager = bunsyouManager;
         info.eventList.Add(new eventListInfo("bunsyou", 0) { text = "An old sign: the exit lies beyond the trees." });
+        info.eventList.Add(new eventListInfo("end", 0));
         eventSwitch.currentEventInfo = info;
     }
 }

@@ -22,8 +22,9 @@ public class eventEnd : eventbase
         //Destoryする場合
         if (eventListInfo.endDestroy)
         {
-            // Destroys the grandparent group and skips the flag reset below.
+            // Destroys the grandparent group, so only the manager's flag is reset.
             Destroy(eventInfoObj.transform.parent.parent.gameObject);
+            eventManager.setEventGroupPlaying(false);
             return 2;
         }
 

@@ -237,13 +237,12 @@ float hitLayerNum = layerMaskOnTriggerStay.value & (1 << hit.gameObject.layer);
             return;
         }
 
-        // Leaving while this switch is playing does nothing. Otherwise the group moves to its next
-        // eventInfo.
+        // Leaving while this switch is playing does nothing. Otherwise a switch whose event is
+        // player退場 (the player leaving) runs its group.
         if (currentEventInfo != null && eventInfoPlaying == true)
         {
-
         }
-        else
+        else if (currentEventInfo != null && currentEventInfo.type == type.player退場)
         {
 
             //★★★★★★★★親へ行く

@@ -7,8 +7,8 @@ public class playerState : MonoBehaviour {
 
 
     /// <summary>
-    /// Only the movement, input_gui and "解除" names change input. The attack names, "input" and
-    /// unknown names are just stored.
+    /// The movement names limit the arrow keys, the attack names stop the attack key, "input" and
+    /// input_gui stop input, and "解除" turns all input back on. Unknown names are just stored.
     /// </summary>
     public void setState(string stateName) {
         if (stateName == "移動") {
@@ -17,10 +17,10 @@ public class playerState : MonoBehaviour {
         else if (stateName == "移動ができない") {
             iChara.iInputManager.setInputPlaying("arrowKey", false);
         }
-        else if (stateName == "攻撃" || stateName == "攻撃できない" || stateName == "input") {
-
+        else if (stateName == "攻撃" || stateName == "攻撃できない") {
+            iChara.iInputManager.getCurrentInputSetMnager().getInputSetKey("attack").setPlaying(false);
         }
-        else if (stateName == "input_gui") {
+        else if (stateName == "input_gui" || stateName == "input") {
             // input_gui halts input through the stop flag, while "解除" turns all input back on.
             iChara.iInputManager.setStopFlg(true);
         }
