@@ -61,8 +61,8 @@ public static class Program
     static float number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
     /// <summary>
-    /// The scene, the game mode, the player's position and HP, the active enemies (where each is and what its AI
-    /// does) and bullets, and the texts the GUI shows.
+    /// The scene, the game mode, the player's position and HP, the live camera, the active enemies (where each is and
+    /// what its AI does) and bullets, and the texts the GUI shows.
     /// </summary>
     public static string status()
     {
@@ -72,6 +72,7 @@ public static class Program
         if (current != null && current.player)
         {
             s += " player=" + current.player.transform.position + " hp=" + current.player.iStatus.getHp() + "/" + current.player.iStatus.getHpMax();
+            s += " camera=" + current.player.iCameraManager.get3dCamera().GetComponent<Cinemachine.CinemachineBrain>().ActiveVirtualCamera?.name;
             enemyChara[] enemies = current.enemySpawn.GetComponentsInChildren<enemyChara>();
             s += " enemies=" + enemies.Length;
             foreach (enemyChara e in enemies) s += " enemy=" + e.transform.position + " ai=" + e.enemyAiBase.action;

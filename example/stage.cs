@@ -38,6 +38,8 @@ public class stage
         s.itemEvent();
         s.spawner();
         s.textEvent();
+        s.prompt();
+        s.clickGame();
         return s;
     }
 
@@ -238,6 +240,9 @@ public class stage
         toTarget.vCam = vcam;
         toTarget.virtualCamera = vcam.add<Cinemachine.CinemachineVirtualCamera>();
         vcam.SetActive(false);
+        // The normal view: a virtual camera in the main camera's place, below the others, that the brain goes back to
+        // when they end.
+        obj("normalVcam", rig, 0, 2, -5).add<Cinemachine.CinemachineVirtualCamera>().Priority = 0;
         var blend = cam.add<virtualCameraCont>();
         blend.cinemachineBrain = toTarget.cinemachineBrain;
         blend.blendSpeed = 0.5f;
@@ -283,11 +288,20 @@ public class stage
     }
 
     /// <summary>
-    /// An event group whose switch shows a text when the player walks into it.
+    /// An event switch that shows a text when the player walks into it.
     /// </summary>
     void textEvent()
     {
-        var group = obj("eventGroup", null, 0, 0, 8).add<eventGroup>();
+        eventAt("eventGroup", 0, 8, new eventListInfo("bunsyou", 0) { text = "An old sign: the exit lies beyond the trees." },
+            new eventListInfo("end", 0)).bunsyouManager = bunsyouManager;
+    }
+
+    /// <summary>
+    /// An event group at x, z whose one switch runs those steps when the player walks into it.
+    /// </summary>
+    eventInfo eventAt(string name, float x, float z, params eventListInfo[] steps)
+    {
+        var group = obj(name, null, x, 0, z).add<eventGroup>();
         var sw = obj("eventSwitch", group.gameObject, 0, 1, 0);
         sw.layer = layer("trigger");
         var box = sw.add<BoxCollider>();
@@ -299,9 +313,174 @@ public class stage
         group.eventSwitchList = new[] { eventSwitch };
         var info = obj("eventInfo", sw).add<eventInfo>();
         info.type = type.player接触;
-        info.bunsyouManager = bunsyouManager;
-        info.eventList.Add(new eventListInfo("bunsyou", 0) { text = "An old sign: the exit lies beyond the trees." });
-        info.eventList.Add(new eventListInfo("end", 0));
+        info.eventList.AddRange(steps);
         eventSwitch.currentEventInfo = info;
+        return info;
+    }
+
+    /// <summary>
+    /// The prompt panels, and the ray from the screen's centre that shows the prompt of an event switch it meets and
+    /// starts its event on Jikkou.
+    /// </summary>
+    void prompt()
+    {
+        var panels = obj("dousaPanels", GameObject.Find("Canvas")).add<dousaPanelManager>();
+        panels.iMainmanager = iMainManager;
+        GameObject panel(string name, string dousa)
+        {
+            var g = obj(name, panels.gameObject);
+            g.add<Text>().text = dousa;
+            g.SetActive(false);
+            return g;
+        }
+        panels.hirouPanel = panel("hirouPanel", "拾う");
+        panels.siraberuPanel = panel("siraberuPanel", "調べる");
+        panels.openPanel = panel("openPanel", "開ける");
+        panels.closePanel = panel("closePanel", "閉める");
+        var ray = player.iCameraManager.gameObject.add<cameraRayCheck>();
+        ray.iChara = player;
+        ray.mainManager = iMainManager.mainManager;
+        ray.dousaPanelManager = panels;
+        ray.layerMaskOnTriggerStay = mask("trigger");
+        ray.maxDistance = 10;
+    }
+
+    /// <summary>
+    /// The click game at a desk, entered by looking at its event switch and pressing Jikkou. The desk's view holds a lamp that a click turns on and
+    /// off and a link down to the drawer, whose view slides the drawer open by itself and then changes the desk's
+    /// event group. Each view has its virtual camera, and the back button goes up.
+    /// </summary>
+    void clickGame()
+    {
+        var manager = GameObject.Find("clickGameManager").GetComponent<clickGameManager>();
+        var ray = manager.gameObject.add<clickGameRay>();
+        ray.clickGameManager = manager;
+        ray.iCameraManager = player.iCameraManager;
+        ray.layerMaskOnTriggerStay = mask("clickGame");
+        ray.maxDistance = 5;
+        ray.clickEffect = obj("clickEffect").add<clickEffect>();
+        ray.clickEffect.camera2 = player.iCameraManager.get3dCamera().GetComponent<Camera>();
+        ray.clickEffect.effect = prefab("clickSpark");
+        ray.clickEffect.effect.add<destroy>().destroyTime = 0.5f;
+
+        manager.clickGameDisplay = obj("clickGameDisplay", GameObject.Find("Canvas")).add<clickGameDisplay>();
+        GameObject panel = manager.clickGameDisplay.clickGame_modoruPanel = obj("clickGame_modoru", manager.clickGameDisplay.gameObject);
+        var back = obj("modoru", panel).add<clickGameModoru>();
+        back.clickGameManager = manager;
+        back.eventManager = eventManager;
+        back.audioClip = clip("modoru");
+        var button = back.gameObject.add<Button>();
+        button.onClick.AddListener(back.pointerDown);
+        button.onClick.AddListener(back.gameObject.add<clickGameModoruPointer>().pointerDown);
+        panel.SetActive(false);
+
+        cgStage desk = view("desk", 30), drawer = view("drawer", 40);
+        cgStagePattern deskView = desk.getCurrentPattern(), drawerView = drawer.getCurrentPattern();
+        drawerView.linkUpStage = desk;
+        var link = clickable<linkButton>("drawerLink", deskView.gameObject, 0, clickGameType.下に進行);
+        link.linkStage = drawer;
+        deskView.linkButtons.Add(link);
+        desk.gameObject.SetActive(false);
+        var step = step<eventClickGame>("clickGame");
+        step.clickGameManager = manager;
+        step.iChara = player;
+        eventInfo info = eventAt("deskEvent", -8, 13, new eventListInfo("clickGame", 0) { activeObj = desk.gameObject }, new eventListInfo("end", 0));
+        info.type = type.PlayerRay;
+        info.transform.parent.GetComponent<BoxCollider>().size = new Vector3(2, 6, 2);
+        info.transform.parent.gameObject.add<dousaInfo>().dousa = "調べる";
+        gimmickButtonParts[] lamp = gimmick("lamp", deskView, clickable<gimmickButtonParts>("lampOff", null, 1, clickGameType.gimmickButton),
+            clickable<gimmickButtonParts>("lampOn", null, 1, clickGameType.gimmickButton));
+        GameObject lit = obj("lampLight", lamp[0].transform.parent.gameObject);
+        lit.SetActive(false);
+        var flicker = lamp[0].gameObject.add<gATimeLine>();
+        flicker.TimeLine = timeline("flicker", lit.transform.parent.gameObject, 0.3);
+        var lightOn = lamp[0].gameObject.add<gAGameObjOnOff>();
+        lightOn.onOffObjList.Add(new gAGameObjOnOffObj { gameObj = lit, onOff = true });
+        lamp[0].gimmickActionList.AddRange(new gimmickActionBase[] { lightOn, flicker, toPart(lamp[0], lamp[1]) });
+        var lightOff = lamp[1].gameObject.add<gAGameObjOnOff>();
+        lightOff.onOffObjList.Add(new gAGameObjOnOffObj { gameObj = lit, onOff = false });
+        lamp[1].gimmickActionList.AddRange(new gimmickActionBase[] { lightOff, toPart(lamp[1], lamp[0]) });
+        var stages = obj("deskStages").add<eventStageManager>();
+        foreach (var list in new[] { stages.eventModelList, stages.eventLightList, stages.eventList })
+            for (int i = 0; i < 2; i++) list.Add(obj("deskStage" + i, stages.gameObject));
+        stages.changeEventGroupList.Add(new changeEventGroupList());
+        stages.changeEventGroupList.Add(new changeEventGroupList { eventBnagou = 1, modelBnagou = 1, lightBnagou = 1 });
+        gimmickButtonParts slide = gimmick("drawerBox", drawerView, obj("slide").add<gimmickButtonParts>())[0];
+        slide.autoMode = true;
+        GameObject open = obj("drawerOpen", slide.transform.parent.gameObject);
+        open.SetActive(false);
+        var show = slide.gameObject.add<gAGameObjOnOffAuto>();
+        show.onOffObjList.Add(new gAGameObjOnOffObj { gameObj = open, onOff = true });
+        var slideTime = slide.gameObject.add<gATimeLineAuto>();
+        slideTime.TimeLine = timeline("slideTimeline", open.transform.parent.gameObject, 0.5);
+        var groupEnd = slide.gameObject.add<gAChangeEventGroupEnd>();
+        groupEnd.eventGroupManager = stages;
+        groupEnd.bangou = 1;
+        slide.gimmickActionList.AddRange(new gimmickActionBase[] { show, slideTime, groupEnd });
+    }
+
+    /// <summary>
+    /// A click-game stage of one pattern, hidden until shown, with its virtual camera 3 in front of it.
+    /// </summary>
+    static cgStage view(string name, float x)
+    {
+        var s = obj(name, null, x, 0, -30).add<cgStage>();
+        var pattern = obj(name + "View", s.gameObject).add<cgStagePattern>();
+        pattern.cgCamera = obj(name + "Camera", pattern.gameObject, 0, 1.5f, -3);
+        pattern.cgCamera.add<Cinemachine.CinemachineVirtualCamera>();
+        pattern.gameObject.SetActive(false);
+        s.cgStagePatternList.Add(pattern);
+        return s;
+    }
+
+    /// <summary>
+    /// A clickable box of the click game at x on its view's eye line.
+    /// </summary>
+    static T clickable<T>(string name, GameObject parent, float x, clickGameType type) where T : cgButtonBase
+    {
+        var g = obj(name, parent, x, 1.5f, 0);
+        g.layer = layer("clickGame");
+        g.add<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.5f);
+        var b = g.add<T>();
+        b.clickGameType = type;
+        b.active = true;
+        return b;
+    }
+
+    /// <summary>
+    /// A gimmick button of the view made of those parts, the first shown at the start.
+    /// </summary>
+    static gimmickButtonParts[] gimmick(string name, cgStagePattern pattern, params gimmickButtonParts[] parts)
+    {
+        var button = obj(name, pattern.gameObject).add<gimmickButton>();
+        pattern.buttonActive.Add(new buttonActive { gimmickButton = button, active = true });
+        foreach (gimmickButtonParts part in parts)
+        {
+            part.transform.SetParent(button.transform, false);
+            part.gameObject.SetActive(part == parts[0]);
+            button.gimmickButtonParts.Add(part);
+        }
+        return parts;
+    }
+
+    static gAChangeGBParts toPart(gimmickButtonParts from, gimmickButtonParts to)
+    {
+        var action = from.gameObject.add<gAChangeGBParts>();
+        action.gimmickButton = from.transform.parent.GetComponent<gimmickButton>();
+        action.changeParts = to;
+        return action;
+    }
+
+    /// <summary>
+    /// A timeline of those seconds, played when shown.
+    /// </summary>
+    static GameObject timeline(string name, GameObject parent, double seconds)
+    {
+        var g = obj(name, parent);
+        g.SetActive(false);
+        var line = g.add<timeLineTest>();
+        line.playableDirector = g.add<UnityEngine.Playables.PlayableDirector>();
+        line.playableDirector.duration = seconds;
+        return g;
     }
 }

@@ -113,9 +113,7 @@ public class cgStage : MonoBehaviour
 
         List<linkButton> linkButtons = cgStagePattern.GetComponent<cgStagePattern>().linkButtons;
 
-        // Removing inside a forward loop skips the element that slides into index i, so two
-        // adjacent matches leave the second one in place.
-        for (int i = 0; i < linkButtons.Count; i++)
+        for (int i = linkButtons.Count - 1; i >= 0; i--)
         {
             if (linkButtons[i].gameObject == groupEvent)
             {

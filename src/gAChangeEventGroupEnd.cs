@@ -12,7 +12,7 @@ public class gAChangeEventGroupEnd : gimmickActionBase
 
     public override void autoAction()
     {
-        // Adds itself on every auto run, so repeated runs append duplicates to the end list.
+        // Adds itself on every auto run; the part clears its end list once the chain has run it.
         GetComponent<gimmickButtonParts>().addEndActionList(this);
     }
 

@@ -77,6 +77,7 @@ public class gimmickButtonParts : cgButtonBase
                 {
                     endActionList[i].endAction();
                 }
+                endActionList.Clear();
                 end();
                 return;
             }

@@ -67,9 +67,10 @@ public class playerDistanceManager : MonoBehaviour
 
             // Between disMin and disMax nothing changes, e.g. with 10/40 a distance of 25 keeps
             // the current state.
-            if (dis > disMax)
+            if (dis > disMax && chara.activeSelf)
             {
-                // Needs a playerDistanceBase on this object; the call may destroy the character.
+                // Needs a playerDistanceBase on this object; the call may destroy the character. One
+                // already turned off is left as it is.
                 GetComponent<playerDistanceBase>().off(chara, this);
             }
             else if (dis < disMin)

@@ -13,7 +13,8 @@ public class ActionTests : emptyScene
     {
         stage s = loadStage();
         Transform p = s.player.transform;
-        s.player.iCameraManager.get3dCamera().transform.Rotate(new Vector3(0, 90, 0));
+        GameObject.Find("normalVcam").transform.Rotate(new Vector3(0, 90, 0));
+        run(frame);
         Vector3 start = p.position;
 
         hold(KeyCode.UpArrow, 0.5f);

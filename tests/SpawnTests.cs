@@ -173,6 +173,7 @@ public class SpawnTests : emptyScene
         run(2.1f);
         Assert.False(chara.activeSelf);
         Assert.Equal(0, s.enemySpawn.spawnSuu);
+        run(2.1f);
         e.transform.parent.position = new Vector3(5, 0, 0);
         run(2.1f);
         Assert.True(chara.activeSelf);

@@ -119,7 +119,7 @@ public class WeaponTests : emptyScene
         flash.actionCheck = attack.actionAttack.actionCheck;
         flash.spotLightManager = manager;
         flash.cam = s.player.iCameraManager.get3dCamera().GetComponent<Camera>();
-        flash.cam.transform.position = s.player.transform.position;
+        GameObject.Find("normalVcam").transform.position = s.player.transform.position;
         flash.bullet = s.bullet;
         var beam = flash.gameObject.add<weaponBullet>();
         beam.damage = 1;

@@ -1,7 +1,7 @@
 // Stand-in for the Cinemachine asset (2.x), whose interfaces ICinemachineCamera and ICinemachineComponent src holds:
 // virtual cameras and the brain on the real camera. The brain follows the live virtual camera (the active one of
 // highest priority, the latest activated on a tie), blending from where it is to a new one over its default
-// blend's time.
+// blend's time; the first live camera is cut to.
 // ICinemachineCamera lives in src, which builds on this project, so here the live camera is typed by its class.
 using System.Collections.Generic;
 using UnityEngine;
@@ -74,7 +74,7 @@ namespace Cinemachine
             if (best != live)
             {
                 from = new CameraState { RawPosition = transform.position, RawOrientation = transform.rotation };
-                bool cut = m_DefaultBlend.m_Style == CinemachineBlendDefinition.Style.Cut;
+                bool cut = live == null || m_DefaultBlend.m_Style == CinemachineBlendDefinition.Style.Cut;
                 live = best;
                 blendTime = 0;
                 blendDuration = cut ? 0 : m_DefaultBlend.m_Time;

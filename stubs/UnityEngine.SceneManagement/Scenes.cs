@@ -70,7 +70,8 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Playables
 {
-    /// <summary>A timeline of its duration; its time runs on with the frames while it plays.</summary>
+    /// <summary>A timeline of its duration that plays on awake: it starts from 0 when its object is activated, and its
+    /// time runs on with the frames while it plays.</summary>
     public class PlayableDirector : Behaviour
     {
         public double duration;

@@ -89,8 +89,8 @@ namespace UnityEngine
         internal static void Activated(GameObject g)
         {
             foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>()) Wake(mb);
+            foreach (Playables.PlayableDirector director in g.GetComponentsInChildren<Playables.PlayableDirector>()) director.time = 0;
         }
-
         internal static void Deactivated(GameObject g)
         {
             foreach (MonoBehaviour mb in g.GetComponentsInChildren<MonoBehaviour>(true))
