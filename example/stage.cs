@@ -240,9 +240,19 @@ public class stage
         toTarget.vCam = vcam;
         toTarget.virtualCamera = vcam.add<Cinemachine.CinemachineVirtualCamera>();
         vcam.SetActive(false);
-        // The normal view: a virtual camera in the main camera's place, below the others, that the brain goes back to
-        // when they end.
-        obj("normalVcam", rig, 0, 2, -5).add<Cinemachine.CinemachineVirtualCamera>().Priority = 0;
+        // The normal view: a virtual camera in the main camera's place that looks at the orbiting target, below the
+        // others, so that the brain goes back to it when they end.
+        var normalView = obj("normalVcam", rig, 0, 2, -5).add<Cinemachine.CinemachineVirtualCamera>();
+        normalView.Priority = 0;
+        normalView.LookAt = target.transform;
+        // The camera modes: only the first-person one exists, which puts the view at the model's point.
+        var modes = rig.add<ICamera3dModeManager>();
+        modes.camera3dModeManager = rig.add<Camera3dModeManager>();
+        var fps = obj("fps", rig).add<Camera3dFps>();
+        fps.iCameraManager = manager;
+        fps.mainCamera = normalView.gameObject;
+        fps.gameObject.SetActive(false);
+        modes.camera3dModeManager.camera3dModeFps = fps;
         var blend = cam.add<virtualCameraCont>();
         blend.cinemachineBrain = toTarget.cinemachineBrain;
         blend.blendSpeed = 0.5f;

@@ -13,20 +13,24 @@ public class ActionTests : emptyScene
     {
         stage s = loadStage();
         Transform p = s.player.transform;
-        GameObject.Find("normalVcam").transform.Rotate(new Vector3(0, 90, 0));
-        run(frame);
+        Transform view = s.player.iCameraManager.get3dCamera().transform;
+        s.player.iCameraManager.setCameraTarget_x(60);
+        run(0.1f);
+        Vector3 forward = new Vector3(view.forward.x, 0, view.forward.z).normalized;
+        Vector3 right = new Vector3(forward.z, 0, -forward.x);
+        Assert.True(forward.x > 0.2f);
         Vector3 start = p.position;
 
         hold(KeyCode.UpArrow, 0.5f);
-        Assert.True(p.position.x - start.x > 1.5f);
-        Assert.Equal(start.z, p.position.z, 2);
+        Assert.True(Vector3.Dot(p.position - start, forward) > 1.5f);
+        Assert.Equal(0, Vector3.Dot(p.position - start, right), 2);
 
         Input.SetKey(KeyCode.RightArrow, true);
+        Vector3 before = p.position;
         hold(KeyCode.UpArrow, 0.5f);
         Input.SetKey(KeyCode.RightArrow, false);
         Vector3 diagonal = p.position;
-        Assert.True(start.z - diagonal.z > 1);
-
+        Assert.True(Vector3.Dot(diagonal - before, right) > 1);
         run(0.5f);
         Assert.Equal(diagonal, p.position);
     }

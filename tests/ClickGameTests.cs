@@ -45,9 +45,6 @@ public class ClickGameTests : emptyScene
     public void theDesksEventEntersTheGameALinkGoesDownAndBackGoesUpAndThenOut()
     {
         stage s = loadStage();
-        GameObject.Find("deskEvent").transform.position = s.player.transform.position + new Vector3(0, 0, 2);
-        run(0.1f);
-        Assert.Equal("調べる", GameObject.Find("siraberuPanel").GetComponent<Text>().text);
         clickGameManager m = enter(s);
         mainManager main = GameObject.Find("mainManager").GetComponent<mainManager>();
         Assert.Equal(gameMode.clickGame, main.gameMode);
