@@ -35,6 +35,10 @@ public class stage
         obj("ground", null, 0, -0.5f, 0).add<BoxCollider>().size = new Vector3(200, 1, 200);
         s.bullet = s.bulletPrefab();
         s.player = chara.player(s);
+        var info = GameObject.Find("stageInfo").GetComponent<stageInfo>();
+        info.startPos = obj("start", null, 0, 1, 0);
+        info.player = s.player.gameObject;
+        s.lights();
         s.itemEvent();
         s.spawner();
         s.textEvent();
@@ -92,8 +96,9 @@ public class stage
         m.add<mouseCursor>();
         gameOverManager = m.add<gameOverManager>();
         gameOverManager.mainManager = main;
-        m.add<mainMenuManager>().mainManager = main;
-
+        var menu = m.add<mainMenuManager>();
+        menu.mainManager = main;
+        m.add<IMainMenuManager>().mainMenuManager = menu;
         var sound = obj("soundManager");
         var sm = sound.add<soundManager>();
         sm.bgmAudioSource = obj("bgm", sound).add<AudioSource>();
@@ -165,13 +170,44 @@ public class stage
         var over = obj("gameOver", canvas);
         over.add<Text>().text = "GAME OVER";
         obj("continue", over).add<Button>().onClick.AddListener(() => iMainManager.mainManager.revivalPlayer(false));
+        obj("retry", over).add<Button>().onClick.AddListener(iMainManager.mainManager.reTry_LoadScene);
         over.SetActive(false);
         gameOverManager.gameOverPanel = over;
+        // The pause menu: its map, with the button that opens the status menu, whose own button shows the items.
+        var pause = obj("miniMap", canvas);
+        var status = obj("playerStatusMenu", pause).add<playerStatusMainMenu>();
+        foreach (string name in System.Enum.GetNames(typeof(playerStatusMenuType))) status.menus.Add(obj(name, status.gameObject));
+        obj("items", status.gameObject).add<Button>().onClick.AddListener(() => status.changeMenu(playerStatusMenuType.アイテム));
+        status.gameObject.SetActive(false);
+        obj("status", pause).add<Button>().onClick.AddListener(() => status.onOffMenu(true));
+        pause.SetActive(false);
+        iMainManager.GetComponent<mainMenuManager>().miniMap = pause;
         step<eventBunsyou>("bunsyou").bunsyouManager = bunsyouManager;
         var fade = step<fadeInOut>("fade");
         fade.image = obj("fadePlane", canvas).add<Image>();
         fade.eventManager = eventManager;
         step<eventTexture>("texture").image = obj("picture", canvas).add<Image>();
+    }
+
+    /// <summary>
+    /// The stage's lamps: their manager hands them its settings, and the pulsing lamp goes out while the player is far
+    /// from it.
+    /// </summary>
+    void lights()
+    {
+        var lights = obj("lights").add<lightManager>();
+        lights.childSetFlg = true;
+        lights.time = 1;
+        lights.distance = 30;
+        lights.range = 10;
+        var lamp = obj("streetLamp", lights.gameObject, 0, 3, 5);
+        lamp.add<Light>();
+        var pulse = lamp.add<light1>();
+        pulse.lightManager = lights.gameObject;
+        pulse.SetLightObjectsFlg = true;
+        pulse.distanceFlg = true;
+        pulse.lightKougoFlg = true;
+        pulse.speed = 1;
     }
 
     /// <summary>

@@ -80,8 +80,7 @@ public class enemySpawn : spawnBase
         //円状にスポーンする
         if (GetComponent<circlePos>())
         {
-            // Offsets are summed from zero, so without playerPos the result is relative to the
-            // world origin, not this spawner.
+            // Offsets are added to this spawner's place.
             pos += GetComponent<circlePos>().circlePosExe(spawnSuu, spawnSuuMax);
         }
         //円状にスポーンする

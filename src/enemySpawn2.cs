@@ -64,6 +64,8 @@ public class enemySpawn2 : spawn2
             charaObj1 = iSpawnManager.exeSpawnModelCharaObj(enemyModelList[modelBangou], charaObj);
             enemyList.setEnemy(charaObj1);
         }
+        // A pooled character is kept hidden, so it is shown first so that its parts can be found.
+        charaObj1.SetActive(true);
 
         //配置
         charaObj1.GetComponentInChildren<charaBase>().transform.localPosition = Vector3.zero;

@@ -72,13 +72,13 @@ public class gameLevelControl : MonoBehaviour
             for(int i = 0;i<spawnZako.parrent.transform.childCount;i++)
             {
                 GameObject child = spawnZako.parrent.transform.GetChild(i).gameObject;
-                // Inactive children are skipped; active ones must have an IAiChara below them or
-                // this throws.
+                // Inactive children are skipped; an active one whose character the distance check
+                // turned off is told too, and flees once it is back.
                 if (!child.activeSelf)
                 {
                     continue;
                 }
-                child.GetComponentInChildren<IAiChara>().playerDistanceManager.nowPlay();
+                child.GetComponentInChildren<IAiChara>(true).playerDistanceManager.nowPlay();
             }
 
             for (int i = 0; i < spawnTyuu.parrent.transform.childCount; i++)
@@ -88,7 +88,7 @@ public class gameLevelControl : MonoBehaviour
                 {
                     continue;
                 }
-                child.GetComponentInChildren<IAiChara>().playerDistanceManager.nowPlay();
+                child.GetComponentInChildren<IAiChara>(true).playerDistanceManager.nowPlay();
             }
             for (int i = 0; i < spawnBoss.parrent.transform.childCount; i++)
             {
@@ -97,7 +97,7 @@ public class gameLevelControl : MonoBehaviour
                 {
                     continue;
                 }
-                child.GetComponentInChildren<IAiChara>().playerDistanceManager.nowPlay();
+                child.GetComponentInChildren<IAiChara>(true).playerDistanceManager.nowPlay();
             }
         }
     }

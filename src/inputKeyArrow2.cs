@@ -14,6 +14,10 @@ public class inputKeyArrow2 : inputKey
 	/// </summary>
 	public override bool updateInputKey()
 	{
+		if (!playing)
+		{
+			return false;
+		}
 		pushOnOff = ((Component)this).GetComponent<SetInputBase>().getonOff();
 		// Auto run forces the key pressed whatever the real input says, so the state stays down
 		// every frame.

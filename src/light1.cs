@@ -40,13 +40,12 @@ public class light1 : MonoBehaviour {
         iPlayer = GameObject.Find("player").GetComponent<IPlayerChara>();
 
         // Only when lightManager is assigned and has childSetFlg set are time, distance and range
-        // copied from the lightManager two levels up the hierarchy, so the light must sit at
-        // grandchild depth.
+        // copied from it.
         if (lightManager && lightManager.GetComponent<lightManager>().childSetFlg)
         {
-            time = transform.parent.parent.GetComponent<lightManager>().time;
-            distance = transform.parent.parent.GetComponent<lightManager>().distance;
-            GetComponent<Light>().range = transform.parent.parent.GetComponent<lightManager>().range;
+            time = lightManager.GetComponent<lightManager>().time;
+            distance = lightManager.GetComponent<lightManager>().distance;
+            GetComponent<Light>().range = lightManager.GetComponent<lightManager>().range;
         }
 
         if (startFalseFlg)
@@ -54,8 +53,11 @@ public class light1 : MonoBehaviour {
             GetComponent<Light>().enabled = false;
         }
 
-        // Initial intensity and colour are captured before this object is appended, so the arrays
-        // are one shorter than lightObjects when SetLightObjectsFlg is set.
+        if (SetLightObjectsFlg)
+        {
+            lightObjects.Add(this.gameObject);
+        }
+
         iniIntensity = new float[lightObjects.Count];
         iniColor = new Color[lightObjects.Count];
 
@@ -63,13 +65,6 @@ public class light1 : MonoBehaviour {
         {
             iniIntensity[i] = lightObjects[i].GetComponent<Light>().intensity;
             iniColor[i] = lightObjects[i].GetComponent<Light>().color;
-        }
-
-        // Added after the snapshot loop, so the reset in lightSet indexes only the lights captured
-        // at start.
-        if (SetLightObjectsFlg)
-        {
-            lightObjects.Add(this.gameObject);
         }
     }
 

@@ -34,11 +34,11 @@ public class messageText : MonoBehaviour
             }
             else
             {
-                Color col = GetComponent<Image>().color;
+                Color col = GetComponent<Text>().color;
                 // Clamping to 0..1 lets alpha land exactly on alphaEnd, so the equality test below
                 // can succeed.
-                GetComponent<Image>().color = new Color(col.r, col.g, col.b, Mathf.Clamp(col.a + alphaSuu * Time.deltaTime, 0f, 1f));
-                if (GetComponent<Image>().color.a == alphaEnd)
+                GetComponent<Text>().color = new Color(col.r, col.g, col.b, Mathf.Clamp(col.a + alphaSuu * Time.deltaTime, 0f, 1f));
+                if (GetComponent<Text>().color.a == alphaEnd)
                 {
                     if (fadeType == fadeType.fadeIn)
                     {
@@ -50,7 +50,7 @@ public class messageText : MonoBehaviour
                     else
                     {
                         playing = false;
-                        GetComponent<Image>().enabled = false;
+                        GetComponent<Text>().enabled = false;
                         
                     }
                 }

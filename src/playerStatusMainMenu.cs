@@ -24,7 +24,7 @@ public class playerStatusMainMenu : MonoBehaviour
     }
 
 	/// <summary>
-	/// Deactivates every entry in menus.
+	/// Shows only the entry of that type; menus are in the order of playerStatusMenuType.
 	/// </summary>
 	public void changeMenu(playerStatusMenuType playerStatusMenuType)
 	{
@@ -32,5 +32,7 @@ public class playerStatusMainMenu : MonoBehaviour
         {
             menus[i].SetActive(false);
         }
+        currentMenu = menus[(int)playerStatusMenuType];
+        currentMenu.SetActive(true);
     }
 }

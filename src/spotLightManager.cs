@@ -77,7 +77,7 @@ public class spotLightManager : MonoBehaviour
 
     public bool check() {
 
-        if (enelgyFlg && enelgy <= 10) {
+        if (enelgyFlg && enelgy <= 0.1f) {
             return false;
         }
 

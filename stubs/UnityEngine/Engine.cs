@@ -1,8 +1,8 @@
 // Stand-in for the Unity player's running part. Each frame it calls the scripts' messages (Awake and OnEnable on
 // activation, Start once, Update, LateUpdate, OnDisable), runs coroutines, moves rigidbodies and navigation
 // agents, advances animators and timelines, sends trigger and collision messages for colliders that begin, go on
-// or stop overlapping, and at the frame's end carries out destroys and scene loads. Step is the host's hook that
-// Unity's own loop would be.
+// or stop overlapping, tells renderers' scripts when they come into or go out of a camera's view, and at the frame's
+// end carries out destroys and scene loads. Step is the host's hook that Unity's own loop would be.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -148,6 +148,7 @@ namespace UnityEngine
             Simulate();
             foreach (MonoBehaviour mb in live)
                 if (mb && mb.enabled && mb.started && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
+            Render();
             foreach (var d in destroys.ToArray())
                 if (Time.time >= d.at) { destroys.Remove(d); if (d.obj) d.obj.DestroyNow(); }
             Input.EndFrame();
@@ -190,6 +191,28 @@ namespace UnityEngine
                 if (!now.Contains(pair) && pair.Item1 && pair.Item2) Tell(pair.Item1, pair.Item2, "Exit");
             touching.Clear();
             touching.UnionWith(now);
+        }
+
+        /// <summary>As the frame's render would: a renderer that comes into or goes out of an enabled camera's view tells
+        /// the scripts on its object, enabled or not (OnBecameVisible, OnBecameInvisible).</summary>
+        static void Render()
+        {
+            var cameras = new List<Camera>();
+            var renderers = new List<Renderer>();
+            foreach (GameObject g in GameObject.all.ToArray())
+                foreach (Component c in g.components.ToArray())
+                    if (c is Camera cam) { if (cam.enabled && g.activeInHierarchy) cameras.Add(cam); }
+                    else if (c is Renderer r) renderers.Add(r);
+            foreach (Renderer r in renderers)
+            {
+                bool live = r && r.gameObject.activeInHierarchy;
+                bool seen = live && r.enabled && cameras.Exists(cam => cam.Sees(r.bounds.center));
+                if (seen == r.isVisible) continue;
+                r.isVisible = seen;
+                if (live)
+                    foreach (MonoBehaviour mb in r.gameObject.GetComponents<MonoBehaviour>())
+                        Call(mb, seen ? "OnBecameVisible" : "OnBecameInvisible");
+            }
         }
 
         /// <summary>As in Unity, a pair is told only when one of them has a rigidbody or is a character controller, and

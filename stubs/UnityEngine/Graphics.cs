@@ -38,6 +38,8 @@ namespace UnityEngine
         public Material material { get { return mats[0]; } set { mats[0] = value; } }
         public Material[] materials { get { return mats; } set { mats = value; } }
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+        /// <summary>Whether an enabled camera saw its centre at the last frame's end.</summary>
+        public bool isVisible { get; internal set; }
     }
 
     public class MeshRenderer : Renderer { }
@@ -98,6 +100,14 @@ namespace UnityEngine
         {
             Ray r = ScreenPointToRay(position);
             return r.origin + r.direction * (position.z / Vector3.Dot(r.direction, transform.forward));
+        }
+
+        /// <summary>Whether the point is in front of the camera and inside its field of view.</summary>
+        internal bool Sees(Vector3 p)
+        {
+            Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float tan = Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return v.z > 0 && System.Math.Abs(v.y) <= v.z * tan && System.Math.Abs(v.x) <= v.z * tan * Screen.width / Screen.height;
         }
     }
 }

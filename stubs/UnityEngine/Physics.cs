@@ -278,11 +278,14 @@ namespace UnityEngine
             var hits = new List<RaycastHit>();
             foreach (Collider c in All(layerMask, triggers))
             {
-                Bounds b = c.bounds;
+                Bounds box = c.bounds, b = box;
                 b.size += halfExtents * 2;
                 float t = Enter(origin, d, b, out Vector3 normal);
                 if (t < 0 || t > maxDistance) continue;
-                hits.Add(new RaycastHit { collider = c, distance = t, point = origin + d * t, normal = normal });
+                // The point of contact lies on the collider, nearest to where the cast shape's centre stops.
+                Vector3 at = origin + d * t;
+                Vector3 point = new Vector3(Mathf.Clamp(at.x, box.min.x, box.max.x), Mathf.Clamp(at.y, box.min.y, box.max.y), Mathf.Clamp(at.z, box.min.z, box.max.z));
+                hits.Add(new RaycastHit { collider = c, distance = t, point = point, normal = normal });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
