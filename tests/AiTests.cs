@@ -111,11 +111,7 @@ public class AiTests : emptyScene
         e.IAi.enemyAiBase.searchFlg = false;
         run(0.3f);
         Vector3 before = e.transform.position;
-        bulletList list = GameObject.Find("bulletList").GetComponent<bulletList>();
-        GameObject b = list.addBullet(s.bullet);
-        b.transform.SetParent(list.transform);
-        b.transform.position = e.transform.position + new Vector3(0.5f, 0, -6);
-        b.GetComponent<bullet>().infoSet(s.player.iWeaponManager.GetComponent<weaponChange>().currentWeapon.GetComponent<weaponBullet>());
+        fire(s, s.player.iWeaponManager.GetComponent<weaponChange>().currentWeapon.GetComponent<weaponBullet>(), e.transform.position + new Vector3(0.5f, 0, -6), Vector3.forward);
         run(0.5f);
         Vector3 moved = e.transform.position - before;
         Assert.True(System.Math.Abs(moved.x) > 0.5f);

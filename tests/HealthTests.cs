@@ -29,16 +29,9 @@ public class HealthTests : emptyScene
     /// </summary>
     static bullet shoot(stage s, weaponBullet gun, IChara target)
     {
-        Vector3 at = target.transform.position;
-        Vector3 from = at + new Vector3(0, 0, 3);
-        bulletList list = GameObject.Find("bulletList").GetComponent<bulletList>();
-        GameObject b = list.addBullet(s.bullet);
-        b.transform.position = from;
-        b.transform.rotation = Quaternion.LookRotation(at - from);
-        b.transform.SetParent(list.transform);
-        b.GetComponent<bullet>().infoSet(gun);
+        bullet b = fire(s, gun, target.transform.position + new Vector3(0, 0, 3), -Vector3.forward);
         run(0.3f);
-        return b.GetComponent<bullet>();
+        return b;
     }
 
     [Fact]
@@ -183,11 +176,7 @@ public class HealthTests : emptyScene
         IAiChara enemy = enemyOf(s);
         weaponBullet gun = gunOf(s.player);
 
-        bulletList list = GameObject.Find("bulletList").GetComponent<bulletList>();
-        GameObject old = list.addBullet(s.bullet);
-        old.transform.SetParent(list.transform);
-        old.transform.position = new Vector3(0, 50, 0);
-        old.GetComponent<bullet>().infoSet(gun);
+        GameObject old = fire(s, gun, new Vector3(0, 50, 0), Vector3.forward).gameObject;
         old.GetComponent<bulletMove>().playing = false;
         old.GetComponent<bulletDistance>().firingRange = 100;
         run(3.1f);
@@ -200,10 +189,7 @@ public class HealthTests : emptyScene
         // A trap's own start needs its whole prefab; only its collider and its being a baseObject matter here.
         t.add<trap>().enabled = false;
         t.add<BoxCollider>();
-        GameObject b = list.addBullet(s.bullet);
-        b.transform.SetParent(list.transform);
-        b.GetComponent<bullet>().infoSet(gun);
-        b.transform.position = t.transform.position;
+        GameObject b = fire(s, gun, t.transform.position, Vector3.forward).gameObject;
         run(0.1f);
         Assert.False(b.activeSelf);
 

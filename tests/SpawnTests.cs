@@ -278,11 +278,7 @@ public class SpawnTests : emptyScene
         Assert.Single(red.GetComponent<node>().linkList);
 
         gun.iChara.iStatus.setHp(1);
-        bulletList list = GameObject.Find("bulletList").GetComponent<bulletList>();
-        GameObject b = list.addBullet(s.bullet);
-        b.transform.SetParent(list.transform);
-        b.transform.position = gun.transform.position + new Vector3(0, 0, -2);
-        b.GetComponent<bullet>().infoSet(s.player.iWeaponManager.GetComponent<weaponChange>().currentWeapon.GetComponent<weaponBullet>());
+        fire(s, s.player.iWeaponManager.GetComponent<weaponChange>().currentWeapon.GetComponent<weaponBullet>(), gun.transform.position + new Vector3(0, 0, -2), Vector3.forward);
         run(0.3f);
         Assert.False(gun);
         Assert.Equal("blue", red.GetComponent<team>().team1);

@@ -39,6 +39,20 @@ public abstract class emptyScene
         return s;
     }
 
+    /// <summary>
+    /// A bullet of that weapon from the stage's bullet list, flying from a place in a direction.
+    /// </summary>
+    protected static bullet fire(stage s, weaponBullet gun, Vector3 from, Vector3 direction)
+    {
+        bulletList list = GameObject.Find("bulletList").GetComponent<bulletList>();
+        GameObject b = list.addBullet(s.bullet);
+        b.transform.SetParent(list.transform);
+        b.transform.position = from;
+        b.transform.rotation = Quaternion.LookRotation(direction);
+        b.GetComponent<bullet>().infoSet(gun);
+        return b.GetComponent<bullet>();
+    }
+
     protected static void hold(KeyCode key, float seconds)
     {
         Input.SetKey(key, true);
