@@ -222,24 +222,11 @@ public static class chara
         ic.iStatus.status.iChara = ic;
         st.add<LevelManager>();
 
-        var w = obj("weaponManager", c);
-        ic.iWeaponManager = w.add<IWeaponManager>();
-        var wm = ic.iWeaponManager.weaponManager = w.add<weaponManager>();
-        wm.owner = c;
-        wm.equipment = w.add<equipment>();
-        weaponChange wc = ic is IAiChara ? w.add<aiWeaponChange>() : w.add<weaponChange>();
-        wc.weaponManager = wm;
-        wc.iChara = ic;
+        weapons(c, ic);
 
         var skills = obj("skillManager", c);
         ic.iSkillManager = skills.add<iSkillManager>();
         ic.iSkillManager.skillManager = skills.add<skillManager>();
-
-        var items = obj("itemManager", c);
-        ic.iItemManager = items.add<IItemManager>();
-        wc.itemManager = ic.iItemManager.itemManager = items.add<itemManager>();
-        ic.iItemManager.itemManager.iChara = ic;
-
         var sound = obj("soundSourceManager", c);
         ic.iSoundSourceManager = sound.add<ISoundSourceManager>();
         var ssm = ic.iSoundSourceManager.soundSourceManager = sound.add<soundSourceManager>();
@@ -250,6 +237,26 @@ public static class chara
         var gimmick = obj("gimmickListManager", c);
         ic.iGimmickListManager = gimmick.add<IGimmickListManager>();
         ic.iGimmickListManager.gimmickListManager = gimmick.add<GimmickListManager>();
+    }
+
+    /// <summary>
+    /// The weapon manager with its weapon change (the AI's for an AI), and the item manager that its weapons come from.
+    /// </summary>
+    static weaponChange weapons(GameObject c, IChara ic)
+    {
+        var w = obj("weaponManager", c);
+        ic.iWeaponManager = w.add<IWeaponManager>();
+        var wm = ic.iWeaponManager.weaponManager = w.add<weaponManager>();
+        wm.owner = c;
+        wm.equipment = w.add<equipment>();
+        weaponChange wc = ic is IAiChara ? w.add<aiWeaponChange>() : w.add<weaponChange>();
+        wc.weaponManager = wm;
+        wc.iChara = ic;
+        var items = obj("itemManager", c);
+        ic.iItemManager = items.add<IItemManager>();
+        wc.itemManager = ic.iItemManager.itemManager = items.add<itemManager>();
+        ic.iItemManager.itemManager.iChara = ic;
+        return wc;
     }
 
     static IInputManager inputManager(GameObject c, IChara ic, inputManagerModeType mode)
@@ -522,17 +529,7 @@ public static class chara
         var st = obj("status", c);
         ic.iStatus = st.add<IStatus>();
         ic.iStatus.status = st.add<Status>();
-        var w = obj("weaponManager", c);
-        ic.iWeaponManager = w.add<IWeaponManager>();
-        var wm = ic.iWeaponManager.weaponManager = w.add<weaponManager>();
-        wm.equipment = w.add<equipment>();
-        var wc = w.add<weaponChange>();
-        wc.weaponManager = wm;
-        wc.iChara = ic;
-        var items = obj("itemManager", c);
-        ic.iItemManager = items.add<IItemManager>();
-        wc.itemManager = ic.iItemManager.itemManager = items.add<itemManager>();
-        ic.iItemManager.itemManager.iChara = ic;
+        weaponChange wc = weapons(c, ic);
         var g = obj("modelManager", c);
         ic.iModelManager = g.add<IModelManager>();
         ic.iModelManager.modelManager = g.add<modelManager>();
