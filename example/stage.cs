@@ -133,9 +133,6 @@ public class stage
         step<eventChangeStage>("changeStage");
         step<eventGameMode>("gameMode").mainmanager = main;
 
-        var click = obj("clickGameManager").add<clickGameManager>();
-        click.mainManager = main;
-
         var change = obj("changeStageManager");
         change.add<iChangeStageManger>().changeStageManager = change.add<changeStageManager>();
     }
@@ -316,10 +313,6 @@ public class stage
     void itemEvent()
     {
         step<eventCamera>("camera").iCameraManager = player.iCameraManager;
-        var click = GameObject.Find("clickGameManager").GetComponent<clickGameManager>();
-        click.iChara = player;
-        click.iCameraManager = player.iCameraManager;
-        click.cinemachineBrain = player.iCameraManager.get3dCamera().GetComponent<Cinemachine.CinemachineBrain>();
         step<eventStatus>("status").iPlayerChara = player;
         step<eventTimeLine>("timeLine").iChara = player;
         step<eventNavmesh>("navmesh").navMeshAgent = player.GetComponent<UnityEngine.AI.NavMeshAgent>();
@@ -398,7 +391,11 @@ public class stage
     /// </summary>
     void clickGame()
     {
-        var manager = GameObject.Find("clickGameManager").GetComponent<clickGameManager>();
+        var manager = obj("clickGameManager").add<clickGameManager>();
+        manager.mainManager = iMainManager.mainManager;
+        manager.iChara = player;
+        manager.iCameraManager = player.iCameraManager;
+        manager.cinemachineBrain = player.iCameraManager.get3dCamera().GetComponent<Cinemachine.CinemachineBrain>();
         var ray = manager.gameObject.add<clickGameRay>();
         ray.clickGameManager = manager;
         ray.iCameraManager = player.iCameraManager;
