@@ -83,6 +83,7 @@ public static class chara
         gun.GetComponent<weapon>().iChara = ic;
         gun.GetComponent<weaponBullet>().owner = p;
         ic.iWeaponManager.GetComponent<weaponChange>().currentWeapon = gun.GetComponent<weapon>();
+        ic.iWeaponManager.GetComponent<weaponChange>().weaponName = "gun";
         // The weapons it holds as items, to change to by name.
         foreach (string name in new[] { "gun", "shotgun" })
         {

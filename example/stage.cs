@@ -166,7 +166,7 @@ public class stage
         damagePlane.gameObject.add<Image>().color = new Color(1, 0, 0, 0);
         var over = obj("gameOver", canvas);
         over.add<Text>().text = "GAME OVER";
-        obj("continue", over).add<Button>().onClick.AddListener(() => iMainManager.mainManager.revivalPlayer(false));
+        obj("continue", over).add<Button>().onClick.AddListener(() => { over.SetActive(false); iMainManager.mainManager.revivalPlayer(false); });
         obj("retry", over).add<Button>().onClick.AddListener(iMainManager.mainManager.reTry_LoadScene);
         over.SetActive(false);
         gameOverManager.gameOverPanel = over;

@@ -51,6 +51,9 @@ public class playerChara : charaBase {
         iStatus.setHp(iStatus.getHpMax());
 
         iChara.getICameraManager().setActive3dCamera(true);
+        // Undoes the death's action lock and weapon off.
+        iChara.iActionManager.setRock(false);
+        iChara.iWeaponManager.onWeapon(gameObject);
     }
 
 

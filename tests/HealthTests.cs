@@ -135,6 +135,11 @@ public class HealthTests : emptyScene
         Assert.Equal(10, s.player.iStatus.getHp());
         Assert.False(s.player.charaBase.deathFlg);
         Assert.True(s.player.iCameraManager.iCamera3dManager.gameObject.activeSelf);
+        Assert.False(s.gameOverManager.gameOverPanel.activeSelf);
+        hold(KeyCode.UpArrow, 1);
+        Assert.True(s.player.transform.position.z > 3);
+        hold(KeyCode.Mouse0, 0.5f);
+        Assert.NotEmpty(GameObject.Find("bulletList").GetComponentsInChildren<bullet>());
     }
 
     [Fact]
