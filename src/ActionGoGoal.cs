@@ -26,9 +26,11 @@ public class ActionGoGoal : ActionBase {
 		// The area mask -1 allows every navmesh area.
 		NavMesh.CalculatePath (this.transform.position,goal.transform.position,-1, NavMeshPath);
 		// Only the first five corners are kept; corner 0 is the current position, so corner 1 is
-		// the next point to head for.
-		NavMeshPath.GetCornersNonAlloc (positions);
-		Vector3 pos1 = positions [1];
+		// the next point to head for; with fewer than two corners it heads straight for the goal.
+		Vector3 pos1 = goal.transform.position;
+		if(NavMeshPath.GetCornersNonAlloc (positions)>1){
+			pos1 = positions [1];
+		}
 
 		//向き合わせ
 		Vector3 direction2 = pos1 - iChara.transform.position;

@@ -144,8 +144,9 @@ public class ActionJump_pushing : actionJumpBase {
 				}
 			}
 
-			// Unlike ini, this call does not check that a NavMeshAgent is present.
-			this.iChara.gameObject.GetComponent<NavMeshAgent>().enabled = false;
+			if(this.iChara.gameObject.GetComponent<NavMeshAgent>()){
+				this.iChara.gameObject.GetComponent<NavMeshAgent>().enabled = false;
+			}
 
 			this.inputTime = pushTime;
 		}else if(this.jumpBangou == 1){

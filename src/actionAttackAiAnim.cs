@@ -164,9 +164,9 @@ public class actionAttackAiAnim : actionAttackBase
         else if (attackExe == 6)
         {
             iChara.iCharaControl.GetComponent<charaControlBase>().setAttackInfo(attackMove);
-            // This applies only when the grandparent is not named "player". Slerp with t = 1
-            // returns the target rotation, so this is an instant turn on the XZ plane.
-            if (transform.parent.parent.name!="player")
+            // This applies only when the grandparent is not named "player" and a target is left.
+            // Slerp with t = 1 returns the target rotation, so this is an instant turn on the XZ plane.
+            if (transform.parent.parent.name!="player" && enemyAi.target)
             {
                 relativePos = enemyAi.target.transform.position - transform.position;
                 relativePos = new Vector3(relativePos.x, 0, relativePos.z);

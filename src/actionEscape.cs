@@ -58,7 +58,10 @@ public class actionEscape : ActionBase
     {
         escapeStartFlg = true;
         // The hit box is turned off while fleeing and turned back on by ini.
-        this.IModelManager.getCurrentModel().GetComponent<modelInfo>().atariHantei.GetComponent<BoxCollider>().enabled = false;
+        if (this.IModelManager.getCurrentModel().GetComponent<modelInfo>().atariHantei)
+        {
+            this.IModelManager.getCurrentModel().GetComponent<modelInfo>().atariHantei.GetComponent<BoxCollider>().enabled = false;
+        }
         if (escapeCubeObj == null)
         {
             // The cube is created once and used again on later escapes.

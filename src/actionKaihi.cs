@@ -120,13 +120,13 @@ public class actionKaihi : MonoBehaviour {
 		//下降
 		else if(this.kaihiBangou == 2){
 			kaihiTime-=Time.deltaTime;
-			// The check runs before the slowdown, so the last negative speed is never applied.
+			// The slowdown stops at 0, and the check ends the dodge on the next frame.
 			if(this.kaihiTime<=0 || this.speed<=0){
 				this.ini ();
 				return true;
 			}
 
-			this.speed-=Time.deltaTime*this.speed2;
+			this.speed=Mathf.Clamp(this.speed-Time.deltaTime*this.speed2,0,999);
 			this.iChara.iCharaControl.setAddSpeed (speed);
 		}
 

@@ -41,7 +41,7 @@ public class ActionManager1 : ActionManagerBase
         if (rock)
         {
             // Rock does not stop this tick. It only cancels the jump when jump is pressed, and the
-            // chain below still runs.
+            // chain below still runs, all but the jump.
             if (iInputKey.inputKey.inputKeyActionType == inputKeyActionType.jump)
             {
                 iActionJump.actionJump.cancel();
@@ -83,7 +83,7 @@ public class ActionManager1 : ActionManagerBase
         }
 
         /* 跳躍行動 */
-        else if (iInputKey.getInputKeyActionType() == inputKeyActionType.jump)
+        else if (!rock && iInputKey.getInputKeyActionType() == inputKeyActionType.jump)
         {
             currentAction = "jump";
             iActionJump.actionJump.jump();
@@ -120,7 +120,7 @@ public class ActionManager1 : ActionManagerBase
         /* 左下 */
         else if (iInputKey.getInputKeyActionType() == inputKeyActionType.arrow_downLeft)
         {
-            currentAction = "downLeftt";
+            currentAction = "downLeft";
             iActionMove.actionMove.downLeft();
         }
 

@@ -22,6 +22,10 @@ public class charaBase : baseObject {
     /// Damage is handed to the action manager's damage action along with the bullet and its owner.
     /// </summary>
     public virtual void hit(bullet bullet, GameObject owner) {
+        // A dead character takes no more hits, as bullets pass it.
+        if (deathFlg) {
+            return;
+        }
         iChara.iActionManager.getIActionDamage().actionDamage.damage(iChara, bullet, owner);
     }
     public void materialChange(string team) {

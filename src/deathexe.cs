@@ -51,7 +51,7 @@ public class deathexePointChara : deathexeBase
         {
             this.modelManager.destroyAlphaPlay();
         }
-        if (this.enemyPointManager)
+        if (this.enemyPointManager && this.spawnBase)
         {
             this.enemyPointManager.changeTeam(this.spawnBase.GetComponent<pointSpawn>(), bulletOwner.GetComponent<team>().team1);
         }

@@ -49,6 +49,11 @@ public class ActionTests : emptyScene
         Assert.Equal(0, s.player.iActionManager.getIActionJump().getJumpBangou());
 
         Assert.True(apex(p, 0.3f) > pressed + 0.1f);
+
+        // A character without a navigation agent jumps as well.
+        Object.Destroy(p.GetComponent<UnityEngine.AI.NavMeshAgent>());
+        run(0.1f);
+        Assert.True(apex(p, 0) > ground + 0.3f);
     }
 
     static float apex(Transform p, float held)
@@ -123,6 +128,14 @@ public class ActionTests : emptyScene
         Assert.Equal("red", shot.team);
         Vector3 toPlayer = s.player.transform.position - shot.transform.position;
         Assert.True(Vector3.Angle(toPlayer, shot.transform.forward) < 20);
+
+        // A target lost while the attack fires ends the attack.
+        for (int i = 0; i < 900 && attack.attackExe != 6; i++) Engine.Step(frame);
+        enemy.IAi.enemyAiBase.searchFlg = false;
+        enemy.IAi.enemyAiBase.target = null;
+        run(1);
+        Assert.Equal(0, attack.attackExe);
+        Assert.False(enemy.iActionManager.getIActionAttack().getPlaying());
     }
 
     [Fact]

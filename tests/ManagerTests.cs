@@ -81,6 +81,10 @@ public class ManagerTests : emptyScene
 
         enemyDoing(s, "jump");
         float y = t.position.y;
+        e.iActionManager.setRock(true);
+        run(0.3f);
+        Assert.Equal(y, t.position.y, 2);
+        e.iActionManager.setRock(false);
         float top = y;
         for (float i = 0; i < 0.3f; i += frame) { Engine.Step(frame); top = Mathf.Max(top, t.position.y); }
         Assert.True(top > y + 0.2f);
@@ -127,6 +131,13 @@ public class ManagerTests : emptyScene
             Assert.False(e.transform.parent.gameObject.activeSelf);
             Assert.Equal(0, s.enemySpawn.spawnSuu);
         }
+
+        // A model without a hit box flees as well.
+        stage other = loadStage(true);
+        IAiChara noHitBox = enemyDoing(other, "escape");
+        noHitBox.iModelManager.getCurrentModel().atariHantei = null;
+        run(1);
+        Assert.True(noHitBox.iActionManager.getIActionEscape().actionEscape.escapeStartFlg);
     }
 
     [Fact]

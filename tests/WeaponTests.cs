@@ -135,6 +135,13 @@ public class WeaponTests : emptyScene
         Assert.InRange(manager.spotLightBar.barImage.fillAmount, manager.enelgy, manager.enelgy + 0.02f);
         Assert.Empty(GameObject.Find("bulletList").GetComponentsInChildren<bullet>());
 
+        // Once the beam kills the enemy, it frees its spawn slot once.
+        e.iStatus.setHp(1);
+        manager.enelgy = 1;
+        run(1.5f);
+        Assert.True(e.charaBase.deathFlg);
+        Assert.Equal(0, s.enemySpawn.spawnSuu);
+
         press(KeyCode.Mouse0);
         float low = manager.enelgy;
         run(0.3f);
