@@ -53,7 +53,7 @@ public class GimmickTrigger : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns true only when the character is not on the ground, and false when it has no IChara.
+    /// Returns true only when the character is on the ground, and false when it has no IChara.
     /// </summary>
     public bool checkJimen(GameObject colObj)
     {
@@ -65,9 +65,9 @@ public class GimmickTrigger : MonoBehaviour
 
         if (iChara.iCharaControl.getIsGround())
         {
-            return false;
+            return true;
         }
 
-        return true;
+        return false;
     }
 }

@@ -130,6 +130,10 @@ public class bootBase:MonoBehaviour
 					continue;
 				}
 
+				// Read-only properties cannot be copied.
+				if (!props2 [j].CanWrite) {
+					continue;
+				}
 				// props2 is indexed with the same j as props1; both come from the same type, so
 				// the lists line up.
 				props2 [j].SetValue (dest, props1 [j].GetValue (org, null), null);
@@ -301,6 +305,9 @@ public class bootBase:MonoBehaviour
 				continue;
 			}
 			if (props1 [j].Name == "name") {
+				continue;
+			}
+			if (!props2 [j].CanWrite) {
 				continue;
 			}
 

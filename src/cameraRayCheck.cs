@@ -49,9 +49,9 @@ public class cameraRayCheck : rayCheckBase {
                     hit.collider.GetComponent<eventSwitch>().eventGroupExe();
                 }
                 else {
-                    // The second log reads the grandparent transform, which must exist.
+                    // The second log reads the grandparent transform, empty where there is none.
                     Debug.Log(hit.collider.transform + ": eventSwitchがない");
-                    Debug.Log(hit.collider.transform.parent.parent + ": eventSwitchがない");
+                    Debug.Log(hit.collider.transform.parent?.parent + ": eventSwitchがない");
                 }
             }
         }

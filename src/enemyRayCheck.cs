@@ -48,7 +48,7 @@ public class enemyRayCheck : rayCheckBase {
             }
             else {
                 Debug.Log(hit.collider.transform + ": eventSwitchがない");
-                Debug.Log(hit.collider.transform.parent.parent + ": eventSwitchがない");
+                Debug.Log(hit.collider.transform.parent?.parent + ": eventSwitchがない");
             }
         }
     }

@@ -44,12 +44,14 @@ public class enemySpawn2 : spawn2
         }
 
         // Prepares one inactive character per model in Awake, so later spawns mostly reuse pooled
-        // objects.
+        // objects; the set model number is kept for them.
+        int bangou = modelBangou;
         for (int scounter = 0; scounter < enemyModelList.Count; scounter++)
         {
             modelBangou = scounter;
             iniSpawn();
         }
+        modelBangou = bangou;
     }
 
 

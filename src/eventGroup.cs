@@ -66,8 +66,8 @@ public class eventGroup : MonoBehaviour
         }
     }
     /// <summary>
-    /// When both modosu flags are true, the switch and current pointer stay as they are, but all
-    /// switches are still turned off above.
+    /// When both modosu flags are true, the switch stays as it is, but all switches are still
+    /// turned off above; a switch turned on becomes the current one.
     /// </summary>
     public void eventSwetichOnOffChange(eventSwitch es, bool onOff)
     {
@@ -95,7 +95,10 @@ public class eventGroup : MonoBehaviour
         }
         Debug.Log(es.gameObject.activeSelf);
 
-        eventSwitchSet(es);
+        if (onOff == true)
+        {
+            eventSwitchSet(es);
+        }
     }
     /// <summary>
     /// switchBangou must be a valid index into eventSwitchList.

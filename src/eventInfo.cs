@@ -109,13 +109,15 @@ public class eventInfo : MonoBehaviour
         // frame.
         if (updateFlg == true)
         {
-            // With sokuOwari set, the current entry is treated as finished before it is polled.
+            // With sokuOwari set, the current entry is treated as finished instead of being polled.
             if (sokuOwari == true)
             {
                 eventTask(0);
             }
-
-            eventTask(eventManager.update(eventList[eventBangou]));
+            else
+            {
+                eventTask(eventManager.update(eventList[eventBangou]));
+            }
 
 
         }
@@ -171,9 +173,9 @@ public class eventInfo : MonoBehaviour
 
         // Polling stops while the next entry starts; only a result of 1 turns it back on.
         updateFlg = false;
-        if (sokuOwari == true)
+        if (sokuOwari == true && eventBangou < eventList.Count)
         {
-            // sokuOwari jumps straight to the last entry.
+            // sokuOwari jumps straight to the last entry, unless the chain has run past it.
             eventBangou = eventList.Count - 1;
         }
 

@@ -174,7 +174,7 @@ float hitLayerNum = layerMaskOnTriggerStay.value & (1 << hit.gameObject.layer);
         }
 
 
-        if (currentEventInfo.type == type.接触)
+        if (currentEventInfo != null && currentEventInfo.type == type.接触)
         {
             transform.parent.GetComponent<eventGroup>().exe();
         }
@@ -199,7 +199,7 @@ float hitLayerNum = layerMaskOnTriggerStay.value & (1 << hit.gameObject.layer);
 
 
         // Entry fires only for an object named exactly "player".
-        if (currentEventInfo.type == type.player接触 && hit.gameObject.name == "player")
+        if (currentEventInfo != null && currentEventInfo.type == type.player接触 && hit.gameObject.name == "player")
         {
             transform.parent.GetComponent<eventGroup>().exe();
 

@@ -26,7 +26,7 @@ public class gimmickButtonParts : cgButtonBase
             playing = true;
             if (gimmickActionList.Count > 0)
             {
-                // An empty list still sets playing, so Update reads index 0 and throws.
+                // An empty list still sets playing, and Update ends the part at once.
                 gimmickActionList[currentBangou].autoAction();
             }
             
@@ -62,7 +62,7 @@ public class gimmickButtonParts : cgButtonBase
     {
         if (playing)
         {
-            if (gimmickActionList[currentBangou].playing)
+            if (currentBangou < gimmickActionList.Count && gimmickActionList[currentBangou].playing)
             {
                
                 return;

@@ -36,24 +36,28 @@ public class trapSpawn:spawnBase
 
 
 		if(trapObj==null){ trapObj = iSpawnManager.getTrapObj();}
-        // This loop overwrites indexBangou, which ends at the last model index.
+        // The set indexBangou is kept for the timed spawns.
+        int bangou = indexBangou;
         for (int i = 0; i < trapModelList.Count; i++)
         {
             indexBangou = i;
             iniSpawn();
         }
+        indexBangou = bangou;
     }
 
 	private void Start()
     {
 		if(GetComponent<spawnPos>()==null){ return; }
 		// One trap at each listed place, the models taken in turn.
+		int bangou = indexBangou;
 		for (int i = 0; i < GetComponent<spawnPos>().posList.Count; i++)
 		{
 			indexBangou = i % trapModelList.Count;
 			exeSpawnModel();
 			trapObj1.transform.position = GetComponent<spawnPos>().posList[i].position;
 		}
+		indexBangou = bangou;
     }
 
     void Update()

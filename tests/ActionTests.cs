@@ -226,6 +226,14 @@ public class ActionTests : emptyScene
         run(0.1f);
         press(KeyCode.Return);
         Assert.True(apex(p, 0) > start.y + 1);
+
+        // A ground-only pad forces the jump of a character that stands on it.
+        jumpDai.transform.position = p.position;
+        jumpDai.GetComponent<GimmickTrigger>().gimmickTriggerType = gimmickTriggerType.auto;
+        jumpDai.GetComponent<GimmickTrigger>().gimmickTrigger2Type = gimmickTrigger2Type.jimen;
+        run(0.1f);
+        start = p.position;
+        Assert.True(apex(p, 0) > start.y + 1);
     }
 
     [Fact]

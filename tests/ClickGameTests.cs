@@ -137,6 +137,13 @@ public class ClickGameTests : emptyScene
         click(960);
         run(2);
         Assert.Equal(2, count.runs);
+
+        // A chain with no steps ends by itself.
+        slide.gimmickActionList.Clear();
+        back(1);
+        click(960);
+        run(2);
+        Assert.False(m.getPlaying());
     }
 
     [Fact]

@@ -66,6 +66,15 @@ public class EventTests : emptyScene
         group("auto2", type.自動, new Vector3(60, 0, 0), new eventListInfo("activeOnOff", 0) { activeObj = second, activeOnOff = true }, step("end"));
         run(0.1f);
         Assert.True(second.activeSelf);
+
+        // Set to end at once, an event runs only its last step, and ends after it though it finishes at once.
+        first.SetActive(false);
+        second.SetActive(false);
+        var quick = group("auto3", type.自動, new Vector3(70, 0, 0), new eventListInfo("activeOnOff", 0) { activeObj = first, activeOnOff = true }, new eventListInfo("activeOnOff", 0) { activeObj = second, activeOnOff = true });
+        quick.currentEventSwitch.currentEventInfo.setSokuOwari(true);
+        run(0.1f);
+        Assert.False(first.activeSelf);
+        Assert.True(second.activeSelf);
     }
 
     [Fact]

@@ -249,11 +249,13 @@ public class InputTests : emptyScene
         jump.playing = true;
         jump.addSpeed = 3;
         jump.enabled = false;
+        from.add<AudioSource>();
         var to = obj("to");
         from.add<bootBase>().copyAllComponent(from, to);
         var copy = to.GetComponent<ActionJump_pushing>();
         Assert.True(copy.playing);
         Assert.Equal(3, copy.addSpeed);
         Assert.False(copy.enabled);
+        Assert.True(to.GetComponent<AudioSource>());
     }
 }

@@ -33,12 +33,34 @@ public class SpawnTests : emptyScene
     [Fact]
     public void enemySpawn2sSpawnPointStartsFromItsPlaceEachTime()
     {
-        loadStage();
+        stage s = loadStage();
         var g = obj("spawn2", null, 4, 0, 4);
         g.add<circlePos2>();
         var spawner = g.add<enemySpawn2>();
         Assert.Equal(new Vector3(4, 0, 4), spawner.pos());
         Assert.Equal(new Vector3(4, 0, 4), spawner.pos());
+
+        // With no random pick, it spawns the model it is set to, from two kept enemies.
+        var kept = GameObject.Find("enemyList").GetComponent<enemyList>();
+        var set = obj("spawn2Set");
+        set.SetActive(false);
+        spawner = set.add<enemySpawn2>();
+        foreach (string name in new[] { "enemy", "enemyB" })
+        {
+            GameObject copy = Object.Instantiate(s.enemySpawn.enemyList[0]);
+            copy.GetComponentInChildren<modelInfo>().objName = copy.name = name;
+            copy.SetActive(false);
+            kept.setEnemy(copy);
+            spawner.enemyModelList.Add(prefab(name + "Model"));
+            spawner.enemyModelList[spawner.enemyModelList.Count - 1].add<modelInfo>().objName = name;
+        }
+        spawner.enemyList = kept;
+        spawner.parrent = set.transform;
+        spawner.spawnPlaying = true;
+        spawner.spawnSuuMax = 1;
+        set.SetActive(true);
+        run(0.1f);
+        Assert.Equal("enemy", Assert.Single(kept.enemys, e => e.activeSelf).name);
     }
 
     [Fact]
