@@ -58,6 +58,8 @@ public class CurrentActionList : MonoBehaviour
                 if (currentActionList[i].suu > 0)
                 {
                     currentActionList.Remove(currentActionList[i]);
+                    // The next entry has moved into this place.
+                    i--;
                 }
                 else
                 {
