@@ -33,7 +33,7 @@ public class ActionManager1 : ActionManagerBase
             return;
         }
         iInputKey iInputKey = inputSetManager.currentIInputKeys[0];
-        if ((iInputKey as Object) == null)
+        if (iInputKey == null)
         {
             return;
         }
@@ -171,8 +171,8 @@ public class ActionManager1 : ActionManagerBase
     /*----------------------------------------*/
 
     /* ゲッター */
-    public override IActionAttack getIActionAttack() { return iActionAttack as IActionAttack; }
-    public override IActionDamage getIActionDamage() { return iActionDamage as IActionDamage; }
+    public override IActionAttack getIActionAttack() { return iActionAttack; }
+    public override IActionDamage getIActionDamage() { return iActionDamage; }
     public override IActionJump getIActionJump() { return iActionJump; }
     public override IActionMove getIActionMove() { return iActionMove; }
     public override IActionEscape getIActionEscape() { return iActionEscape; }

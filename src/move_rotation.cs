@@ -27,7 +27,7 @@ public class move_rotation : MonoBehaviour
         }
         else
         {
-            angle = angle + Time.deltaTime * (float) speed;
+            angle = angle + Time.deltaTime * speed;
         }
         // Angle is in degrees, so speed is degrees per second.
         transform.position = basePos + (Quaternion.AngleAxis(angle, transform.up) * transform.forward * range);
