@@ -23,8 +23,8 @@ public class ActionGoGoal : ActionBase {
 		}
 	
 		NavMeshPath = new NavMeshPath ();
-		// The area mask -1 allows every navmesh area.
-		NavMesh.CalculatePath (this.transform.position,goal.transform.position,-1, NavMeshPath);
+		// The area mask NavMesh.AllAreas allows every navmesh area.
+		NavMesh.CalculatePath (this.transform.position,goal.transform.position,NavMesh.AllAreas, NavMeshPath);
 		// Only the first five corners are kept; corner 0 is the current position, so corner 1 is
 		// the next point to head for; with fewer than two corners it heads straight for the goal.
 		Vector3 pos1 = goal.transform.position;
