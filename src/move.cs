@@ -29,8 +29,8 @@ public class move : MonoBehaviour
     {
         // Once the distance from the leg's start goes past its length, the next leg begins from
         // the current position.
-        float pos = Vector3.Distance(startPos1, this.transform.position);
-        if (pos > taihiDistance)
+        float movedDistance = Vector3.Distance(startPos1, this.transform.position);
+        if (movedDistance > taihiDistance)
         {
             if (returnFlg)
             {

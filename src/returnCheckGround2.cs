@@ -9,9 +9,9 @@ public class returnCheckGround2
 	public bool isGrounded;
 	public Vector3 m_GroundContactNormal;
 
-	public returnCheckGround2 (bool a,Vector3 b)
+	public returnCheckGround2 (bool isGrounded,Vector3 groundContactNormal)
 	{
-		isGrounded = a;
-		m_GroundContactNormal = b;
+		this.isGrounded = isGrounded;
+		m_GroundContactNormal = groundContactNormal;
 	}
 }
