@@ -13,7 +13,7 @@ public class enemySearch : MonoBehaviour
         // Bit mask for the single "chara" layer.
         int layerMask1 = 1 << LayerMask.NameToLayer("chara");
         Collider[] hitColliders = Physics.OverlapSphere(transform.position, enemyDis,layerMask1);
-        float temp = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         GameObject target = null;
         for (int i = 0; i < hitColliders.Length; i++)
         {
@@ -29,12 +29,12 @@ public class enemySearch : MonoBehaviour
                 continue;
             }
 
-            float temp7 = Vector3.Distance(hitColliders[i].gameObject.transform.position, transform.position);
+            float distance = Vector3.Distance(hitColliders[i].gameObject.transform.position, transform.position);
 
             // Strict greater-than keeps the first hit when two are at equal distance.
-            if (temp > temp7)
+            if (nearestDistance > distance)
             {
-                temp = temp7;
+                nearestDistance = distance;
                 target = hitColliders[i].gameObject;
             }
         }

@@ -8,7 +8,7 @@ public class pointCharaSearch : MonoBehaviour
     public enemySpawn differentTeamSpawn;
     public GameObject nearSearch()
     {
-        float temp = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         GameObject target = null;
 
         // Null when no spawn point list is assigned.
@@ -19,11 +19,11 @@ public class pointCharaSearch : MonoBehaviour
 
         for (int i = 0; i < differentTeamSpawn.notTeamLinkSawnPosList.Count; i++)
         {
-            float temp7 = Vector3.Distance(differentTeamSpawn.notTeamLinkSawnPosList[i].gameObject.transform.position, transform.position);
+            float distance = Vector3.Distance(differentTeamSpawn.notTeamLinkSawnPosList[i].gameObject.transform.position, transform.position);
 
-            if (temp > temp7)
+            if (nearestDistance > distance)
             {
-                temp = temp7;
+                nearestDistance = distance;
                 target = differentTeamSpawn.notTeamLinkSawnPosList[i].gameObject;
             }
         }

@@ -17,17 +17,17 @@ public class searchPriority : MonoBehaviour
             return kyouseiTarget.target;
         }
 
-        GameObject temp = null;
+        GameObject target = null;
         // With no enemy near, a resource, then a point of the other team, is the target.
-        temp = enemySearch.nearSearch();
-        if (!temp && resourceSearch)
+        target = enemySearch.nearSearch();
+        if (!target && resourceSearch)
         {
-            temp = resourceSearch.nearSearch();
+            target = resourceSearch.nearSearch();
         }
-        if (!temp && pointCharaSearch)
+        if (!target && pointCharaSearch)
         {
-            temp = pointCharaSearch.nearSearch();
+            target = pointCharaSearch.nearSearch();
         }
-        return temp;
+        return target;
     }
 }
