@@ -187,7 +187,7 @@ public class actionManager_ai : ActionManagerBase
             // The gimmick block never returns, so jump, attack and movement are still decided
             // after it in the same tick.
             if (jumpDaiGimmickManager &&
-                jumpDaiGimmickManager.gimmickTrigger.check(((Component)iChara).gameObject))
+                jumpDaiGimmickManager.gimmickTrigger.check(iChara.gameObject))
             {
                 /* ジャンプ台使用 */
                 actionTypeFlg = true;
@@ -216,7 +216,7 @@ public class actionManager_ai : ActionManagerBase
                     if (inputSetManager != null)
                     {
                         /* クリックしたら右への移動 */
-                        inputKeyArrow2 inputKeyArrow = ((Component)inputSetManager.getInputSetKey("action_move_right"))
+                        inputKeyArrow2 inputKeyArrow = inputSetManager.getInputSetKey("action_move_right")
                             .GetComponent<inputKeyArrow2>();
                         if (inputKeyArrow != null)
                         {
@@ -310,9 +310,9 @@ public class actionManager_ai : ActionManagerBase
 
     /*---------------------------------------*/
     /* ゲッター */
-    public override IActionJump getIActionJump() { return iActionJump as IActionJump; }
-    public override IActionDamage getIActionDamage() { return iActionDamage as IActionDamage; }
-    public override IActionAttack getIActionAttack() { return iActionAttack as IActionAttack; }
+    public override IActionJump getIActionJump() { return iActionJump; }
+    public override IActionDamage getIActionDamage() { return iActionDamage; }
+    public override IActionAttack getIActionAttack() { return iActionAttack; }
     public override IActionMove getIActionMove() { return iActionMove; }
     public override iActionKaihi getIActionKaihi() { return iActionKaihi; }
     public override IActionGoGoal getIActionGoGoal() { return iActionGoGoal; }

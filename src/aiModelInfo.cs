@@ -27,8 +27,8 @@ public class aiModelInfo : modelInfo
         // keeps the ones it has. The search hands its target's distance band to the same object.
         if (iAiChara.IAi.enemyAiBase.iSelectAiState == null)
         {
-            iSelectAiState1 = Instantiate(iSelectAiState, Vector3.zero, Quaternion.identity) as iSelectAiState;
-            selectAiTargetDistance1 = Instantiate(selectAiTargetDistance, Vector3.zero, Quaternion.identity) as selectAiTargetDistance;
+            iSelectAiState1 = Instantiate(iSelectAiState, Vector3.zero, Quaternion.identity);
+            selectAiTargetDistance1 = Instantiate(selectAiTargetDistance, Vector3.zero, Quaternion.identity);
             iAiChara.IAi.enemyAiBase.iSelectAiState = iSelectAiState1;
             iAiChara.IAi.enemyAiBase.selectAiTargetDistance = selectAiTargetDistance1;
             iSelectAiState1.transform.SetParent(iAiChara.IAi.enemyAiBase.transform);
