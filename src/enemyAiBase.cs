@@ -83,17 +83,15 @@ public class enemyAiBase : MonoBehaviour {
         //攻撃不可能
         if (iChara.charaBase.damageFlg)
         {
-            var str = "taiki";
-            action = str;
-            return str;
+            action = "taiki";
+            return action;
         }
         //回避予測
         if (yosokuPlaying && yosokuKaihiFlg)
         {
             // The dodge flag is consumed here, so a predicted dodge fires only once.
             setyosokuKaihiFlg(false);
-            var str = kaihiDirection;
-            action = str;
+            action = kaihiDirection;
             return action;
         }
         //ターゲット設ざš
@@ -125,10 +123,9 @@ public class enemyAiBase : MonoBehaviour {
         var obj = yosoku.gameObject.transform.position - transform.position;
         var ai = transform.position;
         ai.y = 0;
-        var targetPos = transform.position;
         // The y component is overwritten with this enemy's own world height rather than zeroed, so
         // height still affects the result.
-        obj.y = targetPos.y;
+        obj.y = transform.position.y;
         Vector3 objDir = Vector3.Normalize(obj);
 
         var act = Vector3.Dot(transform.right, objDir);
@@ -241,16 +238,14 @@ public class enemyAiBase1 : MonoBehaviour
         //攻撃不可能
         if (iChara.charaBase.damageFlg)
         {
-            var str = "taiki";
-            action = str;
-            return str;
+            action = "taiki";
+            return action;
         }
         //回避予測
         if (yosokuKaihiFlg)
         {
             setyosokuKaihiFlg(false);
-            var str = kaihiDirection;
-            action = str;
+            action = kaihiDirection;
             return action;
         }
         //ターゲット設ざš
@@ -279,8 +274,7 @@ public class enemyAiBase1 : MonoBehaviour
         var obj = yosoku.gameObject.transform.position - transform.position;
         var ai = transform.position;
         ai.y = 0;
-        var targetPos = transform.position;
-        obj.y = targetPos.y;
+        obj.y = transform.position.y;
         Vector3 objDir = Vector3.Normalize(obj);
 
         var act = Vector3.Dot(transform.right, objDir);
