@@ -11,10 +11,10 @@ public class attackSakiyomi : MonoBehaviour
     /// its current position and is remembered for the next call.
     /// </summary>
     public Vector3 sakiyomi(Transform target) {
-        Vector3 a = Vector3.zero;
+        Vector3 targetMove = Vector3.zero;
         Vector3 targetPos = target.position;
         if(target == target_taihi) {
-            a = target.position - targetPos_taihi;
+            targetMove = target.position - targetPos_taihi;
             targetPos_taihi = target.position;
 
             float speed = weaponChange.currentWeapon.GetComponent<weaponBullet>().bulletSpeed;
@@ -22,7 +22,7 @@ public class attackSakiyomi : MonoBehaviour
             // Takes the first step i from 1 to 9 where bulletSpeed*i covers the distance to the
             // shifted point; if none does, the step-9 point is kept.
             for(var i = 1; i < 10; i++) {
-                 targetPos = target.position + (i * a);
+                 targetPos = target.position + (i * targetMove);
                  distance = Vector3.Distance(transform.position, targetPos);
                  if(distance <= speed * i) {
                     break;

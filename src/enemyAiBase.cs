@@ -128,18 +128,18 @@ public class enemyAiBase : MonoBehaviour {
         obj.y = transform.position.y;
         Vector3 objDir = Vector3.Normalize(obj);
 
-        var act = Vector3.Dot(transform.right, objDir);
+        var dot = Vector3.Dot(transform.right, objDir);
         // Dividing by 3.14 keeps the sign, so only the sign of the dot product picks the side.
-        var po = ((act / 3.14f));
-        if (po > 0)
+        var side = ((dot / 3.14f));
+        if (side > 0)
         {
             kaihiDirection = "kaihi_right";
         }
-        else if (po < 0)
+        else if (side < 0)
         {
             kaihiDirection = "kaihi_left";
         }
-        else if (po == 0) { }
+        else if (side == 0) { }
 
         setyosokuKaihiFlg(true);
     }
@@ -277,17 +277,17 @@ public class enemyAiBase1 : MonoBehaviour
         obj.y = transform.position.y;
         Vector3 objDir = Vector3.Normalize(obj);
 
-        var act = Vector3.Dot(transform.right, objDir);
-        var po = ((act / 3.14f));
-        if (po > 0)
+        var dot = Vector3.Dot(transform.right, objDir);
+        var side = ((dot / 3.14f));
+        if (side > 0)
         {
             kaihiDirection = "kaihi_right";
         }
-        else if (po < 0)
+        else if (side < 0)
         {
             kaihiDirection = "kaihi_left";
         }
-        else if (po == 0) { }
+        else if (side == 0) { }
 
         setyosokuKaihiFlg(true);
     }
