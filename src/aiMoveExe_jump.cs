@@ -19,11 +19,11 @@ public class aiMoveExe_jump : aiMoveExeBase
             //==========================================================bulletFightType.none 中距離攻撃微妙==========================================================
             //==========================================================bulletFightType.none 中距離攻撃微妙==========================================================
 
-            var dir = aiBattle.targetMaeAngle(gameObject, aiBattle.enemyAi.target.transform);
+            var targetAngle = aiBattle.targetMaeAngle(gameObject, aiBattle.enemyAi.target.transform);
 
             // Attacks need the target within 15 degrees of facing and the weapon's interval timer
             // at exactly zero.
-            if (dir < 15 && aiBattle.enemyAi.weaponManager.attackIntervalTime == 0)
+            if (targetAngle < 15 && aiBattle.enemyAi.weaponManager.attackIntervalTime == 0)
             {
 
                 if ((gameObject.transform.position - aiBattle.enemyAi.target.transform.position).magnitude < aiBattle.attackDis)

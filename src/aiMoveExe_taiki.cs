@@ -21,9 +21,9 @@ public class aiMoveExe_taiki : aiMoveExeBase
             //==========================================================bulletFightType.none 中距離攻撃微妙==========================================================
             //==========================================================bulletFightType.none 中距離攻撃微妙==========================================================
 
-            var dir = aiBase.targetMaeAngle(gameObject, aiBase.enemyAi.target.transform);
+            var targetAngle = aiBase.targetMaeAngle(gameObject, aiBase.enemyAi.target.transform);
 
-            if (dir < 15 && aiBase.enemyAi.weaponManager.attackIntervalTime == 0)
+            if (targetAngle < 15 && aiBase.enemyAi.weaponManager.attackIntervalTime == 0)
             {
 
                 if ((gameObject.transform.position - aiBase.enemyAi.target.transform.position).magnitude < aiBase.attackDis)
