@@ -46,7 +46,7 @@ public class actionRevival:MonoBehaviour
 	public void revivalExe ()
 	{
 
-		(charaBase as charaBase).resetChara (levelini);
+		charaBase.resetChara (levelini);
 
 		//spawnBaseにアクセスしてスポーン地点を教えてほしい
 		iChara.charaBase.spawnBase.revival (charaBase);

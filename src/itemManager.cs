@@ -16,7 +16,7 @@ public class itemManager : MonoBehaviour
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
-			if (((Object)items[i].item).name == itemName)
+			if (items[i].item.name == itemName)
 			{
 				return items[i].suu;
 			}
@@ -31,12 +31,12 @@ public class itemManager : MonoBehaviour
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
-			if (items[i].item.itemType == itemType.武器 && ((Object)items[i].item).name == itemName)
+			if (items[i].item.itemType == itemType.武器 && items[i].item.name == itemName)
 			{
-				return ((Component)items[i].item).GetComponent<weapon>();
+				return items[i].item.GetComponent<weapon>();
 			}
 		}
-		Debug.Log((object)(itemName + "という武器がアイテムにない"));
+		Debug.Log(itemName + "という武器がアイテムにない");
 		return null;
 	}
 
@@ -49,7 +49,7 @@ public class itemManager : MonoBehaviour
 		{
 			return string.Empty;
 		}
-		return ((Object)items[itemBangou].item).name;
+		return items[itemBangou].item.name;
 	}
 
 	/// <summary>
@@ -60,7 +60,7 @@ public class itemManager : MonoBehaviour
 		check = false;
 		for (int i = 0; i < items.Count; i++)
 		{
-			if (((Object)items[i].item).name == ((Object)item).name)
+			if (items[i].item.name == item.name)
 			{
 				items[i].suu++;
 				check = true;
@@ -81,7 +81,7 @@ public class itemManager : MonoBehaviour
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
-			if (((Object)items[i].item).name == itemName)
+			if (items[i].item.name == itemName)
 			{
 				items[i].suu--;
 				if (items[i].suu == 0)
@@ -100,6 +100,6 @@ public class itemManager : MonoBehaviour
 	/// </summary>
 	public void setIniItem()
 	{
-		((Component)iChara.iModelManager.getCurrentModel()).GetComponent<iniItemManager>().iniSet(iChara.iItemManager);
+		iChara.iModelManager.getCurrentModel().GetComponent<iniItemManager>().iniSet(iChara.iItemManager);
 	}
 }

@@ -10,7 +10,7 @@ public class keepBullet : MonoBehaviour
     /// </summary>
     private void Start() {
         if (modelInfo.modelManager) {
-            GetComponent<bullet>().owner = ((Component)(modelInfo.modelManager.iChara)).gameObject;
+            GetComponent<bullet>().owner = modelInfo.modelManager.iChara.gameObject;
         }
     }
 }
