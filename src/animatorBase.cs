@@ -20,13 +20,13 @@ public class animatorBase : MonoBehaviour {
     public virtual void aniKihon() {
     }
 
-    public virtual void aniMove(string a, float movetime) {
+    public virtual void aniMove(string move, float movetime) {
     }
 
-    public virtual void aniMove(string a, float v, float h, float movetime) {
+    public virtual void aniMove(string move, float v, float h, float movetime) {
     }
 
-    public virtual void aniKaihi(float a) {
+    public virtual void aniKaihi(float muki) {
     }
 
     public virtual void backStep() {
@@ -56,7 +56,7 @@ public class animatorBase : MonoBehaviour {
     public virtual void aniDance() {
     }
 
-    public virtual void playAnimation(string a) {
+    public virtual void playAnimation(string animationName) {
     }
 
     /// <summary>

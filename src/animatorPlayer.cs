@@ -262,25 +262,25 @@ public class animatorPlayer : animatorBase {
 
     public override void aniMove(string move, float moveTime) {
         iChara.iSoundSourceManager.playSound(move, GetComponent<soundInfo>());
-        float a = 0;
+        float moveBlend = 0;
         if (move == "walk") {
-            a = walkAnim;
-            this.animator.SetFloat("moveBlend", a);
+            moveBlend = walkAnim;
+            this.animator.SetFloat("moveBlend", moveBlend);
             aniWalkSpeed = 1;
         }
         else if (move == "run") {
-            a = runAnim;
-            this.animator.SetFloat("moveBlend", a);
+            moveBlend = runAnim;
+            this.animator.SetFloat("moveBlend", moveBlend);
             aniWalkSpeed = 1;
         }
         else if (move == "dash") {
-            a = dashAnim;
-            this.animator.SetFloat("moveBlend", a);
+            moveBlend = dashAnim;
+            this.animator.SetFloat("moveBlend", moveBlend);
             aniWalkSpeed = 1;
         }
         else if (move == "attackDash") {
-            a = attackDashAnim;
-            this.animator.SetFloat("moveBlend", a);
+            moveBlend = attackDashAnim;
+            this.animator.SetFloat("moveBlend", moveBlend);
             aniWalkSpeed = 1.5f;
         }
         animator.speed = aniWalkSpeed;
