@@ -39,7 +39,7 @@ public class attackFlashLight : actionAttackBase
             col = Physics.SphereCastAll(cam.transform.position + (cam.transform.forward * 0.2f), radius, camRay.direction, enemyDis, layerMask);
             if (col.Length > 0)
             {
-                float num = float.MaxValue;
+                float nearestDis = float.MaxValue;
                 temaeOj = null;
                 for (int i = 0; i < col.Length; i++)
                 {
@@ -49,9 +49,9 @@ public class attackFlashLight : actionAttackBase
                     {
                         continue;
                     }
-                    if (col[i].distance < num)
+                    if (col[i].distance < nearestDis)
                     {
-                        num = col[i].distance;
+                        nearestDis = col[i].distance;
                         temaeOj = col[i].collider.gameObject;
                     }
                 }

@@ -91,12 +91,12 @@ public class damageExe : damageExeBase2
         // The animator time stop gives a short freeze on hit.
         iModelManager.getCurrentModel().GetComponent<animatorBase>().animator.GetComponent<mesen>().stopTime();
         base.GetComponent<IDamageSorikaeri>().play(bullet);
-        IActionAttack keyA = iChara.iActionManager.getIActionAttack();
-        keyA.actionAttack.ini();
-        IActionJump keyJ = iChara.iActionManager.getIActionJump();
-        if (keyJ)
+        IActionAttack iActionAttack = iChara.iActionManager.getIActionAttack();
+        iActionAttack.actionAttack.ini();
+        IActionJump iActionJump = iChara.iActionManager.getIActionJump();
+        if (iActionJump)
         {
-            keyJ.actionJump.ini();
+            iActionJump.actionJump.ini();
         }
         // Switches the AI to its damage state; enemyAi must be assigned even on a player that uses
         // this class.
@@ -147,15 +147,15 @@ public class damageExe3 : damageExeBase2
         playing = true;
         chara.setDamageFlg(true);
         base.GetComponent<IDamageSorikaeri>().play(bullet);
-        IActionAttack keyA = iChara.iActionManager.getIActionAttack();
-        if (keyA)
+        IActionAttack iActionAttack = iChara.iActionManager.getIActionAttack();
+        if (iActionAttack)
         {
-            keyA.actionAttack.ini();
+            iActionAttack.actionAttack.ini();
         }
-        IActionJump keyJ = iChara.iActionManager.getIActionJump();
-        if (keyJ)
+        IActionJump iActionJump = iChara.iActionManager.getIActionJump();
+        if (iActionJump)
         {
-            keyJ.ini();
+            iActionJump.ini();
         }
         enemyAi.action = "damage";
     }

@@ -7,14 +7,14 @@ public class weaponAttack : actionAttackBase
     public override bool attack()
     {
 
-        weapon s =  this.weaponChange.currentWeapon;
+        weapon currentWeapon =  this.weaponChange.currentWeapon;
         // With no equipped weapon nothing fires, actionAttackEnd is skipped and false is returned.
-        if (s == null)
+        if (currentWeapon == null)
         {
             return false;
         }
 
-        s.bulletMake(this.weaponChange.iModelManager);
+        currentWeapon.bulletMake(this.weaponChange.iModelManager);
 
         actionAttackEnd();
         return true;
