@@ -19,9 +19,9 @@ public class modelSize : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         if (playing) {
-            float a;
-            a = model.transform.localScale.x + Time.deltaTime;
-            model.transform.localScale = new Vector3(a, a, a);
+            float scale;
+            scale = model.transform.localScale.x + Time.deltaTime;
+            model.transform.localScale = new Vector3(scale, scale, scale);
             if (model.transform.localScale.x > 2f) {
                 playing = false;
             }
