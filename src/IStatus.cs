@@ -26,18 +26,18 @@ public class IStatus : MonoBehaviour
     /// <summary>
     /// The argument is a level, not a maximum. Status derives an hpMax increase from it.
     /// </summary>
-    public void setHpMax(int hpMax)
+    public void setHpMax(int lifeLevel)
     {
-        status.setHpMax(hpMax);
+        status.setHpMax(lifeLevel);
     }
 
     public float getHpSpeed()
     {
         return status.hpSpeed;
     }
-    public void setHpSpeed(int hpSpeed)
+    public void setHpSpeed(int lifeSpeedLevel)
     {
-        status.setHpSpeed(hpSpeed);
+        status.setHpSpeed(lifeSpeedLevel);
     }
     public int getHpMax()
     {
