@@ -22,8 +22,8 @@ public class GimmickTrigger : MonoBehaviour
             }
             else if (gimmickTriggerType == gimmickTriggerType.click)
             {
-                var a = charaObj.GetComponent<IChara>().iInputManager.getCurrentInputSetMnager().getInputSetKey("action1");
-                keyStateType keyStateType = a.getKeyState();
+                var action1Key = charaObj.GetComponent<IChara>().iInputManager.getCurrentInputSetMnager().getInputSetKey("action1");
+                keyStateType keyStateType = action1Key.getKeyState();
                 if (keyStateType == keyStateType.down)
                 {
                     flg = true;

@@ -40,7 +40,7 @@ public class cgStagePattern : MonoBehaviour
             return;
         }
 
-        bool n = true;
+        bool allStopped = true;
 
         for (int i = 0; i < this.buttonActive.Count; i++)
         {
@@ -48,12 +48,12 @@ public class cgStagePattern : MonoBehaviour
             {
                 if (this.buttonActive[i].gimmickButton.gimmickButtonParts[j].playing)
                 {
-                    n = false;
+                    allStopped = false;
                 }
             }
         }
 
-        if (n)
+        if (allStopped)
         {
             endPlaying = false;
             // Hiding the pattern also stops its own Update, so endPlaying is reset first.
