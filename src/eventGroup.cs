@@ -130,16 +130,16 @@ public class eventGroup : MonoBehaviour
     /// </summary>
     void eventSwitchSet( eventSwitch es)
     {
-        bool ss = false;
+        bool found = false;
         for (int i = 0;  i < eventSwitchList.Length; i++)
         {
           if(es.GetComponent<eventSwitch>() == eventSwitchList[i])
             {
                 currentEventSwitch = es;
-                ss = true;
+                found = true;
             }
         }
-        if (ss == false)
+        if (found == false)
         {
             Debug.Log("エラー " + es + "がeventSwitchList2に登録されていません");
         }

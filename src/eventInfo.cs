@@ -354,7 +354,7 @@ public class eventInfo : MonoBehaviour
     /// Mode 1 looks at the target instantly. Mode 2 eases in by deltaTime*0.5. Mode 3 turns only on
     /// the horizontal plane. A missing target returns "".
     /// </summary>
-    private string targetDirection2(GameObject oneself, GameObject target, int a)
+    private string targetDirection2(GameObject oneself, GameObject target, int mode)
     {
 
         if (!target)
@@ -368,18 +368,18 @@ public class eventInfo : MonoBehaviour
 
 
         //左右判定
-        if (a == 1)
+        if (mode == 1)
         {
             oneself.transform.LookAt(target.transform);
         }
-        else if (a == 2)
+        else if (mode == 2)
         {
             var direction = target.transform.position - oneself.transform.position;
             var rotation = Quaternion.LookRotation(direction);//そのまま
 
             oneself.transform.rotation = Quaternion.Slerp(oneself.transform.rotation, rotation, Time.deltaTime * 0.5f);//ここひとつめはゾんちゅう　ふたつめはゆっくり近づく
         }
-        else if (a == 3)//上に向いてしまう奴
+        else if (mode == 3)//上に向いてしまう奴
         {
 
             var direction = target.transform.position - oneself.transform.position;

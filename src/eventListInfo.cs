@@ -291,9 +291,9 @@ public class eventListInfo
     /// <summary>
     /// Only the name and type index are set here; every other field keeps its default.
     /// </summary>
-    public eventListInfo(string name, int skillNameIndex)
+    public eventListInfo(string name, int eventSyuruiIndex)
     {
         this.name = name;
-        this.eventSyuruiIndex = skillNameIndex;
+        this.eventSyuruiIndex = eventSyuruiIndex;
     }
 }
