@@ -166,7 +166,7 @@ public class eventGroup : MonoBehaviour
         {
             return false;
         }
-        if (((GameObject)eventInfo.transform.parent.gameObject).activeSelf == false)
+        if (eventInfo.transform.parent.gameObject.activeSelf == false)
         {
             return false;
         }
