@@ -34,11 +34,11 @@ public class cameraToLook : MonoBehaviour
 
         if (YOnly)
         {
-            Vector3 temp7 = cameraObj.transform.position - this.transform.position;
+            Vector3 toCamera = cameraObj.transform.position - this.transform.position;
             // Keeps only the height gap, so it looks at a point level with itself and turns only
             // around Y.
-            temp7.x = temp7.z = 0;
-            transform.LookAt(cameraObj.transform.position - temp7);
+            toCamera.x = toCamera.z = 0;
+            transform.LookAt(cameraObj.transform.position - toCamera);
         }
         else
         {

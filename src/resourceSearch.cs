@@ -10,7 +10,7 @@ public class resourceSearch : MonoBehaviour
     {
         int layerMask1 = 1 << LayerMask.NameToLayer("resource");
         Collider[] hitColliders = Physics.OverlapSphere(transform.position, resourceDis, layerMask1);
-        float temp = float.MaxValue;
+        float nearestDistance = float.MaxValue;
         GameObject target = null;
         for (int i = 0; i < hitColliders.Length; i++)
         {
@@ -20,11 +20,11 @@ public class resourceSearch : MonoBehaviour
                 continue;
             }
 
-            float temp7 = Vector3.Distance(hitColliders[i].gameObject.transform.position, transform.position);
+            float distance = Vector3.Distance(hitColliders[i].gameObject.transform.position, transform.position);
 
-            if (temp > temp7)
+            if (nearestDistance > distance)
             {
-                temp = temp7;
+                nearestDistance = distance;
                 target = hitColliders[i].gameObject;
             }
         }

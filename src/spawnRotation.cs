@@ -9,8 +9,8 @@ public class spawnRotation : MonoBehaviour
     /// </summary>
     public Vector3 exeRotation()
     {
-        float xx = Random.Range(0, 361);
-        return new Vector3(0, xx, 0);
+        float yAngle = Random.Range(0, 361);
+        return new Vector3(0, yAngle, 0);
     }
     #endregion メソッド
 }
