@@ -19,7 +19,7 @@ public class ExeSpawn4 : MonoBehaviour
         if (GetComponent<terrainHeight>())
         {
             //スポーンを指定の高さに合わせる
-            pos = new Vector3(pos.x, GetComponent<terrainHeight>().setTerrainHeight(pos), pos.z);
+            pos = new Vector3(pos.x, GetComponent<terrainHeight>().getTerrainHeight(pos), pos.z);
         }
 
         //生成する敵情報

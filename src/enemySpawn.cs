@@ -101,7 +101,7 @@ public class enemySpawn : spawnBase
         // Only the height is replaced; x and z keep the summed offsets.
         if (GetComponent<terrainHeight>())
         {
-            pos = new Vector3(pos.x, GetComponent<terrainHeight>().setTerrainHeight(pos), pos.z);
+            pos = new Vector3(pos.x, GetComponent<terrainHeight>().getTerrainHeight(pos), pos.z);
         }
 
         //敵の生成

@@ -100,7 +100,7 @@ public class enemySpawn1 : spawn2
 
         if (GetComponent<terrainHeight>())
         {
-            pos = new Vector3(pos.x, GetComponent<terrainHeight>().setTerrainHeight(pos), pos.z);
+            pos = new Vector3(pos.x, GetComponent<terrainHeight>().getTerrainHeight(pos), pos.z);
         }
 
         //キャラオブジェクトのインスタンス

@@ -11,7 +11,7 @@ public class terrainHeight : MonoBehaviour
     /// SampleHeight ignores pos.y and returns the height relative to the terrain's own position,
     /// not world Y.
     /// </summary>
-    public float setTerrainHeight(Vector3 pos) {
+    public float getTerrainHeight(Vector3 pos) {
 
         return terrain.SampleHeight(new Vector3(pos.x,pos.y,pos.z));
     }
