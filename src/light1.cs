@@ -18,7 +18,7 @@ public class light1 : MonoBehaviour {
     public bool shiningGraduallyFlg;
     public bool disappearGraduallyFlg;
     public bool lightKougoFlg;
-    private float lightSpeed;
+    private float pulseIntensity;
     public float speed;
 
     public float intensity;//強さ
@@ -108,28 +108,28 @@ public class light1 : MonoBehaviour {
         {
             // Bounces intensity between about 0.5 and 1.5; it can overshoot slightly by one
             // frame's step before turning.
-            if (lightSpeed > 1.5f)
+            if (pulseIntensity > 1.5f)
             {
                 kasan = -1;
             }
-            else if (lightSpeed <= 0.5f)
+            else if (pulseIntensity <= 0.5f)
             {
                 kasan = 1;
             }
-            lightSpeed += kasan * Time.deltaTime * speed;
+            pulseIntensity += kasan * Time.deltaTime * speed;
             for (var i = 0; i < lightObjects.Count; i++)
             {
-                lightObjects[i].GetComponent<Light>().intensity = lightSpeed;
+                lightObjects[i].GetComponent<Light>().intensity = pulseIntensity;
             }
 
         }
         else if (randomFlg)
         {
             // One random value per frame is shared by all lights, so they flicker together.
-            float a = UnityEngine.Random.Range(0.5f, 1.5f);
+            float randomIntensity = UnityEngine.Random.Range(0.5f, 1.5f);
             for (var i = 0; i < lightObjects.Count; i++)
             {
-                lightObjects[i].GetComponent<Light>().intensity = a;
+                lightObjects[i].GetComponent<Light>().intensity = randomIntensity;
             }
         }
         else if (shiningGraduallyFlg)

@@ -75,9 +75,9 @@ public class pointSpawn : spawnBase
     public void allDestory()
     {
         //敵と大砲を破壊する。
-        foreach (Transform text in transform)
+        foreach (Transform child in transform)
         {
-            Destroy(text.gameObject);
+            Destroy(child.gameObject);
         }
 
         //自分のスポーンリストから消す。
