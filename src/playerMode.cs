@@ -63,12 +63,12 @@ public class playerMode : MonoBehaviour {
         // Input is woken before the auto-run and jump settings are pushed. Only an
         // inputSetManagerPlayer3 receives them.
         iChara.iInputManager.setAwake();
-        inputSetManagerPlayer3 a = iChara.iInputManager.getCurrentInputSetMnager() as inputSetManagerPlayer3;
-        if (a) {
-            a.setAutoRun(autoRun);
+        inputSetManagerPlayer3 inputSetManager = iChara.iInputManager.getCurrentInputSetMnager() as inputSetManagerPlayer3;
+        if (inputSetManager) {
+            inputSetManager.setAutoRun(autoRun);
         }
-        if (a) {
-            a.setInputKeyPlaying("jump", jumpPlaying);
+        if (inputSetManager) {
+            inputSetManager.setInputKeyPlaying("jump", jumpPlaying);
         }
 
     }

@@ -47,10 +47,10 @@ public class projectDataSpawn_random : ProjectDataSpawn
 		pos += spawnPos;
 
 		//生成＆親
-		GameObject model1_1 = Object.Instantiate(model,pos,this.transform.rotation);
-		model1_1.transform.SetParent(parrent);
-		if(model1_1.transform.GetComponentInChildren<playerDistanceManager>()){
-			model1_1.transform.GetComponentInChildren<playerDistanceManager>().iniPlayerDistance(this);
+		GameObject modelObj = Object.Instantiate(model,pos,this.transform.rotation);
+		modelObj.transform.SetParent(parrent);
+		if(modelObj.transform.GetComponentInChildren<playerDistanceManager>()){
+			modelObj.transform.GetComponentInChildren<playerDistanceManager>().iniPlayerDistance(this);
 		}
 	}
 }

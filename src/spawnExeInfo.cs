@@ -6,9 +6,9 @@ public class spawnExeInfo : MonoBehaviour
     #region メソッド
 
     //出現した者に、自分の初期化データを渡す
-    public void setSpawnExeInfo(GameObject b)
+    public void setSpawnExeInfo(GameObject spawnedObj)
     {
-        b.GetComponentInChildren<playerDistanceManager>().setDisMax(disMax);
+        spawnedObj.GetComponentInChildren<playerDistanceManager>().setDisMax(disMax);
     }
     #endregion 
 }

@@ -13,21 +13,21 @@ public class trapActionAttack1 : actionAttackBase
     /// <summary>攻撃</summary>
     public override void attack(GameObject chara)
     {
-        bulletList b = iChara.iMainManager.getListManager().getBulletList();
+        bulletList bulletList = iChara.iMainManager.getListManager().getBulletList();
 
-        GameObject s = b.addBullet(bullet);
+        GameObject bulletObj = bulletList.addBullet(bullet);
 
         //弾の位置をセット
-        s.transform.position = this.transform.position;
-        s.transform.rotation = this.transform.rotation;
-        s.transform.SetParent(b.transform);
+        bulletObj.transform.position = this.transform.position;
+        bulletObj.transform.rotation = this.transform.rotation;
+        bulletObj.transform.SetParent(bulletList.transform);
 
         // Bullet info comes from a weaponBullet on this object, not from an equipped weapon, owned by
         // the trap.
-        GetComponent<weaponBullet>().ownerSet(iChara.gameObject, b);
-        s.GetComponent<bullet>().infoSet(GetComponent<weaponBullet>());
+        GetComponent<weaponBullet>().ownerSet(iChara.gameObject, bulletList);
+        bulletObj.GetComponent<bullet>().infoSet(GetComponent<weaponBullet>());
 
         // No attacker object is passed for this hit.
-        chara.GetComponent<charaBase>().hit(s.GetComponent<bullet>(), null);
+        chara.GetComponent<charaBase>().hit(bulletObj.GetComponent<bullet>(), null);
     }
 }
