@@ -12,10 +12,9 @@ public class ExeSpawn2 : MonoBehaviour
 	public GameObject exeSpawnexeCharaObj(GameObject charaObj)
     {
         //生成する敵情報
-        GameObject projectObj = Instantiate(
+        return Instantiate(
             charaObj.GetComponent<projectDataObj>().model,
             Vector3.zero,
             transform.rotation);
-        return projectObj;
     }
 }
