@@ -7,7 +7,7 @@ public class SetInputKeyAction_jump : inputKeyAction
 	/// </summary>
 	public override bool updateInputKey()
 	{
-		pushOnOff = ((UnityEngine.Component)this).GetComponent<SetInput>().getonOff();
+		pushOnOff = GetComponent<SetInput>().getonOff();
 		// A pending one-shot jump counts as one press and is cleared so it fires once.
 		if (jumpOneShote)
 		{
@@ -16,11 +16,11 @@ public class SetInputKeyAction_jump : inputKeyAction
 		}
 		if (pushOnOff)
 		{
-			((UnityEngine.Component)this).GetComponent<InputKeyState>().addState();
+			GetComponent<InputKeyState>().addState();
 		}
 		else
 		{
-			((UnityEngine.Component)this).GetComponent<InputKeyState>().removeState();
+			GetComponent<InputKeyState>().removeState();
 		}
 		return pushOnOff;
 	}

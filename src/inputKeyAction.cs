@@ -14,14 +14,14 @@ public class inputKeyAction : inputKey
 		}
 		// Requires a SetInput component on the same object; the key state is updated every call to
 		// match the press.
-		pushOnOff = ((Component)this).GetComponent<SetInput>().getonOff();
+		pushOnOff = GetComponent<SetInput>().getonOff();
 		if (pushOnOff)
 		{
-			((Component)this).GetComponent<InputKeyState>().addState();
+			GetComponent<InputKeyState>().addState();
 		}
 		else
 		{
-			((Component)this).GetComponent<InputKeyState>().removeState();
+			GetComponent<InputKeyState>().removeState();
 		}
 		return pushOnOff;
 	}

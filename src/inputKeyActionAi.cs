@@ -12,11 +12,11 @@ public class inputKeyActionAi : inputKey
 		pushOnOff = setInputAi.getonOff();
 		if (pushOnOff)
 		{
-			((Component)this).GetComponent<InputKeyState>().addState();
+			GetComponent<InputKeyState>().addState();
 		}
 		else
 		{
-			((Component)this).GetComponent<InputKeyState>().removeState();
+			GetComponent<InputKeyState>().removeState();
 		}
 		return pushOnOff;
 	}

@@ -18,7 +18,7 @@ public class inputKeyArrow2 : inputKey
 		{
 			return false;
 		}
-		pushOnOff = ((Component)this).GetComponent<SetInputBase>().getonOff();
+		pushOnOff = GetComponent<SetInputBase>().getonOff();
 		// Auto run forces the key pressed whatever the real input says, so the state stays down
 		// every frame.
 		if (autoRun)
@@ -27,11 +27,11 @@ public class inputKeyArrow2 : inputKey
 		}
 		if (pushOnOff)
 		{
-			((Component)this).GetComponent<InputKeyState>().addState();
+			GetComponent<InputKeyState>().addState();
 		}
 		else
 		{
-			((Component)this).GetComponent<InputKeyState>().removeState();
+			GetComponent<InputKeyState>().removeState();
 		}
 		return pushOnOff;
 	}

@@ -92,7 +92,7 @@ public class inputSetManagerBase : MonoBehaviour
 	{
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{
-			if (((Object)iInputkeyList[i]).name == setInputKeyName)
+			if (iInputkeyList[i].name == setInputKeyName)
 			{
 				return iInputkeyList[i];
 			}
@@ -254,7 +254,7 @@ public class inputSetManagerBase : MonoBehaviour
 	{
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{
-			if (((Object)iInputkeyList[i]).name == iInputKey)
+			if (iInputkeyList[i].name == iInputKey)
 			{
 				return iInputkeyList[i];
 			}

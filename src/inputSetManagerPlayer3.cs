@@ -9,9 +9,9 @@ public class inputSetManagerPlayer3 : inputSetManagerBase
 	{
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{
-			if ((bool)((UnityEngine.Component)iInputkeyList[i]).GetComponent<SetInputKeyAction_jump>())
+			if ((bool)iInputkeyList[i].GetComponent<SetInputKeyAction_jump>())
 			{
-				((UnityEngine.Component)iInputkeyList[i]).GetComponent<SetInputKeyAction_jump>().setJumpOneShote(onOff);
+				iInputkeyList[i].GetComponent<SetInputKeyAction_jump>().setJumpOneShote(onOff);
 			}
 		}
 	}
@@ -28,9 +28,9 @@ public class inputSetManagerPlayer3 : inputSetManagerBase
 		for (int i = 0; i < arrowKeyList.Count; i++)
 		{
 			// Needs an inputKeyArrow2 on the matched arrow key object, or this throws.
-			if ((autoRunType == autoRunType.up && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_up") || (autoRunType == autoRunType.down && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_down") || (autoRunType == autoRunType.right && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_right") || (autoRunType == autoRunType.left && ((UnityEngine.Object)arrowKeyList[i]).name == "arrow_left"))
+			if ((autoRunType == autoRunType.up && arrowKeyList[i].name == "arrow_up") || (autoRunType == autoRunType.down && arrowKeyList[i].name == "arrow_down") || (autoRunType == autoRunType.right && arrowKeyList[i].name == "arrow_right") || (autoRunType == autoRunType.left && arrowKeyList[i].name == "arrow_left"))
 			{
-				((UnityEngine.Component)arrowKeyList[i]).GetComponent<inputKeyArrow2>().autoRun = true;
+				arrowKeyList[i].GetComponent<inputKeyArrow2>().autoRun = true;
 			}
 		}
 	}
@@ -42,9 +42,9 @@ public class inputSetManagerPlayer3 : inputSetManagerBase
 	{
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{
-			if (((UnityEngine.Object)iInputkeyList[i]).name == inputKeyName)
+			if (iInputkeyList[i].name == inputKeyName)
 			{
-				((UnityEngine.Component)iInputkeyList[i]).GetComponent<inputKey>().playing = onOff;
+				iInputkeyList[i].GetComponent<inputKey>().playing = onOff;
 			}
 		}
 	}
