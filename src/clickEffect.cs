@@ -18,7 +18,7 @@ public class clickEffect : MonoBehaviour
         // Z of 0 places the point on the camera's own plane before the offset is added.
         Vector3 effectPosition = camera2.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 
-        GameObject effectObj = Instantiate(effect, effectPosition, Quaternion.identity) as GameObject;
+        GameObject effectObj = Instantiate(effect, effectPosition, Quaternion.identity);
         effectObj.transform.localPosition += offset;
         effectObj.transform.Rotate(new Vector3(0f, 0f));
     }
