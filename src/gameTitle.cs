@@ -26,8 +26,7 @@ public class gameTitle : MonoBehaviour
 
         while (async.progress < 0.9f)
         {
-            float moji = async.progress * 100;
-            string percentage = moji.ToString("F0") + "%";
+            string percentage = (async.progress * 100).ToString("F0") + "%";
 
             Debug.Log(percentage);
 

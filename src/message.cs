@@ -41,9 +41,8 @@ public class message : MonoBehaviour
 
 	//画像メッセージ
 	public void setMessageImage(int messageBangou){
-		fadeInOut2 messeage1 = messageList[messageBangou];
 		//生成・親・QUEに入れる・表示をＯＦＦ
-		fadeInOut2 message1 = Instantiate(messeage1,this.transform.position,this.transform.rotation);
+		fadeInOut2 message1 = Instantiate(messageList[messageBangou],this.transform.position,this.transform.rotation);
 		message1.transform.SetParent(this.transform);
 		messageQueue.Add(message1);
 		message1.gameObject.SetActive(false);
