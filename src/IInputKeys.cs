@@ -51,14 +51,14 @@ public class IInputKeys : MonoBehaviour
     /// </summary>
     public void setMouse_x(float mouseX)
     {
-        InputKeys2 temp = inputKeys as InputKeys2;
-        temp.setMouse_x(mouseX);
+        InputKeys2 inputKeys2 = inputKeys as InputKeys2;
+        inputKeys2.setMouse_x(mouseX);
     }
 
     public void setMouse_y(float mouseY)
     {
-        InputKeys2 temp = inputKeys as InputKeys2;
-        temp.setMouse_y(mouseY);
+        InputKeys2 inputKeys2 = inputKeys as InputKeys2;
+        inputKeys2.setMouse_y(mouseY);
     }
 
     public void setActionType(string inputKeyName,inputKeyActionType inputKeyType,bool onOff)

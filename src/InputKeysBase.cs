@@ -123,9 +123,9 @@ public class InputKeysBase : MonoBehaviour
 
     public void cloneInputKeyList(IInputKeys IInputKeys)
     {
-        InputKeys2 temp1 = IInputKeys.inputKeys as InputKeys2;
+        InputKeys2 inputKeys2 = IInputKeys.inputKeys as InputKeys2;
         // A shallow copy: the new list shares the same InputKeyList objects.
-        this.inputKeyList = new List<InputKeyList>(temp1.inputKeyList);
+        this.inputKeyList = new List<InputKeyList>(inputKeys2.inputKeyList);
     }
 
     public void iniInputKey()

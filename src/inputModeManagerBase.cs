@@ -7,8 +7,8 @@ using UnityEngine;
 public class IInputModeManager: MonoBehaviour 
 {
     public InputModeManager inputModeManager;
-    public inputSetManagerBase changeMode(inputManagerModeType InputModeManager)
+    public inputSetManagerBase changeMode(inputManagerModeType inputManagerModeType)
     {
-        return inputModeManager.changeMode(InputModeManager);
+        return inputModeManager.changeMode(inputManagerModeType);
     }
 }

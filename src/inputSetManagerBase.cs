@@ -250,11 +250,11 @@ public class inputSetManagerBase : MonoBehaviour
 		return keyStateType.downing;
 	}
 
-	public iInputKey getIInputKey(string iInputKey)
+	public iInputKey getIInputKey(string inputKeyName)
 	{
 		for (int i = 0; i < iInputkeyList.Count; i++)
 		{
-			if (iInputkeyList[i].name == iInputKey)
+			if (iInputkeyList[i].name == inputKeyName)
 			{
 				return iInputkeyList[i];
 			}
