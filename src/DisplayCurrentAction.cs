@@ -23,25 +23,25 @@ public class CurrentActionList : MonoBehaviour
     /// Names are unique, so adding an existing name does nothing, even if that entry is already
     /// marked ended.
     /// </summary>
-    public void setList(string a)
+    public void setList(string actionName)
     {
         for (int i = 0; i < currentActionList.Count; i++)
         {
-            if (currentActionList[i].actionName == a)
+            if (currentActionList[i].actionName == actionName)
             {
                 return;
             }
         }
-        currentActionList.Add(new DisplayCurrentAction(a));
+        currentActionList.Add(new DisplayCurrentAction(actionName));
     }
     /// <summary>
     /// Entries are only marked here, so an ended action stays listed for a short while.
     /// </summary>
-    public void removeList(string a)
+    public void removeList(string actionName)
     {
         for (int i = 0; i < currentActionList.Count; i++)
         {
-            if (currentActionList[i].actionName == a)
+            if (currentActionList[i].actionName == actionName)
             {
                 currentActionList[i].endFlg = true;
             }

@@ -7,9 +7,9 @@ public class barManager : MonoBehaviour
 {
     public void visible(float hp,int hpMax)
     {
-        Vector3 temp7 = bar.transform.localScale;
+        Vector3 scale = bar.transform.localScale;
         // hpMax of 0 gives Infinity or NaN; negative hp flips the bar.
-        bar.transform.localScale = new Vector3(hp / hpMax, temp7.y, temp7.z);
+        bar.transform.localScale = new Vector3(hp / hpMax, scale.y, scale.z);
         // Each call makes the bar visible again and restarts its hide timer.
         timeActiveOnOff.inputTimeSet();
     }
@@ -21,8 +21,8 @@ public class barManager : MonoBehaviour
 
     public void hpBarUpdate(float hp,int hpMax)
     {
-        Vector3 temp7 = bar.transform.localScale;
-        bar.transform.localScale = new Vector3(hp / hpMax, temp7.y, temp7.z);
+        Vector3 scale = bar.transform.localScale;
+        bar.transform.localScale = new Vector3(hp / hpMax, scale.y, scale.z);
     }
 
     public timeActiveOnOff timeActiveOnOff;

@@ -8,12 +8,12 @@ public class loadLevel : eventbase
     {
         // Returns 0 once loading has started; while the level cannot be streamed yet, it returns 1
         // and tries again next update.
-        int a = 1;
+        int result = 1;
         if (loadLevelPlay(nextLevel))
         {
-            a = 0;
+            result = 0;
         }
-        return a;
+        return result;
     }
 
     /// <summary>
@@ -22,12 +22,12 @@ public class loadLevel : eventbase
     override public int eventExe(eventListInfo eventListInfo, GameObject eventInfo)
     {
         nextLevel = eventListInfo.loadLevel;
-        int a = 1;
+        int result = 1;
         if (loadLevelPlay(nextLevel))
         {
-            a = 0;
+            result = 0;
         }
-        return a;
+        return result;
     }
 
     public void loadLevelExe(int loadLevel)
