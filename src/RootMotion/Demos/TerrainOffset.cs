@@ -41,9 +41,8 @@ namespace RootMotion.Demos {
                 Vector3 groundHeight = hit.point;
                 // Ground 3 units below clamps to -2 with the default min.
                 float targetHeight = Mathf.Clamp(groundHeight.y - transform.position.y, min, max);
-                Vector3 tHeight = targetHeight * Vector3.up;
 
-                return tHeight;
+                return targetHeight * Vector3.up;
             }
             return Vector3.zero;
         }
