@@ -188,7 +188,7 @@ public class WeaponTests : emptyScene
         Assert.True(s.pickupItemGui.endingObj.activeSelf);
         run(0.1f);
         Assert.Equal("keyを手に入れた", s.message.GetComponentInChildren<Text>(true).text);
-        Assert.Equal(2, s.message.messageQueue.Count + (s.message.currentMessage ? 0 : 0));
+        Assert.Equal(2, s.message.messageQueue.Count);
     }
 
     [Fact]
